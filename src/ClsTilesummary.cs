@@ -55,6 +55,7 @@ namespace GARVOVAN
 
         public bool ENABLE_TOCODING;
         public options[] ComboOptions; // combo for option on options tab
+        public List<ExpandPanel> Expandpanels = new List<ExpandPanel>();
 
         // event right click
         public event RightClickEventHandler RightClick;
@@ -793,7 +794,7 @@ namespace GARVOVAN
                                 if (getbit(SettingsModule.Item[j].data_select, ref rw) == true)
                                 {
                                     ComboSetting[i].size += 1;
-                                    Array.Resize(ref ComboSetting[i].lx, ComboSetting[i].size + 1);
+                                    { var lx = ComboSetting[i].lx; Array.Resize(ref lx, ComboSetting[i].size + 1); ComboSetting[i].lx = lx; }
                                     ComboSetting[i].lx[ComboSetting[i].size] = new Combo();
                                     ComboSetting[i].lx[ComboSetting[i].size].bits = new Sbits();
                                     rw.Copyto(ref ComboSetting[i].lx[ComboSetting[i].size].bits);
@@ -1002,7 +1003,7 @@ namespace GARVOVAN
                                 if ((Math.Pow(2, rw.Count) == outputsx.Item[n].buses.Count))
                                 {
                                     ComboOutput[c].size += 1;
-                                    Array.Resize(ref ComboOutput[c].lx, ComboOutput[c].size + 1);
+                                    { var lx = ComboOutput[c].lx; Array.Resize(ref lx, ComboOutput[c].size + 1); ComboOutput[c].lx = lx; }
                                     ComboOutput[c].lx[ComboOutput[c].size] = new Combo();
                                     ComboOutput[c].lx[ComboOutput[c].size].bits = new Sbits();
                                     rw.Copyto(ref ComboOutput[c].lx[ComboOutput[c].size].bits);
@@ -1073,7 +1074,7 @@ namespace GARVOVAN
                                 if ((Math.Pow(2, rw.Count) == inputsx.Item[n].buses.Count))
                                 {
                                     comboInput[c].size += 1;
-                                    Array.Resize(ref comboInput[c].lx, comboInput[c].size + 1);
+                                    { var lx = comboInput[c].lx; Array.Resize(ref lx, comboInput[c].size + 1); comboInput[c].lx = lx; }
                                     comboInput[c].lx[comboInput[c].size] = new Combo();
                                     comboInput[c].lx[comboInput[c].size].bits = new Sbits();
                                     rw.Copyto(ref comboInput[c].lx[comboInput[c].size].bits);
@@ -2219,11 +2220,11 @@ namespace GARVOVAN
                     var p = new Point();
                     {
                         var loopTo = maxOption;
-                        for (var subOpt = 0; subOpt <= loopTo; subOpt++)
+                        for (var subOptIndex = 0; subOptIndex <= loopTo; subOptIndex++)
                         {
-                            var valx = comboOpions.items[subOpt];
+                            var valx = comboOpions.items[subOptIndex];
                             // mendapatkan index di tile dan option di tabpage option
-                            var indxx = comboOpions.items[subOpt].Get_extOptionCIndex(Globals.TileBuf);
+                            var indxx = comboOpions.items[subOptIndex].Get_extOptionCIndex(Globals.TileBuf);
                             // A sum of at least 0 means that both indexes were found, since a miss
                             // gives -1 in each.
                             if (indxx.TileIndex + indxx.OptionsIndex >= 0) // !=-2 if indexes are valids      

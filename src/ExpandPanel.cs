@@ -40,7 +40,7 @@ namespace GARVOVAN
 				BottomHeight = 30 - iHeight - 15;
 			}
 
-			foreach (TileObject myTileObject in Globals.TileBuf.Item)
+			foreach (TileBLO myTileObject in Globals.TileBuf.Item)
 			{
 				for (int i = 0; i <= myTileObject.Summary.Expandpanels.Count - 1; i++)
 				{

@@ -16,7 +16,7 @@ namespace GARVOVAN
         {
             if (Mfunction.FT232DEVICE.Connected)
             {
-                for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
                     var B = Globals.Die.GetDeviceGroupByGroupID(register[loopIndex].GroupID);
                     if (B.I2CAddresses != null)
@@ -52,7 +52,7 @@ namespace GARVOVAN
             }
             else if (Usbs.Usb.OpenDeviceUSB())
             {
-                for (var loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
+                for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                 {
                     var B = Globals.Die.GetDeviceGroupByGroupID(register[loopIndex].GroupID);
                     if (B.I2CAddresses != null)
@@ -96,13 +96,13 @@ namespace GARVOVAN
                 byte I2CDEVICE = 0;
                 if (Mfunction.FT232DEVICE.FT232_DetectI2c(ref I2CDEVICE))
                 {
-                    for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                    for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                         Mfunction.FT232DEVICE.FT232_WriteByte(I2CDEVICE, register[loopIndex].Address, register[loopIndex].Value);
                 }
             }
             else if (Usbs.Usb.OpenDeviceUSB())
             {
-                for (var loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
+                for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                 {
                     Mfunction.USBDEVICE.WriteToBulk(new byte[] { 1, register[loopIndex].Address, register[loopIndex].Value });
                     Usbs.Usb.ReadNormal();
@@ -128,7 +128,7 @@ namespace GARVOVAN
                     I2CDEVICE = Mfunction.I2C_Address_Sel;
                 }
 
-                for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
                     xyyz.Add(I2CDEVICE);
                     xyyz.Add(register[loopIndex].Address);
@@ -145,7 +145,7 @@ namespace GARVOVAN
                 xyyz.Add((byte)Strings.Asc("-"));
                 xyyz.Add((byte)register.Count);
                 xyyz.Add(0);
-                for (var loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
+                for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                 {
                     xyyz.Add(register[loopIndex].Address);
                     xyyz.Add(register[loopIndex].Value);
@@ -166,7 +166,7 @@ namespace GARVOVAN
             if (Mfunction.FT232DEVICE.Connected)
             {
                 var xyyz = new List<byte>();
-                for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
                     xyyz.Add(register[loopIndex].I2CAdr);
                     xyyz.Add(register[loopIndex].Address);
@@ -187,7 +187,7 @@ namespace GARVOVAN
 
                 if (Mfunction.FT232DEVICE.FT232_DetectI2c(ref I2CDEVICE))
                 {
-                    for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                    for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                     {
                         buffer.Add(I2CDEVICE);
                         buffer.Add(register[loopIndex].Address);
@@ -204,7 +204,7 @@ namespace GARVOVAN
             if (Mfunction.FT232DEVICE.Connected)
             {
                 var xyyz = new List<byte>();
-                for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
                     xyyz.Add(register[loopIndex].I2CAdr);
                     xyyz.Add(register[loopIndex].Address);
@@ -228,7 +228,7 @@ namespace GARVOVAN
                         byte I2CDEVICE = 0;
                         if (Mfunction.FT232DEVICE.FT232_DetectI2c(ref I2CDEVICE, B.I2CAddresses.ToArray()))
                         {
-                            for (var loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
+                            for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                             {
                                 buffer.Add(I2CDEVICE);
                                 buffer.Add(register[loopIndex].Address);
@@ -255,7 +255,7 @@ namespace GARVOVAN
                             xyyz.Add((byte)Strings.Asc("-"));
                             xyyz.Add((byte)register.Count);
                             xyyz.Add(0);
-                            for (var loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
+                            for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                             {
                                 xyyz.Add(register[loopIndex].Address);
                                 xyyz.Add(register[loopIndex].Value);

@@ -12,7 +12,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace GARVOVAN
 {
-    [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class Frmmain : System.Windows.Forms.Form
     {
         public bool Working = false;

@@ -23,6 +23,43 @@ public sealed class Globals
 		nRW
 	}
 
+	/// <summary>
+	/// Bit types in the order of the bit setting codes (BitBLO.GetSetting): 0, 1, A, P, S, R, T.
+	/// </summary>
+	public enum Bittype
+	{
+		ReadWrite,
+		Read,
+		Authorized,
+		Profil,
+		Settings,
+		Reference,
+		Input
+	}
+
+	/// <summary>
+	/// Instrument kinds of other versions, compared with Instrument (0 = PMU, 1 = CIPS here); no
+	/// setting of this version gives these values.
+	/// </summary>
+	public sealed class InstrumentType
+	{
+		public const int FrontEnd = 2;
+		public const int Network5G = 3;
+	}
+
+	public sealed class Enum_INSTRUMENT
+	{
+		public const int FUSION = 4;
+	}
+
+	/// <summary>
+	/// Compared with GraphSignal, which is 1 when Config.xml asks for the signal graph.
+	/// </summary>
+	public sealed class DiagramType
+	{
+		public const int Signals = 1;
+	}
+
 	public static string BitnameChange;
 
 	public static string OldTileDir;

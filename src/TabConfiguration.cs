@@ -53,7 +53,7 @@ namespace GARVOVAN
 
 		public void CreatListGroupBox()
 		{
-			foreach (TileObject myTileObject in this.lstTile.Item)
+			foreach (TileBLO myTileObject in this.lstTile.Item)
 			{
 				Combos[] _Combos = myTileObject.Summary.ComboSetting;
 				if (_Combos != null)
@@ -70,16 +70,16 @@ namespace GARVOVAN
 							System.Windows.Forms.GroupBox myGroupBox = new System.Windows.Forms.GroupBox();
 							myGroupBox.Text = _Combos[i].name;
 
-							for (int j = 0; j <= _Combos[i].bqi.Length - 1; j++)
+							for (int j = 0; j <= _Combos[i].lx.Length - 1; j++)
 							{
-								if (_Combos[i].bqi[j].displaylevel == 2)
+								if (_Combos[i].lx[j].displaylevel == 2)
 								{
-									myGroupBox.Controls.Add(_Combos[i].bqi[j].combo);
-									myGroupBox.Controls.Add(_Combos[i].bqi[j].label);
+									myGroupBox.Controls.Add(_Combos[i].lx[j].combo);
+									myGroupBox.Controls.Add(_Combos[i].lx[j].label);
 									// Rows are 30 pixels apart, with the label at x = 2 and the
 									// drop-down at x = 200.
-									_Combos[i].bqi[j].combo.Location = new Point(200, 20 + iCount * 30);
-									_Combos[i].bqi[j].label.Location = new Point(2, 20 + iCount * 30);
+									_Combos[i].lx[j].combo.Location = new Point(200, 20 + iCount * 30);
+									_Combos[i].lx[j].label.Location = new Point(2, 20 + iCount * 30);
 									// Resized on every row, so after three rows the group is 50 +
 									// 2 * 30 = 110 pixels tall.
 									myGroupBox.Size = new Size(this.myPanel.Width - 20, 50 + iCount * 30);
@@ -114,9 +114,9 @@ namespace GARVOVAN
 			int myCount = 0;
 			try
 			{
-				for (int i = 0; i <= myCombos.bqi.Length - 1; i++)
+				for (int i = 0; i <= myCombos.lx.Length - 1; i++)
 				{
-					if (myCombos.bqi[i].displaylevel == 2 & myCombos.bqi[i].index == 0)
+					if (myCombos.lx[i].displaylevel == 2 & myCombos.lx[i].index == 0)
 					{
 						myCount += 1;
 					}

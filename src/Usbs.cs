@@ -32,7 +32,7 @@ namespace GARVOVAN
             bool flag = Globals.Die is not null;
             if (flag)
             {
-                BasUtils.TileInstancesBLO instances = Globals.Die.instances;
+                TileInstancesBLO instances = Globals.Die.instances;
                 int num = instances.count - 1;
                 for (int i = 0; i <= num; i++)
                 {
@@ -74,7 +74,7 @@ namespace GARVOVAN
             bool flag = Globals.TileInstanceCurrent is not null;
             if (flag)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 bool flag2 = tileInstanceCurrent.ByteAddress.Count > 0;
                 if (flag2)
                 {
@@ -226,7 +226,7 @@ namespace GARVOVAN
             bool flag = Globals.TileInstanceCurrent is not null;
             if (flag)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 // The progress bar counts register bytes of the current tile. Value is set to i
                 // before each byte, so it never passes Maximum inside the loop.
                 Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
@@ -432,7 +432,7 @@ namespace GARVOVAN
             bool flag = Globals.TileInstanceCurrent is not null;
             if (flag)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 bool flag2 = !(Globals.Die.ByteBandAdd == 255);
                 bool flag3;
                 if (flag2)
@@ -471,7 +471,7 @@ namespace GARVOVAN
             bool flag = Globals.TileInstanceCurrent is not null;
             if (flag)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
                 Usbs.Pb1.Value = 0;
                 int num = tileInstanceCurrent.ByteAddress.Count - 1;
@@ -557,7 +557,7 @@ namespace GARVOVAN
             if (flag)
             {
                 bool flag2 = false;
-                BasUtils.TileInstancesBLO instances = Globals.Die.instances;
+                TileInstancesBLO instances = Globals.Die.instances;
                 int num = 0;
                 int num2 = instances.count - 1;
                 // The first pass totals the bytes of all tiles, so the bar spans the whole die.
@@ -694,7 +694,7 @@ namespace GARVOVAN
         if (flag)
         {
             bool flag2 = false;
-            BasUtils.TileInstancesBLO instances = Globals.Die.instances;
+            TileInstancesBLO instances = Globals.Die.instances;
             int num2 = instances.count - 1;
             for (int i = 0; i <= num2; i++)
             {
@@ -842,7 +842,7 @@ namespace GARVOVAN
             bool flag = Globals.Die is not null;
             if (flag)
             {
-                BasUtils.TileInstancesBLO instances = Globals.Die.instances;
+                TileInstancesBLO instances = Globals.Die.instances;
                 int num = 0;
                 int num2 = instances.count - 1;
                 for (int i = 0; i <= num2; i++)
@@ -923,7 +923,7 @@ namespace GARVOVAN
             bool flag = Globals.Die is not null;
             if (flag)
             {
-                BasUtils.TileInstancesBLO instances = Globals.Die.instances;
+                TileInstancesBLO instances = Globals.Die.instances;
                 Usbs.Usb.ToExternalI2C();
                 Usbs.Pb1.Maximum = instances.count;
                 int num = instances.count - 1;
@@ -1016,7 +1016,7 @@ namespace GARVOVAN
                 int num2 = Globals.Die.instances.count - 1;
                 for (int i = 0; i <= num2; i++)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                     bool flag2 = Mfunction.FT232DEVICE.Connected;
                     bool flag3;
                     if (flag2)
@@ -1056,7 +1056,7 @@ namespace GARVOVAN
             bool flag17 = Globals.TileInstanceCurrent is not null;
             if (flag17)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 int num = -1;
                 int num18 = tileInstanceCurrent.ByteAddress.Count - 1;
                 for (int i = 0; i <= num18; i++)
@@ -1127,7 +1127,7 @@ namespace GARVOVAN
                 bool flag4 = Globals.TileInstanceCurrent is not null;
                 if (flag4)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                    TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                     Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
                     Usbs.Pb1.Value = 0;
                     int num = tileInstanceCurrent.ByteAddress.Count - 1;
@@ -1192,7 +1192,7 @@ namespace GARVOVAN
                 bool flag2 = Globals.TileInstanceCurrent is not null;
                 if (flag2)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                    TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                     List<byte> list = new List<byte>();
                     int num = -1;
                     // ReadN1 returns only the bytes that pass its level/type filter. The list is
@@ -1233,7 +1233,7 @@ namespace GARVOVAN
                 int num = Globals.Die.instances.count - 1;
                 for (int i = 0; i <= num; i++)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                     bool flag2 = tileInstanceBLO.ByteAddress.Contains(address);
                     byte value = default;
                     if (flag2)
@@ -1292,7 +1292,7 @@ namespace GARVOVAN
                     }
                     else
                     {
-                        BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                        TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                         value = Usbs.Usb.DetectI2C(tileInstanceBLO.tileDeviceGroup.ScanAddress, tileInstanceBLO.tileDeviceGroup.I2CAddresses.ToArray());
                         bool flag21 = value;
                         if (flag21)
@@ -1363,7 +1363,7 @@ namespace GARVOVAN
                 int num22 = Globals.Die.instances.count - 1;
                 for (int j = 0; j <= num22; j++)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
                     flag20 = Usbs.Usb.DetectI2C(tileInstanceBLO.tileDeviceGroup.ScanAddress, tileInstanceBLO.tileDeviceGroup.I2CAddresses.ToArray());
                     bool flag23 = flag20;
                     if (flag23)
@@ -1454,7 +1454,7 @@ namespace GARVOVAN
                 for (int i = 0; i <= num17; i++)
                 {
 
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                     int num18 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int j = 0; j <= num18; j++)
                     {
@@ -1566,7 +1566,7 @@ namespace GARVOVAN
             string text;
             if (flag3)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 List<byte> list = new List<byte>();
                 int num3 = -1;
                 Usbs.Usb.ReadN1(tileInstanceCurrent.ByteAddress, tileInstanceCurrent.ByteLevel, tileInstanceCurrent._RWType, ref list, Globals.ProductLevel, tileInstanceCurrent.expansion, tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
@@ -1620,7 +1620,7 @@ namespace GARVOVAN
             string text;
             if (flag3)
             {
-                BasUtils.TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
+                TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
                 Usbs.Pb1.Value = 0;
                 int num3 = tileInstanceCurrent.ByteAddress.Count - 1;
@@ -1745,7 +1745,7 @@ namespace GARVOVAN
                             int num5 = Globals.Die.instances.count - 1;
                             for (int i = 0; i <= num5; i++)
                             {
-                                BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                                TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
 
 
                                 // Tiles not on I2CAddr skip all their bytes at once on the bar,
@@ -1905,7 +1905,7 @@ namespace GARVOVAN
                             int num5 = Globals.Die.instances.count - 1;
                             for (int i = 0; i <= num5; i++)
                             {
-                                BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                                TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
 
 
                                 bool flag4 = Globals.Die.instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2CAddr);
@@ -2109,7 +2109,7 @@ namespace GARVOVAN
                     Usbs.Pb1.Value = j + 1;
 
                     int num19 = 0;
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
          
                     int num20 = 0;
                     Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
@@ -2250,7 +2250,7 @@ namespace GARVOVAN
                 {
 
                     int num19 = 0;
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
 
                     // Tiles on 0xE0 are checked only on registers 22 and 18 in this pass. The
                     // other tiles get the full level-3 comparison.
@@ -2392,7 +2392,7 @@ namespace GARVOVAN
                 {
 
                     int num19 = 0;
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
 
                 
                     Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
@@ -2507,7 +2507,7 @@ namespace GARVOVAN
                 int num15 = Globals.Die.instances.count - 1;
                 for (int i = 0; i <= num15; i++)
                 {
-                    BasUtils.TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
+                    TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                     int num16 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int j = 0; j <= num16; j++)
                     {

@@ -193,6 +193,29 @@ namespace GARVOVAN.My
 			public PrintPreviewDialogSelectPrinter m_PrintPreviewDialogSelectPrinter;
 			
 			[global::System.Diagnostics.DebuggerHiddenAttribute()]
+			private static T Create__Instance__<T>(T Instance) where T : global::System.Windows.Forms.Form, new()
+			{
+				if (Instance != null && !Instance.IsDisposed) {
+					return Instance;
+				}
+				if (m_FormBeingCreated != null) {
+					if (m_FormBeingCreated.ContainsKey(typeof(T))) {
+						throw new global::System.InvalidOperationException("The form refers to itself during construction from a default instance, which led to infinite recursion.");
+					}
+				} else {
+					m_FormBeingCreated = new global::System.Collections.Hashtable();
+				}
+				m_FormBeingCreated.Add(typeof(T), null);
+				try {
+					return new T();
+				} catch (global::System.Reflection.TargetInvocationException ex) when (ex.InnerException != null) {
+					throw ex.InnerException;
+				} finally {
+					m_FormBeingCreated.Remove(typeof(T));
+				}
+			}
+
+			[global::System.Diagnostics.DebuggerHiddenAttribute()]
 			private void Dispose__Instance__<T>(ref T instance) where T : global::System.Windows.Forms.Form
 			{
 				instance.Dispose();

@@ -74,4 +74,19 @@ namespace GARVOVAN.My
 		}
 		
 	}
+
+	[global::Microsoft.VisualBasic.HideModuleNameAttribute()]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	internal static class MySettingsProperty
+	{
+		[global::System.ComponentModel.Design.HelpKeywordAttribute("My.Settings")]
+		internal static global::GARVOVAN.My.MySettings Settings
+		{
+			get
+			{
+				return global::GARVOVAN.My.MySettings.Default;
+			}
+		}
+	}
 }

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace GARVOVAN
+{
+    /// <summary>
+    /// The content of one .cmi coding-matrix file.
+    /// </summary>
+    public class ClsCmi
+    {
+        public string codingmatrixid;
+        public byte addressI2c;
+        public string partnumber;
+        public int Nregister = -1;
+        public CmiRegister[] register = new CmiRegister[0];
+
+        public void addregister(string name, byte address)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public void addbyte(string s)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public void addRegInfor(byte[] data)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public void Addname(string name)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public void addAddress(byte address)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public byte Getvalue(string value)
+        {
+            throw new NotImplementedException("#5");
+        }
+    }
+
+    public class CmiRegister
+    {
+        public string name;
+        public byte address;
+        public byte groupID;
+        public byte expansion;
+        public string value;
+    }
+
+    /// <summary>
+    /// The coding-matrix data set of the Tool tab.
+    /// </summary>
+    public class CMI : DataSet
+    {
+    }
+
+    [StandardModule]
+    public sealed class MMd5
+    {
+        public static string codeMD5(string s)
+        {
+            throw new NotImplementedException("#5");
+        }
+    }
+
+    [StandardModule]
+    public sealed class moduns
+    {
+        public static string GetFileContent(string path)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static void encryptAllFolder()
+        {
+            throw new NotImplementedException("#7");
+        }
+
+        public static void DecryptAllFolder()
+        {
+            throw new NotImplementedException("#7");
+        }
+    }
+
+    [StandardModule]
+    public sealed class ImportDatabase
+    {
+        /// <summary>
+        /// Copies the library files the user picks into the die library folder.
+        /// </summary>
+        public static void ImportDatabaseDialog()
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Library files (*.xml)|*.xml";
+            dlg.Multiselect = true;
+            if (dlg.ShowDialog() != DialogResult.OK) return;
+            foreach (string f in dlg.FileNames)
+            {
+                File.Copy(f, Globals.DieDir + Path.GetFileName(f), true);
+            }
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace GARVOVAN
+{
+    [StandardModule]
+    public sealed class Mfunction
+    {
+        public enum I2CClock
+        {
+            _100Khz = 0,
+            _400Khz = 1
+        }
+
+        public enum DongleType
+        {
+            _NoDetect,
+            _Dongle,
+            _Cips
+        }
+
+        public static FT232 FT232DEVICE;
+        public static CUSB USBDEVICE;
+        public static string currentpath;
+        public static string Confirm_Status = "";
+        public static bool I2CQuickMode = true;
+        public static string I2C_Addresses_Sel_Setting = "AutoScan";
+        public static byte I2C_Address_Sel = 0;
+        public static I2CClock I2CFrequency = I2CClock._400Khz;
+        public static DongleType DongleDetect = DongleType._NoDetect;
+        public static int I2CMode = 0;
+        public static int FT232_EnableIntenalPU = 0;
+        public static int[] Pow2 = new int[] { 1, 2, 4, 8, 16, 32, 64, 128 };
+        public static string[] STDBUS = new string[0];
+
+        /// <summary>
+        /// Names compare without case, and with every space and tab removed.
+        /// </summary>
+        public static bool Compare(string value1, string value2)
+        {
+            return Operators.CompareString(Strings.LCase(trimall(value1)), Strings.LCase(trimall(value2)), false) == 0;
+        }
+
+        /// <summary>
+        /// Hex text without prefix, at least two upper-case digits: 11 gives "0B".
+        /// </summary>
+        public static string Hexval(int value)
+        {
+            string s = Conversion.Hex(value);
+            return Strings.Len(s) < 2 ? "0" + s : s;
+        }
+
+        /// <summary>
+        /// Removes tabs and spaces everywhere in the string, not only at the ends.
+        /// </summary>
+        public static string trimall(string value)
+        {
+            value = Strings.Replace(value, "\t", "", 1, -1, CompareMethod.Binary);
+            return Strings.Replace(value, " ", "", 1, -1, CompareMethod.Binary);
+        }
+
+        public static string trimv(string s)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public static byte HEX_TO_DEC(string value)
+        {
+            return Globals.Hex2Byte(value);
+        }
+
+        /// <summary>
+        /// Eight binary digits, bit 7 first: 5 gives "00000101".
+        /// </summary>
+        public static string ByteTobinary(byte value)
+        {
+            return Convert.ToString(value, 2).PadLeft(8, '0');
+        }
+
+        public static double GetBaseUnit(string unit, double value)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static bool Existed(string[] list, string value)
+        {
+            foreach (string s in list)
+            {
+                if (Compare(s, value)) return true;
+            }
+            return false;
+        }
+
+        public static byte fx(int a, int b)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public static string decode(int index, string s)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public static string STR_TAB(string s)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public static bool ToPortPin(string s, ref int pin, ref int port)
+        {
+            throw new NotImplementedException("#7");
+        }
+
+        public static void SetI2CFrequency()
+        {
+            throw new NotImplementedException("#4");
+        }
+
+        public static void LoadCoder()
+        {
+            throw new NotImplementedException("#3");
+        }
+    }
+}
