@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GARVOVAN.Tests
+{
+    /// <summary>
+    /// Runs test code on one long-lived UI thread, so that the program's default form instances
+    /// (My.Forms, per thread) and its static state stay the same from test to test. A dialog that
+    /// opens while the code runs is answered with the next entry of Answers (OK when none is
+    /// left), and its text is kept in Dialogs.
+    /// </summary>
+    public static class Ui
+    {
+        static Thread thread;
+        static readonly AutoResetEvent ready = new AutoResetEvent(false);
+        static Control marshal;
+        public static readonly List<string> Dialogs = new List<string>();
+        public static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+
+        public static void Run(Action action)
+        {
+            Start();
+            Exception error = null;
+            marshal.Invoke(new Action(() =>
+            {
+                try { action(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null) throw new Exception("on the UI thread", error);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            T result = default(T);
+            Run(() => { result = func(); });
+            return result;
+        }
+
+        static void Start()
+        {
+            if (thread != null) return;
+            thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                var answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) => AnswerDialog();
+                answer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        static void AnswerDialog()
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (!f.Modal) continue;
+                Dialogs.Add(f.Text + ": " + Text(f));
+                f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                return;
+            }
+        }
+
+        static string Text(Control c)
+        {
+            // Mono's message box draws its text itself and keeps it in this field.
+            var field = c.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (field != null) return (string)field.GetValue(c);
+            string s = "";
+            foreach (Control child in c.Controls) s += " " + child.Text + Text(child);
+            return s.Trim();
+        }
+    }
+}
