@@ -78,9 +78,12 @@ namespace GARVOVAN
     [StandardModule]
     public sealed class moduns
     {
+        /// <summary>
+        /// The text of the file as it is: the library is read in plain text.
+        /// </summary>
         public static string GetFileContent(string path)
         {
-            throw new NotImplementedException("#3");
+            return File.ReadAllText(path);
         }
 
         public static void encryptAllFolder()

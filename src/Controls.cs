@@ -17,9 +17,13 @@ namespace GARVOVAN
 
     public class MyDataGridView : DataGridView
     {
+        /// <summary>
+        /// A selected cell keeps its own colours, so the selection does not hide them.
+        /// </summary>
         public void SetCellsTransparent()
         {
-            throw new NotImplementedException("#3");
+            DefaultCellStyle.SelectionBackColor = DefaultCellStyle.BackColor;
+            DefaultCellStyle.SelectionForeColor = DefaultCellStyle.ForeColor;
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -31,15 +32,25 @@ namespace GARVOVAN
 
         public sealed class FEProcesses
         {
+            /// <summary>
+            /// Before a die is picked, the tiles and scripts are those of the shared library
+            /// folders (TileLib\, Script\); picking a die may point them at its own subfolders.
+            /// </summary>
             public static void OpenLibrary()
             {
-                throw new NotImplementedException("#3");
+                Globals.TileDir = Globals.OldTileDir;
+                Globals.ScriptDir = Globals.OldScriptDir;
             }
         }
 
+        /// <summary>
+        /// The script folder without its closing backslash; the shared one while no die has set
+        /// its own.
+        /// </summary>
         public static string ScriptPath()
         {
-            throw new NotImplementedException("#3");
+            string path = Globals.ScriptDir ?? Globals.OldScriptDir;
+            return Strings.Left(path, Strings.Len(path) - 1);
         }
 
         /// <summary>
@@ -50,6 +61,16 @@ namespace GARVOVAN
             XmlNode n = node.SelectSingleNode("./" + name);
             if (n == null) return defaultValue;
             return n.InnerText;
+        }
+
+        /// <summary>
+        /// The texts of the &lt;Item&gt; elements under the child element name, in order.
+        /// </summary>
+        public static List<string> GetNodeItems(XmlNode node, string name)
+        {
+            List<string> items = new List<string>();
+            foreach (XmlNode n in node.SelectNodes("./" + name + "/Item")) items.Add(n.InnerText);
+            return items;
         }
 
         /// <summary>
@@ -64,27 +85,37 @@ namespace GARVOVAN
     [StandardModule]
     public sealed class GlobalSetting
     {
+        /// <summary>
+        /// The signal-graph setting (&lt;Graph&gt; of CipsScript\Config.xml), when that file is
+        /// there.
+        /// </summary>
         public static void LoadSetting()
         {
-            throw new NotImplementedException("#3");
+            if (System.IO.File.Exists(Globals.CipsScriptDir + @"\Config.xml")) Globals.GraphSignal = My.MyProject.Forms.Frmmain.GetGraphSignalStatus();
         }
     }
 
     [StandardModule]
     public sealed class FER
     {
+        /// <summary>
+        /// The expression parser starts without variables.
+        /// </summary>
         public static void Parser()
         {
-            throw new NotImplementedException("#3");
+            Varies.Reset();
         }
     }
 
     [StandardModule]
     public sealed class GlobalBus
     {
+        /// <summary>
+        /// The standard bus names (Mfunction.STDBUS) are those of the die's standard buses.
+        /// </summary>
         public static void OpenGlobalBus()
         {
-            throw new NotImplementedException("#3");
+            Mfunction.STDBUS = Array.ConvertAll(Globals.Die.stdBuses.Item, b => b.name);
         }
     }
 }

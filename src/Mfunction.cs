@@ -79,9 +79,17 @@ namespace GARVOVAN
             return Convert.ToString(value, 2).PadLeft(8, '0');
         }
 
+        /// <summary>
+        /// The value in the unit without its prefix: ("mV", 5) gives 0.005, ("kHz", 2) gives 2000.
+        /// A unit of one letter has no prefix.
+        /// </summary>
         public static double GetBaseUnit(string unit, double value)
         {
-            throw new NotImplementedException("#3");
+            unit = trimall(unit);
+            if (Strings.Len(unit) < 2) return value;
+            // Prefix position 1 (p) is 10^-12, each next one 10^3 more; the space stands for no prefix.
+            int i = Strings.InStr("pnum kMG", Strings.Left(unit, 1), CompareMethod.Binary);
+            return i == 0 ? value : value * Math.Pow(10, 3 * i - 15);
         }
 
         public static bool Existed(string[] list, string value)
@@ -118,9 +126,12 @@ namespace GARVOVAN
             throw new NotImplementedException("#4");
         }
 
+        /// <summary>
+        /// Loads the values of the die into the coding matrix.
+        /// </summary>
         public static void LoadCoder()
         {
-            throw new NotImplementedException("#3");
+            Globals.Die.SetCoding();
         }
     }
 }

@@ -11,9 +11,22 @@ namespace GARVOVAN
     {
         public List<Signal> items = new List<Signal>();
 
+        public void addnode(XmlNode node)
+        {
+            foreach (XmlNode n in node.SelectNodes("./Signal"))
+            {
+                Signal s = new Signal();
+                s.addnode(n);
+                items.Add(s);
+            }
+        }
+
+        /// <summary>
+        /// The signal of that name, or null.
+        /// </summary>
         public Signal getVarial(string signalName)
         {
-            throw new NotImplementedException("#3");
+            return items.Find(s => Mfunction.Compare(s.Name, signalName));
         }
     }
 
@@ -35,6 +48,41 @@ namespace GARVOVAN
         public string StateBeforeTrigger;
         public string currentState;
         public bool stateUpdateFlg;
+        public string Result;
+        public string DelayOn;
+        public string DelayOff;
+        public string PulseOn;
+        public string PulseOff;
+
+        /// <summary>
+        /// Type is the position in type_signal (0 input, 1 output). Result and the four timings
+        /// are expressions.
+        /// </summary>
+        public void addnode(XmlNode node)
+        {
+            Name = FEGlobal.GetNodeString(node, "Name");
+            Type = (type_signal)(int)Math.Round(Conversion.Val(FEGlobal.GetNodeString(node, "Type")));
+            fromBusname = FEGlobal.GetNodeString(node, "fromBusname");
+            toBusname = FEGlobal.GetNodeString(node, "toBusname");
+            Visible = FEGlobal.GetNodeString(node, "Visible");
+            isGpio = FEGlobal.GetNodeString(node, "isGpio");
+            SignalDisplayText = FEGlobal.GetNodeString(node, "SignalDisplayText");
+            StateBeforeTrigger = FEGlobal.GetNodeString(node, "StateBeforeTrigger");
+            Result = FEGlobal.GetNodeString(node, "Result");
+            DelayOn = FEGlobal.GetNodeString(node, "DelayOn");
+            DelayOff = FEGlobal.GetNodeString(node, "DelayOff");
+            PulseOn = FEGlobal.GetNodeString(node, "PulseOn");
+            PulseOff = FEGlobal.GetNodeString(node, "PulseOff");
+        }
+
+        /// <summary>
+        /// "tile.signal", or "tile.subtile.signal" for a signal of a sub-tile.
+        /// </summary>
+        public string GetFullName(TileBLO tile)
+        {
+            int i = getSubTileIndexbySignalName(tile);
+            return tile.name + (i < 0 ? "" : "." + tile.subTiles[i].name) + "." + Name;
+        }
 
         public string GetBusNameIn(TileBLO tile)
         {
@@ -46,19 +94,39 @@ namespace GARVOVAN
             throw new NotImplementedException("#8");
         }
 
+        /// <summary>
+        /// Moves this source signal of the tile from the bus it drove to the given bus. False
+        /// when there is no such bus.
+        /// </summary>
         public bool buildSourceSignaltoBus(ref TileBLO tile, clsStandardBus bus)
         {
-            throw new NotImplementedException("#3");
+            if (bus == null) return false;
+            clsStandardBus old = Globals.Die.stdBuses.GetItembyName(toBusname);
+            if (old != null) old.RemoveInputSignalList(GetFullName(tile));
+            toBusname = bus.name;
+            bus.AddInputSignalList(GetFullName(tile));
+            return true;
         }
 
+        /// <summary>
+        /// Moves this destination signal of the tile from the bus it read to the given bus.
+        /// </summary>
         public bool buildLineBusToDesSignal(ref TileBLO tile, clsStandardBus bus)
         {
-            throw new NotImplementedException("#3");
+            if (bus == null) return false;
+            clsStandardBus old = Globals.Die.stdBuses.GetItembyName(fromBusname);
+            if (old != null) old.RemoveOutputSignalList(GetFullName(tile));
+            fromBusname = bus.name;
+            bus.AddOutputSignalList(GetFullName(tile));
+            return true;
         }
 
+        /// <summary>
+        /// The index of the tile's sub-tile that holds a signal of this name, or -1.
+        /// </summary>
         public int getSubTileIndexbySignalName(TileBLO tile)
         {
-            throw new NotImplementedException("#3");
+            return tile.subTiles.FindIndex(st => st.signals.getVarial(Name) != null);
         }
     }
 
