@@ -22,16 +22,21 @@ namespace GARVOVAN
         }
     }
 
+    /// <summary>
+    /// Collects a hold time with addvalue; SetDelay then waits it out.
+    /// </summary>
     public class ClsDelayObject
     {
+        private int Delay;
+
         public void addvalue(int ms)
         {
-            throw new NotImplementedException("#4");
+            Delay += ms;
         }
 
         public void SetDelay()
         {
-            throw new NotImplementedException("#4");
+            script_modul.delayms(Delay);
         }
     }
 }

@@ -113,9 +113,13 @@ namespace GARVOVAN
             throw new NotImplementedException("#7");
         }
 
+        /// <summary>
+        /// Applies I2CFrequency to the FX2 dongle: command 36 with 100 selects 100 kHz, any other
+        /// value 400 kHz.
+        /// </summary>
         public static void SetI2CFrequency()
         {
-            throw new NotImplementedException("#4");
+            Usbs.Usb.WriteControl(36, (byte)(I2CFrequency == I2CClock._100Khz ? 100 : 0), 0);
         }
 
         public static void LoadCoder()

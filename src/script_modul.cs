@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Xml;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -11,7 +12,7 @@ namespace GARVOVAN
     {
         public static void delayms(int ms)
         {
-            throw new NotImplementedException("#4");
+            Thread.Sleep(Math.Max(ms, 0));
         }
 
         public static uint Hex2Uint32(string value)
