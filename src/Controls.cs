@@ -11,8 +11,22 @@ namespace GARVOVAN
     {
     }
 
+    /// <summary>
+    /// Owner-drawn tabs (the designer sets OwnerDrawFixed): the text stands level even on tabs
+    /// down the left side, the selected tab in bold on white.
+    /// </summary>
     public class CustomTabControl : TabControl
     {
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            bool selected = e.Index == SelectedIndex;
+            e.Graphics.FillRectangle(selected ? Brushes.White : SystemBrushes.Control, e.Bounds);
+            using (Font f = new Font(Font, selected ? FontStyle.Bold : FontStyle.Regular))
+            {
+                TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, f, e.Bounds, Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+        }
     }
 
     public class MyDataGridView : DataGridView

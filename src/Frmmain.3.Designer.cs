@@ -1405,6 +1405,9 @@ namespace GARVOVAN
             Controls.Add(ToolStrip2);
             Controls.Add(MenuStrip1);
             FormBorderStyle = FormBorderStyle.None;
+            // Maximized from the start, as Load makes it: Mono then shows it again in Load
+            // without waiting for a show message that never comes.
+            WindowState = FormWindowState.Maximized;
             Icon = (Icon)resources.GetObject("$this.Icon");
             MainMenuStrip = MenuStrip1;
             Name = "Frmmain";

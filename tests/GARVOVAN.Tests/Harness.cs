@@ -41,6 +41,30 @@ namespace GARVOVAN.Tests
             return result;
         }
 
+        /// <summary>
+        /// The program's main window, started once through the program's own start: on the Ui
+        /// thread the default instance My.Forms.Frmmain is shown, so Frmmain_Load and StartLoad
+        /// run on the sample die library that the build puts beside the tests (DieLib\DEMO1_v1.xml,
+        /// TileLib\DEMO1). Before that first start the Temp folder is removed, so no stored values
+        /// of an earlier run come back. Later calls give the same, already loaded form; don't
+        /// close it. Call it from a test or inside Ui.Run, e.g.
+        ///     Ui.Run(() => { Frmmain main = Ui.Program(); main.LstTile.SelectedIndex = 1; ... });
+        /// </summary>
+        public static Frmmain Program()
+        {
+            return Run(() =>
+            {
+                Frmmain main = My.MyProject.Forms.Frmmain;
+                if (!main.Visible)
+                {
+                    string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
+                    if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
+                    main.Show();
+                }
+                return main;
+            });
+        }
+
         static void Start()
         {
             if (thread != null) return;
