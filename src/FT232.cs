@@ -1426,8 +1426,7 @@ namespace GARVOVAN
         }
 
         /// <summary>
-        /// Without a page register. Only the RW bit 0 filter applies here; level and currentLevel
-        /// are not used.
+        /// Without a page register, with the same filter as FT232_ReadSingleHasExp.
         /// </summary>
         public bool FT232_ReadSingleNotExp(List<byte> address, List<byte> level, List<byte> rwType
 ,ref List<byte> ReValue, int currentLevel, int GroupID)
@@ -1440,7 +1439,7 @@ namespace GARVOVAN
 
                 for (int i = 0; i <= address.Count - 1; i++)
                 {
-                    if ((rwType[i] & 1) == 0)
+                    if ((((level[i] <= currentLevel) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[i] & 1) == 0))
                     {
                         ReAddress.Add(address[i]);
                     }
@@ -1797,6 +1796,7 @@ namespace GARVOVAN
                     if (Globals.Die.ReadFactory == 0 && Globals.Die.instances[ii].TileDisplayLevel == 1 &&
                         Globals.glbDisplayLevel == 1 && Globals.Instrument == 0)
                     {
+                        ChkReadBk = ChkReadBk + Globals.Die.instances[ii].ByteAddress.Count;
                         continue;
                     }
 
@@ -2087,8 +2087,6 @@ namespace GARVOVAN
                 {
                     Usbs.Pb1.Value = ii + 1;
 
-                    // Counts entries skipped for RW bit 0 so far. The index i minus this count is
-                    // the position in ReadBack.
                     int ByteTrim = 0;
                     int ByteExp = 0;
 
@@ -2122,7 +2120,7 @@ namespace GARVOVAN
                             // forcing them to 1 on both sides.
                             if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
-                                (ReadBack[i - ByteTrim] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
+                                (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
                                 ByteErr = ByteErr + 1;
 
@@ -2336,7 +2334,7 @@ namespace GARVOVAN
 
                                 if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
-                                (ReadBack[i - ByteTrim] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
+                                (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
                                     if (ByteErr % 5 == 0)
                                     {
@@ -2415,7 +2413,7 @@ namespace GARVOVAN
 
                             if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
-                                (ReadBack[i - ByteTrim] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
+                                (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
 
                                 if (ByteErr % 5 == 0)

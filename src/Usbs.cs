@@ -1289,6 +1289,7 @@ namespace GARVOVAN
                     bool flag20 = Globals.Die.ReadFactory == 0 & Globals.Die.instances.Item[i].TileDisplayLevel == 1 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0;
                     if (flag20)
                     {
+                        num += Globals.Die.instances.Item[i].ByteAddress.Count;
                     }
                     else
                     {

@@ -33,6 +33,17 @@ namespace CyUSB
             if (!string.IsNullOrEmpty(version)) fx2 = new CyFX2Device(int.Parse(version));
         }
 
+        /// <summary>
+        /// Plugs in an FX2 of the given board version (0 pulls it out) and raises the event a
+        /// hot-plug raises.
+        /// </summary>
+        public void Plug(int version)
+        {
+            fx2 = version > 0 ? new CyFX2Device(version) : null;
+            EventHandler handler = version > 0 ? DeviceAttached : DeviceRemoved;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
         public USBDevice this[int vendorId, int productId]
         {
             get { return vendorId == 0x04B4 && productId == 0x6473 ? fx2 : null; }

@@ -5,7 +5,9 @@
 // register pointer, data with auto-increment; an address nobody answers NACKs and reads 0xFF).
 // Settings (README): GARVOVAN_FTDI=none unplugs it; GARVOVAN_FTDI_ACBUS=hex sets the strap inputs
 // ACBUS0..2 (default 04, the CIPS board); GARVOVAN_FTDI_ADBUS=hex the ADBUS input levels;
-// GARVOVAN_I2C_ADDRS=hex,hex lists the 7-bit addresses that answer (default: every address).
+// GARVOVAN_I2C_ADDRS=hex,hex lists the 7-bit addresses that answer (default: every address);
+// GARVOVAN_BAND_REG=hex names the band register: while bit 0 of it is set on any chip, the other
+// registers of every chip are those of page 1.
 using System;
 using System.Collections.Generic;
 
@@ -46,6 +48,7 @@ namespace FTD2XX_NET
         public static byte AcbusInputs = Setting("GARVOVAN_FTDI_ACBUS", 0x04);
         public static byte AdbusInputs = Setting("GARVOVAN_FTDI_ADBUS", 0x00);
         public static List<int> Addresses = Setting("GARVOVAN_I2C_ADDRS");
+        public static byte BandRegister = Setting("GARVOVAN_BAND_REG", 0xFF);
         public static readonly Dictionary<int, byte[]> Registers = new Dictionary<int, byte[]>();
         public static byte AdbusValue, AdbusDir, AcbusValue, AcbusDir;
 
@@ -71,15 +74,24 @@ namespace FTD2XX_NET
         }
 
         /// <summary>
-        /// The register file of the chip at a 7-bit address, made on first use.
+        /// The register file of the chip at a 7-bit address (page 1: page = 1), made on first use.
         /// </summary>
-        public static byte[] Chip(int address)
+        public static byte[] Chip(int address, int page = 0)
         {
             lock (board)
             {
+                address += page * 0x80;
                 if (!Registers.ContainsKey(address)) Registers[address] = new byte[256];
                 return Registers[address];
             }
+        }
+
+        static byte[] File(int register)
+        {
+            bool band = false;
+            foreach (var chip in Registers)
+                band |= BandRegister != 0xFF && chip.Key < 0x80 && (chip.Value[BandRegister] & 1) != 0;
+            return Chip(slave, band && register != BandRegister ? 1 : 0);
         }
 
         public FT_STATUS OpenByDescription(string description)
@@ -213,7 +225,7 @@ namespace FTD2XX_NET
             }
             else if (state == 3 && selected && !reading)
             {
-                Chip(slave)[pointer] = b;
+                File(pointer)[pointer] = b;
                 pointer = (pointer + 1) & 0xFF;
                 ack = true;
             }
@@ -222,7 +234,7 @@ namespace FTD2XX_NET
         static byte ByteIn()
         {
             if (state != 3 || !selected || !reading) return 0xFF;
-            byte b = Chip(slave)[pointer];
+            byte b = File(pointer)[pointer];
             pointer = (pointer + 1) & 0xFF;
             return b;
         }
