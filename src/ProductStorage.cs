@@ -247,7 +247,7 @@ namespace GARVOVAN
         {
             try
             {
-                string filename = Mfunction.currentpath + "\\temp\\ProductStorage_" + DieName + ".xml";
+                string filename = Mfunction.currentpath + "\\Temp\\ProductStorage_" + DieName + ".xml";
                 Dirty = false;
                 if (Microsoft.VisualBasic.FileIO.FileSystem.FileExists(filename) == false)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -78,6 +79,12 @@ namespace GARVOVAN.Tests
                 ready.Set();
                 Application.Run();
             });
+            // Mono finalizes every object when the test domain goes, and a tool strip host left
+            // undisposed then fails in its finalizer; the open forms are disposed first.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => marshal.Invoke(new Action(() =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>())) f.Dispose();
+            }));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
