@@ -225,14 +225,14 @@ namespace GARVOVAN
             Size = new Size(370, 26);
             lblCaption.Font = new Font("arial", 9);
             lblCaption.Size = new Size(185, 24);
-            lblCaption.Location = new Point(5, 3);
+            lblCaption.Location = new Point(2, 3);
             lblCaption.TextAlign = ContentAlignment.TopRight;
             cbxValues.Font = new Font("arial", 9);
             cbxValues.Size = new Size(140, 24);
-            cbxValues.Location = new Point(190, 0);
+            cbxValues.Location = new Point(187, 0);
             btnUcOptionEntry.Text = "...";
             btnUcOptionEntry.Size = new Size(30, 23);
-            btnUcOptionEntry.Location = new Point(335, 0);
+            btnUcOptionEntry.Location = new Point(332, 0);
             Controls.AddRange(new Control[] { lblCaption, cbxValues, btnUcOptionEntry });
         }
     }
