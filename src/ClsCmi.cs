@@ -83,14 +83,18 @@ namespace GARVOVAN
             throw new NotImplementedException("#3");
         }
 
+        /// <summary>
+        /// The library is kept as plain files: by the owner's rule this build has no coder for
+        /// it, so the dropped trigger only tells the user so and no file is changed.
+        /// </summary>
         public static void encryptAllFolder()
         {
-            throw new NotImplementedException("#7");
+            MessageBox.Show("This build has no library encryption; the library files are left as they are.", "Encrypt");
         }
 
         public static void DecryptAllFolder()
         {
-            throw new NotImplementedException("#7");
+            MessageBox.Show("This build has no library encryption; the library files are left as they are.", "Decrypt");
         }
     }
 

@@ -108,9 +108,20 @@ namespace GARVOVAN
             throw new NotImplementedException("#5");
         }
 
-        public static bool ToPortPin(string s, ref int pin, ref int port)
+        /// <summary>
+        /// Reads a dongle pin such as "A5", "PA5" or "IOA5": port A to D gives 1 to 4 (the port
+        /// numbers of DongleII.SetPin / SetPinConfig) and the pin is 0 to 7. The port comes
+        /// first, as the callers hand both on to SetPin(port, pin). False for other text.
+        /// </summary>
+        public static bool ToPortPin(string s, ref int port, ref int pin)
         {
-            throw new NotImplementedException("#7");
+            s = Strings.UCase(trimall(s));
+            if (s.StartsWith("IO")) s = s.Substring(2);
+            else if (s.StartsWith("P")) s = s.Substring(1);
+            if (s.Length != 2 || s[0] < 'A' || s[0] > 'D' || s[1] < '0' || s[1] > '7') return false;
+            port = s[0] - 'A' + 1;
+            pin = s[1] - '0';
+            return true;
         }
 
         public static void SetI2CFrequency()

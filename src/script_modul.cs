@@ -296,14 +296,33 @@ namespace GARVOVAN
     }
 
     #region "Exec"
+    /// <summary>
+    /// One named block of a script: its Name and its ExecItem children, in order.
+    /// </summary>
     public class ExecItems
     {
         public string Name;
         public List<ExecItem> items = new List<ExecItem>();
 
+        /// <summary>
+        /// Takes the block's Name and appends its ExecItem children, so reading a block again
+        /// adds to the items already there. An item without Condition or Loop (or with them
+        /// empty) keeps "1" and 1: it always runs, once.
+        /// </summary>
         public void addnodeInlist(XmlNode node)
         {
-            throw new NotImplementedException("#7");
+            Name = FEGlobal.GetNodeString(node, "Name");
+            foreach (XmlNode child in node.SelectNodes("./ExecItem"))
+            {
+                ExecItem item = new ExecItem();
+                item.Name = FEGlobal.GetNodeString(child, "Name");
+                item.Value = FEGlobal.GetNodeString(child, "Value");
+                string condition = FEGlobal.GetNodeString(child, "Condition");
+                if (condition != "") item.Condition = condition;
+                string loop = FEGlobal.GetNodeString(child, "Loop");
+                if (loop != "") item.CountLoop = checked((int)Math.Round(Conversion.Val(loop)));
+                items.Add(item);
+            }
         }
     }
 
