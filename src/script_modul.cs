@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -13,7 +14,7 @@ namespace GARVOVAN
     {
         public static void delayms(int ms)
         {
-            throw new NotImplementedException("#4");
+            Thread.Sleep(Math.Max(ms, 0));
         }
 
         /// <summary>
