@@ -88,10 +88,31 @@ namespace GARVOVAN.Tests
         }
 
         [Fact]
-        public void CalculateTurnsHexTokensToNumbersBeforeEval()
+        public void KeySharesComeFromConfigXmlAndFeedIfdefIfndefAndNames()
         {
-            Assert.Equal(32, Modules.Calculate("0x10+1FH-15"));
-            Assert.Equal(1, Modules.Calculate("ifndef(Trim)"));
+            string old = Globals.CipsScriptDir;
+            string dir = Path.Combine(Path.GetTempPath(), "garvovan_keys");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Config.xml"), "<Config><Guitype>CIPS</Guitype><Trim>12</Trim></Config>");
+            try
+            {
+                Globals.CipsScriptDir = dir + "/";
+                Assert.True(KeyShares.Existed(" trim"));
+                Assert.Equal("CIPS", KeyShares.Replace("GUITYPE"));
+                Assert.Equal("Other", KeyShares.Replace("Other"));
+                Assert.Equal(3, Modules.Calculate("ifdef(Trim)+ifndef(Graph)*2"));
+                Assert.Equal(0, Modules.Calculate("ifndef(Trim)"));
+                Assert.Equal(25, Modules.Calculate("Trim*2+1"));
+                Assert.Equal(32, Modules.Calculate("0x10+1FH-15"));
+                Globals.CipsScriptDir = dir + "/none/";
+                Assert.False(KeyShares.Existed("Trim"));
+                Assert.Equal(1, Eval("ifndef(Trim)"));
+            }
+            finally
+            {
+                Globals.CipsScriptDir = old;
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
