@@ -1303,9 +1303,9 @@ namespace GARVOVAN
 		private void cbxScript_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			this.GetScript();
-			// The tooltip shows the full name of the selected script.
+			// The tooltip shows the full name of the selected script, for the default time: an
+			// AutoPopDelay of 0 makes Mono's tooltip timer throw and end the program.
 			ToolTip ToolTip1 = new ToolTip();
-			ToolTip1.AutoPopDelay = 0;
 			ToolTip1.InitialDelay = 0;
 			ToolTip1.ReshowDelay = 0;
 			ToolTip1.ShowAlways = true;
