@@ -525,7 +525,7 @@ namespace GARVOVAN
 							int ar = 0;
 							while (ar <= arbytelength)
 							{
-								Usbs.ReadbackByte(Globals.Hex2Byte(arbyte[0]));
+								Usbs.ReadbackByte(Globals.Hex2Byte(arbyte[ar]));
 								ar = checked(ar + 1);
 							}
 							break;
