@@ -38,12 +38,42 @@ namespace GARVOVAN
 
         public string GetBusNameIn(TileBLO tile)
         {
-            throw new NotImplementedException("#8");
+            return GetBusName(fromBusname, tile);
         }
 
         public string GetBusNameOut(TileBLO tile)
         {
-            throw new NotImplementedException("#8");
+            return GetBusName(toBusname, tile);
+        }
+
+        /// <summary>
+        /// A "module.port" text names an input or output of a module of the tile: the bus is the
+        /// one of its buses that the port's bus_select bits pick, or its first bus when it has no
+        /// select bits; past the end of its buses it is "". Any other text is the bus name itself.
+        /// </summary>
+        private string GetBusName(string busconnected, TileBLO tile)
+        {
+            int index = Strings.InStr(busconnected, ".", CompareMethod.Binary);
+            if (index == 0 || tile.modules.Item == null) return busconnected;
+            string modname = Strings.Mid(busconnected, 1, index - 1);
+            string portname = Strings.Mid(busconnected, index + 1);
+            foreach (ModuleBLO modobj in tile.modules.Item)
+            {
+                if (!Mfunction.Compare(modobj.name, modname)) continue;
+                foreach (inputsBLO ports in new inputsBLO[] { modobj.inputs, modobj.outputs })
+                {
+                    if (ports == null || ports.Item == null) continue;
+                    foreach (inputBLO port in ports.Item)
+                    {
+                        if (!Mfunction.Compare(port.name, portname)) continue;
+                        Sbits sbits = new Sbits();
+                        int num = 0;
+                        if (tile.Summary.getbit(port.bus_select, ref sbits)) num = Modules.GetBitsvalue(sbits);
+                        return num < port.buses.Count ? port.buses[num] : "";
+                    }
+                }
+            }
+            return busconnected;
         }
 
         public bool buildSourceSignaltoBus(ref TileBLO tile, clsStandardBus bus)
@@ -83,25 +113,16 @@ namespace GARVOVAN
             return null;
         }
 
+        /// <summary>
+        /// The position of the named bus's type in clsStandardBus.type_bus, or -1 for a name no
+        /// standard bus has.
+        /// </summary>
         public int GetItemTypebyname(string busName)
         {
-            throw new NotImplementedException("#8");
+            clsStandardBus b = GetItembyName(busName);
+            return b == null ? -1 : (int)b.type;
         }
     }
 
-    public class clsBranches
-    {
-        public List<clsTilesBranch> lstBranch = new List<clsTilesBranch>();
-
-        public void Clear()
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void Build_Branches()
-        {
-            throw new NotImplementedException("#8");
-        }
-    }
     #endregion
 }
