@@ -96,14 +96,6 @@ namespace GARVOVAN
         }
     }
 
-    public class FrmDfSetting : Form
-    {
-        public FrmDfSetting()
-        {
-            throw new NotImplementedException("#8");
-        }
-    }
-
     public class FrmCodingReport : Form
     {
         public FrmCodingReport()
