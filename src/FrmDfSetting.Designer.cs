@@ -14,6 +14,7 @@ namespace GARVOVAN
 		public FrmDfSetting()
 		{
 			base.Load += FrmDfSetting_Load;
+			base.FormClosed += FrmDfSetting_FormClosed;
 			InitializeComponent();
 		}
 
@@ -56,7 +57,6 @@ namespace GARVOVAN
 			this.btnOK.Size = new System.Drawing.Size(90, 28);
 			this.btnOK.TabIndex = 2;
 			this.btnOK.Text = "OK";
-			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(322, 210);
 			this.btnCancel.Name = "btnCancel";

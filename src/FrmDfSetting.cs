@@ -7,7 +7,8 @@ namespace GARVOVAN
 {
 	/// <summary>
 	/// The default settings of Globals.Die.dfSettings whose condition holds: one drop-down per
-	/// setting with the values of the sub-option its link names. OK writes the picked values.
+	/// setting with the values of the sub-option its link names. Closing with OK writes the
+	/// picked values.
 	/// </summary>
 	public partial class FrmDfSetting : Form
 	{
@@ -42,7 +43,9 @@ namespace GARVOVAN
 				{
 					combo.Items.Add(value.Caption);
 				}
-				combo.SelectedIndex = option.values.CtrbyteChangeGetIndexValidOptionValue(Globals.TileBuf.Item[setting.TileIndex], Globals.TileBuf);
+				// The value the registers hold now; none is picked when no value matches.
+				int index = option.values.CtrbyteChangeGetIndexValidOptionValue(Globals.TileBuf.Item[setting.TileIndex], Globals.TileBuf);
+				combo.SelectedIndex = index < combo.Items.Count ? index : -1;
 				panSettings.Controls.Add(label);
 				panSettings.Controls.Add(combo);
 				settings.Add(setting);
@@ -50,8 +53,9 @@ namespace GARVOVAN
 			}
 		}
 
-		private void btnOK_Click(object sender, EventArgs e)
+		private void FrmDfSetting_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			if (DialogResult != DialogResult.OK) return;
 			for (int i = 0; i <= settings.Count - 1; i++)
 			{
 				if (combos[i].SelectedIndex < 0) continue;

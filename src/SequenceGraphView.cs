@@ -40,6 +40,7 @@ namespace GARVOVAN
 				graph.GraphPane.YAxis.Scale.IsVisible = false;
 				graph.GraphPane.YAxis.MajorTic.IsAllTics = false;
 				graph.GraphPane.YAxis.MinorTic.IsAllTics = false;
+				graph.GraphPane.YAxis.MajorGrid.IsZeroLine = false;
 				graph.GraphPane.Legend.Position = LegendPos.Right;
 			}
 			return graph;

@@ -90,7 +90,7 @@ namespace GARVOVAN
 			Label lbl = new Label();
 			lbl.Text = text;
 			lbl.AutoSize = false;
-			lbl.Size = new Size(isBus ? 160 : 250, 20);
+			lbl.Size = new Size(isBus ? 160 : 220, 20);
 			lbl.TextAlign = ContentAlignment.MiddleLeft;
 			lbl.Location = new Point(x, y + pan.AutoScrollPosition.Y);
 			if (isBus)

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using GARVOVAN;
 using Xunit;
+using ZedGraph;
 
 namespace GARVOVAN.Tests
 {
@@ -12,6 +15,15 @@ namespace GARVOVAN.Tests
 		{
 			var s = new Signal { Name = name, Type = type, Visible = "1" };
 			if (type == Signal.type_signal.main_input) s.fromBusname = bus; else s.toBusname = bus;
+			return s;
+		}
+
+		static Signal Out(string name, string bus, string result, string delayOn, string pulseOn = "")
+		{
+			var s = Sig(name, Signal.type_signal.main_output, bus);
+			s.Result = result;
+			s.DelayOn = delayOn;
+			s.PulseOn = pulseOn;
 			return s;
 		}
 
@@ -47,6 +59,105 @@ namespace GARVOVAN.Tests
 			}
 		}
 
+		/// <summary>
+		/// Runs body on the started program in the unlocked state, with the screens that unlocking
+		/// shows (the program's setGUIdisplay(0)), and locks it again after.
+		/// </summary>
+		static void Unlocked(Action<Frmmain> body)
+		{
+			Ui.Run(() =>
+			{
+				Frmmain main = Ui.Program();
+				var setGUIdisplay = typeof(Frmmain).GetMethod("setGUIdisplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+				Globals.glbDisplayLevel = 0;
+				Globals.glb_stt_unlock = true;
+				setGUIdisplay.Invoke(main, new object[] { (byte)0 });
+				main.ToolStrip2.Enabled = true;
+				try
+				{
+					body(main);
+				}
+				finally
+				{
+					Globals.glbDisplayLevel = 1;
+					Globals.glb_stt_unlock = false;
+					setGUIdisplay.Invoke(main, new object[] { (byte)1 });
+					main.ToolStrip2.Enabled = true;
+					main.Tabmain.SelectedIndex = 0;
+				}
+			});
+		}
+
+		static string[] Texts(Control c)
+		{
+			return c.Controls[0].Controls.Cast<Control>().Select(x => x.Text).ToArray();
+		}
+
+		[Fact]
+		public void J22_BusTabShowsTheBusConnectionsAndFollowsAnInputDropDown()
+		{
+			Unlocked(main =>
+			{
+				Globals.TileBuf[0].Summary.UpdateAllCombo();
+				main.Tabmain.SelectedIndex = 3;
+				Assert.Equal(new[] { "Inputs", "Bus", "Outputs", "PG_B1", "BUCK1(PG)", "LDO1(EN)" }, Texts(Globals.BusesConfig));
+				ComboBox enable = Globals.TileBuf[1].Summary.comboInput[0].lx[0].combo;
+				enable.SelectedIndex = 0;
+				main.Tabmain.SelectedIndex = 0;
+				main.Tabmain.SelectedIndex = 3;
+				Assert.Equal(new[] { "Inputs", "Bus", "Outputs", "PG_B1", "BUCK1(PG)", "NC", "LDO1(EN)" }, Texts(Globals.BusesConfig));
+				enable.SelectedIndex = 1;
+			});
+		}
+
+		static double[][] Curves(GraphPane pane)
+		{
+			return pane.CurveList.Select(c => Enumerable.Range(0, c.Points.Count).Select(i => Math.Round(c.Points[i].X, 3)).ToArray()).ToArray();
+		}
+
+		[Fact]
+		public void J26_UpdateGraphDrawsTheSequenceAsksForTheDefaultSettingAndExportsAPdf()
+		{
+			string pdf = Path.Combine(Path.GetTempPath(), "garvovan_graph.pdf");
+			File.Delete(pdf);
+			Unlocked(main =>
+			{
+				main.Tsupdategraph.PerformClick();
+				var graph = (ZedGraphControl)frmPlotGraph.GetInstance().Controls[0];
+				Assert.Equal(new[] { "BUCK1.PG", "LDO1.OUT" }, graph.GraphPane.CurveList.Select(c => c.Label.Text));
+				Assert.Equal(new[] { new[] { 0, 1, 1.8 }, new[] { 0, 1.5, 1.8 } }, Curves(graph.GraphPane));
+				ComboBox softStart = Globals.TileBuf[0].Summary.ComboSetting[0].lx[2].combo;
+				softStart.SelectedIndex = 1;
+				ComboBox mode = Globals.TileBuf[0].Summary.ComboOptions[0].items[0].ucOptionCtr.cbxValues;
+				mode.SelectedIndex = 1;
+				Ui.Dialogs.Clear();
+				main.Tsupdategraph.PerformClick();
+				Assert.Equal("Default setting: Forced PWM is on: pick its phase. PWM phase 0 deg OK Cancel", Ui.Dialogs.Single());
+				Assert.Equal(new[] { new[] { 0, 4, 5.4 }, new[] { 0, 4.5, 5.4 } }, Curves(graph.GraphPane));
+				softStart.SelectedIndex = 0;
+				mode.SelectedIndex = 0;
+
+				// The save dialog is kept open by None answers until the file name is typed in.
+				for (int i = 0; i < 40; i++) Ui.Answers.Enqueue(DialogResult.None);
+				var typer = new Timer { Interval = 1 };
+				typer.Tick += (s, e) =>
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+					if (dialog == null) return;
+					typer.Stop();
+					dialog.Controls.OfType<ComboBox>().First(c => c.Text == "SequenceGraph.pdf").Text = pdf;
+					dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+				};
+				typer.Start();
+				main.tsbtnGraphtoPDF.PerformClick();
+				Ui.Answers.Clear();
+			});
+			byte[] bytes = File.ReadAllBytes(pdf);
+			string text = System.Text.Encoding.ASCII.GetString(bytes);
+			Assert.StartsWith("%PDF-", text);
+			Assert.Contains("/Subtype/Image", text);
+		}
+
 		[Fact]
 		public void BranchesTakeOneLevelMoreThanTheirDataAndResetDriversOnly()
 		{
@@ -75,6 +186,31 @@ namespace GARVOVAN.Tests
 				Assert.Equal(bus.Type_Bus.GB_RSTO, branches.lstBranch[0].LstBus[0].TypeBus);
 				Assert.Equal(bus.Type_Bus.GB_SLEEP, branches.lstBranch[3].LstBus[0].TypeBus);
 			});
+		}
+	
+		[Fact]
+		public void OutputsRiseTheirDelayAfterTheirLastInputBusPulsesFallAndOffOutputsHoldTheirBusDown()
+		{
+			var buses = new[] { Bus("B1", clsStandardBus.type_bus.None), Bus("B2", clsStandardBus.type_bus.None) };
+			var aux = Tile("E", Out("X", "B1", "1", "0"));
+			aux.signals.items[0].Visible = "0";
+			var tiles = new[]
+			{
+				Tile("A", Out("PG", "B1", "1", "2", "3")),
+				Tile("B", Sig("EN", Signal.type_signal.main_input, "B1"), Out("PG", "B2", "1", "1")),
+				Tile("C", Out("PG", "B2", "0", "1")),
+				Tile("D", Sig("EN", Signal.type_signal.main_input, "B2"), Out("OUT", "", "1", "1")),
+				aux,
+			};
+			WithDie(buses, tiles, () => Ui.Run(() =>
+			{
+				var branches = new clsBranches();
+				branches.Build_Branches();
+				SequenceGraphView.GetInstance().Refresh(branches);
+				var pane = ((ZedGraphControl)SequenceGraphView.GetInstance().GetControl()).GraphPane;
+				Assert.Equal(new[] { "A.PG", "C.PG", "B.PG", "D.OUT" }, pane.CurveList.Select(c => c.Label.Text));
+				Assert.Equal(new[] { new[] { 0, 2, 5, 6.0 }, new[] { 0, 6.0 }, new[] { 0, 3, 6.0 }, new[] { 0, 6.0 } }, Curves(pane));
+			}));
 		}
 	}
 }
