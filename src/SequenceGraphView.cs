@@ -62,7 +62,7 @@ namespace GARVOVAN
 			Dictionary<string, double> busOn = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
 			List<string> labels = new List<string>();
 			List<double[]> times = new List<double[]>();
-			foreach (clsTilesBranch branch in branches.lstBranch.Where(b => b.Level >= 0 && b.TileIndex >= 0).OrderBy(b => b.Level))
+			foreach (clsTilesBranch branch in branches.lstBranch.Where(b => b.Level >= 0).OrderBy(b => b.Level))
 			{
 				TileBLO tile = Globals.TileBuf.Item[branch.TileIndex];
 				signals signalss = branch.subtileIndex >= 0 ? tile.subTiles[branch.subtileIndex].signals : tile.signals;

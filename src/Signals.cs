@@ -102,7 +102,7 @@ namespace GARVOVAN
         private string GetBusName(string busconnected, TileBLO tile)
         {
             int index = Strings.InStr(busconnected, ".", CompareMethod.Binary);
-            if (index == 0 || tile.modules.Item == null) return busconnected;
+            if (index == 0) return busconnected;
             string modname = Strings.Mid(busconnected, 1, index - 1);
             string portname = Strings.Mid(busconnected, index + 1);
             foreach (ModuleBLO modobj in tile.modules.Item)
@@ -110,7 +110,6 @@ namespace GARVOVAN
                 if (!Mfunction.Compare(modobj.name, modname)) continue;
                 foreach (inputsBLO ports in new inputsBLO[] { modobj.inputs, modobj.outputs })
                 {
-                    if (ports == null || ports.Item == null) continue;
                     foreach (inputBLO port in ports.Item)
                     {
                         if (!Mfunction.Compare(port.name, portname)) continue;
