@@ -16,19 +16,51 @@ namespace GARVOVAN
         public List<byte> GrpID;
         public List<byte> Expansion;
 
+        /// <summary>
+        /// Reads both layouts through Files.openiact. A file of an unknown version leaves GrpID
+        /// null: nothing to apply.
+        /// </summary>
         public void Open(string path)
         {
-            throw new NotImplementedException("#5");
+            Files.openiact(path, this);
         }
 
+        /// <summary>
+        /// "" when the file fits the current die: it names that die (or none) and every record
+        /// matches a register by address, group and expansion. Otherwise the reason, ending with a
+        /// line break.
+        /// </summary>
         public string Check()
         {
-            throw new NotImplementedException("#5");
+            if (!IsOwner())
+            {
+                return "The file is made for " + Name + ", not " + Globals.Die.name + ".\r\n";
+            }
+            string str = "";
+            if (Address != null)
+            {
+                for (int i = 0; i <= Address.Count - 1; i++)
+                {
+                    if (!Files.RegisterExists(Address[i], GrpID[i], Expansion[i]))
+                    {
+                        str = str + "Register(" + Mfunction.Hexval(Address[i]) + "H)\t";
+                    }
+                }
+            }
+            if (Operators.CompareString(str, "", false) != 0)
+            {
+                str = str + "\r\nare not in " + Globals.Die.name + "\r\n";
+            }
+            return str;
         }
 
+        /// <summary>
+        /// True when the current die owns the file: it names that die, compared after trimv, or
+        /// names none.
+        /// </summary>
         public bool IsOwner()
         {
-            throw new NotImplementedException("#5");
+            return (Operators.CompareString(Name, "", false) == 0) || (Operators.CompareString(Mfunction.trimv(Name), Mfunction.trimv(Globals.Die.name), false) == 0);
         }
     }
 }

@@ -19,34 +19,75 @@ namespace GARVOVAN
         public int Nregister = -1;
         public CmiRegister[] register = new CmiRegister[0];
 
+        /// <summary>
+        /// Starts a new register record with its name and address.
+        /// </summary>
         public void addregister(string name, byte address)
         {
-            throw new NotImplementedException("#5");
+            Addname(name);
+            addAddress(address);
         }
 
+        /// <summary>
+        /// The byte text of the last register: its bits, see Getvalue.
+        /// </summary>
         public void addbyte(string s)
         {
-            throw new NotImplementedException("#5");
+            register[Nregister].value = s;
         }
 
+        /// <summary>
+        /// The raw information of the last register: its group ID, then its expansion.
+        /// </summary>
         public void addRegInfor(byte[] data)
         {
-            throw new NotImplementedException("#5");
+            register[Nregister].groupID = data[0];
+            register[Nregister].expansion = data[1];
         }
 
+        /// <summary>
+        /// Starts a new register record. Group and expansion stay 0 until addRegInfor, which
+        /// Opencmi takes as "the group of the die register at the same position".
+        /// </summary>
         public void Addname(string name)
         {
-            throw new NotImplementedException("#5");
+            Nregister = Nregister + 1;
+            Array.Resize(ref register, Nregister + 1);
+            register[Nregister] = new CmiRegister();
+            register[Nregister].name = name;
         }
 
         public void addAddress(byte address)
         {
-            throw new NotImplementedException("#5");
+            register[Nregister].address = address;
         }
 
+        /// <summary>
+        /// Reads byte text, bit 7 first, either as comma-separated fields the way
+        /// Files.GetRegisterValue writes them ("R,Trim,1,0,...") or as eight digits ("01011010").
+        /// Only a "1" sets its bit.
+        /// </summary>
         public byte Getvalue(string value)
         {
-            throw new NotImplementedException("#5");
+            value = Strings.Trim(value);
+            string[] bits = Strings.Split(value, ",", -1, CompareMethod.Binary);
+            if (bits.Length == 1)
+            {
+                bits = new string[Strings.Len(value)];
+                for (int i = 0; i <= bits.Length - 1; i++)
+                {
+                    bits[i] = Strings.Mid(value, i + 1, 1);
+                }
+            }
+            byte num = 0;
+            for (int i = 0; (i <= bits.Length - 1) & (i <= 7); i++)
+            {
+                if (Operators.CompareString(Strings.Trim(bits[i]), "1", false) == 0)
+                {
+                    num = (byte)(num | Mfunction.Pow2[7 - i]);
+                }
+            }
+            return num;
         }
     }
 
@@ -64,15 +105,6 @@ namespace GARVOVAN
     /// </summary>
     public class CMI : DataSet
     {
-    }
-
-    [StandardModule]
-    public sealed class MMd5
-    {
-        public static string codeMD5(string s)
-        {
-            throw new NotImplementedException("#5");
-        }
     }
 
     [StandardModule]

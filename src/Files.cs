@@ -615,7 +615,7 @@ namespace GARVOVAN
         /// are the legacy address and count.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
-        public static void openiact(string path)
+        public static void openiact(string path, ClsACT into = null)
         {
             bool flag;
             bool flag2;
@@ -702,6 +702,18 @@ namespace GARVOVAN
                         if (!FileSystem.EOF(num5))
                         {
                             FileSystem.FileGet(num5, ref num3, -1L);
+                        }
+                        // A ClsACT (a drop, the command line) takes the records, and the name when the
+                        // trailer follows it, and makes its own checks.
+                        if (into != null)
+                        {
+                            into.Name = num3 == 2 ? str : "";
+                            into.Address = address;
+                            into.Value = value;
+                            into.GrpID = grpID;
+                            into.Expansion = expansion;
+                            FileSystem.FileClose(new int[] { num5 });
+                            return;
                         }
                         // The name is compared only when the trailing 2 is present and the name is
                         // not empty. Names are compared after trimv on both sides.
@@ -840,6 +852,18 @@ namespace GARVOVAN
                     if (!FileSystem.EOF(num5))
                     {
                         FileSystem.FileGet(num5, ref num3, -1L);
+                    }
+                    // A ClsACT (a drop, the command line) takes the records, and the name when the
+                    // trailer follows it, and makes its own checks.
+                    if (into != null)
+                    {
+                        into.Name = num3 == 2 ? str : "";
+                        into.Address = address;
+                        into.Value = value;
+                        into.GrpID = grpID;
+                        into.Expansion = expansion;
+                        FileSystem.FileClose(new int[] { num5 });
+                        return;
                     }
                     // Both branches set the same result, so the name and the trailer do not affect
                     // acceptance in the legacy layout.

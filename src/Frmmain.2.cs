@@ -100,9 +100,9 @@ namespace GARVOVAN
             }
             else
             {
-                // On a mismatch, an owner may choose to apply the file anyway; other users instead
-                // get the die named in the file selected, and only when a list entry matches that
-                // name exactly after trimming.
+                // On a mismatch, a file made for this die may be applied anyway after a question; a
+                // file made for another die selects that die first, and only when a list entry
+                // matches that name exactly after trimming.
                 if (IACT.IsOwner())
                 {
                     if (MessageBox.Show(strCheckDie + "Do you want to skip and continue?", "Invalid IACT", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

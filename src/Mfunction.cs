@@ -61,9 +61,13 @@ namespace GARVOVAN
             return Strings.Replace(value, " ", "", 1, -1, CompareMethod.Binary);
         }
 
+        /// <summary>
+        /// Removes every space, as ClsTilesummary.Trimv does; tabs stay. Die names are compared
+        /// through it.
+        /// </summary>
         public static string trimv(string s)
         {
-            throw new NotImplementedException("#5");
+            return Strings.Replace(s, " ", "", 1, -1, CompareMethod.Binary);
         }
 
         public static byte HEX_TO_DEC(string value)
@@ -93,19 +97,38 @@ namespace GARVOVAN
             return false;
         }
 
+        /// <summary>
+        /// The key stream of the coding-matrix files: the low byte of a times b. Opencmi masks a
+        /// block with fx(n, n + 0xA22), n counting the blocks from 0x7D7.
+        /// </summary>
         public static byte fx(int a, int b)
         {
-            throw new NotImplementedException("#5");
+            return (byte)(((long)a * b) % 0x100);
         }
 
+        /// <summary>
+        /// Codes record number index of a text coding-matrix file: each character is XORed with
+        /// the low seven bits of fx(index, its position), so the text stays ASCII and coding twice
+        /// gives it back.
+        /// </summary>
         public static string decode(int index, string s)
         {
-            throw new NotImplementedException("#5");
+            string str = "";
+            int num = Strings.Len(s);
+            for (int i = 1; i <= num; i++)
+            {
+                str = str + Conversions.ToString(Strings.Chr(Strings.Asc(Strings.Mid(s, i, 1)) ^ (fx(index, i) & 0x7F)));
+            }
+            return str;
         }
 
+        /// <summary>
+        /// Turns tabs into spaces and trims the line, so a line indented with tabs still starts
+        /// with its "[" or its key.
+        /// </summary>
         public static string STR_TAB(string s)
         {
-            throw new NotImplementedException("#5");
+            return Strings.Trim(Strings.Replace(s, "\t", " ", 1, -1, CompareMethod.Binary));
         }
 
         public static bool ToPortPin(string s, ref int pin, ref int port)
