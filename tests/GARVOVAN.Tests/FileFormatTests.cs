@@ -70,13 +70,14 @@ namespace GARVOVAN.Tests
             return Globals.TileBuf[0].Summary.ComboSetting[0].lx[0].combo.Text;
         }
 
-        /// <summary>Runs a test on the started program and sets the start values back after it.</summary>
+        /// <summary>Runs a test on the started program from the start values, and sets them back after it.</summary>
         static void OnProgram(Action<Frmmain> test)
         {
             Ui.Run(() =>
             {
                 Frmmain main = Ui.Program();
                 Ui.Dialogs.Clear();
+                Set(Defaults);
                 try { test(main); }
                 finally { Set(Defaults); Ui.Answers.Clear(); }
             });
