@@ -91,12 +91,12 @@ namespace GARVOVAN.Tests
                 Assert.Contains(preset.ucOptionCtr, main.plnSetting.Controls.Cast<Control>());
                 Assert.Equal("None", preset.ucOptionCtr.cbxValues.Text);
                 voltage.combo.SelectedIndex = 3;
-                Assert.Equal("06", Globals.CodingMatrix[11, 2].Value);
+                Assert.Equal("16", Globals.CodingMatrix[11, 2].Value);
                 Assert.Equal("High (3.3 V)", preset.ucOptionCtr.cbxValues.Text);
                 preset.ucOptionCtr.cbxValues.SelectedIndex = 0;
-                Assert.Equal(0, Globals.TileInstanceCurrent.ByteValue[0]);
+                Assert.Equal(0x10, Globals.TileInstanceCurrent.ByteValue[0]);
                 Assert.Equal("1.80 V", voltage.combo.Text);
-                Assert.Equal(0, Globals.ProductStore.get_Value(0));
+                Assert.Equal(0x10, Globals.ProductStore.get_Value(0));
             }));
         }
 
@@ -155,9 +155,9 @@ namespace GARVOVAN.Tests
                 main.LstDie.SelectedIndex = -1;
                 main.LstDie.SelectedIndex = 0;
                 string stored = File.ReadAllText(Path.Combine(Application.StartupPath, "Temp", "ProductStorage_DEMO1.xml"));
-                Assert.Contains("<groupID>01</groupID><address>20</address><value>04</value><rwtype>02</rwtype>", stored);
-                Assert.Equal(0x04, Globals.Die.instances[1].ByteValue[0]);
-                Assert.Equal(0x04, Globals.TileBuf[1].Summary[0]);
+                Assert.Contains("<groupID>01</groupID><address>20</address><value>14</value><rwtype>02</rwtype>", stored);
+                Assert.Equal(0x14, Globals.Die.instances[1].ByteValue[0]);
+                Assert.Equal(0x14, Globals.TileBuf[1].Summary[0]);
                 Assert.Equal("LDO1_CTRL(W)", Globals.CodingMatrix[1, 2].Value);
             });
         }
