@@ -103,17 +103,4 @@ namespace GARVOVAN
             throw new NotImplementedException("#8");
         }
     }
-
-    public class FrmCodingReport : Form
-    {
-        public FrmCodingReport()
-        {
-            throw new NotImplementedException("#6");
-        }
-
-        public void loaddata(List<string>[] data, string productName, string did, string title)
-        {
-            throw new NotImplementedException("#6");
-        }
-    }
 }

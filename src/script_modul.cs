@@ -45,9 +45,10 @@ namespace GARVOVAN
             }
         }
 
+        // The same as Mfunction.trimall: spaces and tabs removed.
         public static string Trim(string s)
         {
-            throw new NotImplementedException("#6");
+            return Mfunction.trimall(s);
         }
     }
 
