@@ -28,8 +28,6 @@ namespace GARVOVAN
 		// One key per row: address + group * 256 + expansion * 65536, as OpenIACT looks them up.
 		private List<int> ListAddress = new List<int>();
 		private bool isNewFormat;
-		// Bit words by setting code (BitBLO.setting); plain bits (0, 1) show their value.
-		private static readonly string[] SettingWords = { "", "", "A", "P", "S", "R", "Trim", "V" };
 
 		public FrmCodingMatrix()
 		{
@@ -307,19 +305,23 @@ namespace GARVOVAN
 			}
 			for (int i = 0; i <= 7; i++)
 			{
-				string kind = Conversions.ToString(DGcoding[9 - i, row].Value).TrimEnd("0123456789".ToCharArray());
-				DGcoding[9 - i, row].Value = BitWord(kind, (value & Mfunction.Pow2[i]) != 0);
+				DGcoding[9 - i, row].Value = BitWord(Conversions.ToString(DGcoding[9 - i, row].Value), (value & Mfunction.Pow2[i]) != 0);
 			}
 			DGcoding[10, row].Value = Mfunction.Hexval(value);
 		}
 
+		/// <summary>
+		/// The bit word for a kind (a setting letter of BitBLO.GetSetting, digits after it are
+		/// dropped): a plain bit shows the bit, T and R stay as they are, A P S V take a 1 when set.
+		/// </summary>
 		private static string BitWord(string kind, bool bit)
 		{
+			kind = kind.TrimEnd("0123456789".ToCharArray());
 			if (Operators.CompareString(kind, "", false) == 0)
 			{
 				return bit ? "1" : "0";
 			}
-			if (Operators.CompareString(kind, "Trim", false) == 0 || Operators.CompareString(kind, "R", false) == 0)
+			if (Operators.CompareString(kind, "T", false) == 0 || Operators.CompareString(kind, "R", false) == 0)
 			{
 				return kind;
 			}
@@ -361,7 +363,8 @@ namespace GARVOVAN
 					cells[1] = Mfunction.Hexval(oblo.ByteAddress[j]);
 					for (int k = 0; k <= 7; k++)
 					{
-						cells[9 - k] = BitWord(SettingWords[oblo.BitSetting[j][k] & 7], (oblo.ByteValue[j] & Mfunction.Pow2[k]) != 0);
+						string kind = k < oblo.BitSetting[j].Count ? new BitBLO { setting = oblo.BitSetting[j][k] }.GetSetting() : "";
+						cells[9 - k] = BitWord(kind, (oblo.ByteValue[j] & Mfunction.Pow2[k]) != 0);
 					}
 					cells[10] = Mfunction.Hexval(oblo.ByteValue[j]);
 					cells[11] = oblo.ByteDeviceGroup[j].GroupID;

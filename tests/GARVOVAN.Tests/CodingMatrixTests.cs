@@ -72,8 +72,8 @@ namespace GARVOVAN.Tests
                 Assert.Equal(1, Call(f, "GetRowByInfo", (byte)0x10, 2, 0));
                 Assert.Equal(2, Call(f, "GetRowByInfo", (byte)0x21, 1, 1));
                 Assert.Equal(-1, Call(f, "GetRowByInfo", (byte)0x21, 1, 0));
-                // Bit 7 first: trim, four plain zeros, S set (bit 2), S clear, plain 1.
-                Assert.Equal("CTRL 10 Trim 0 0 0 0 S1 S 1 05 1 0", Row(f, 0, 0, 12));
+                // Bit 7 first: trim (T), four plain zeros, S set (bit 2), S clear, plain 1.
+                Assert.Equal("CTRL 10 T 0 0 0 0 S1 S 1 05 1 0", Row(f, 0, 0, 12));
                 Assert.Equal("V1 R 0 0 0 0 0 0", Row(f, 2, 2, 9));
                 f.DGcoding[8, 0].Value = "S1";
                 f.DGcoding[2, 1].Value = "lock0";
