@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -49,9 +50,11 @@ namespace GARVOVAN.Tests
 
         static FrmCodingMatrix Dialog(DieBLO die, string dir)
         {
+            string started = Globals.CodingMatrixDir;
             Globals.CodingMatrixDir = dir + "\\";
             var f = new FrmCodingMatrix();
             f.LoadTemplate(die);
+            Globals.CodingMatrixDir = started;
             return f;
         }
 
@@ -60,6 +63,95 @@ namespace GARVOVAN.Tests
             string dir = Path.Combine(Path.GetTempPath(), "cm" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        static string Bits(int row)
+        {
+            string s = "";
+            for (int c = 3; c <= 10; c++) s += Globals.CodingMatrix[c, row].Value + (Globals.CodingMatrix[c, row].Style.BackColor == Color.Yellow ? "!" : "") + " ";
+            return s + Globals.CodingMatrix[11, row].Value;
+        }
+
+        // Runs a job on the started, unlocked program, and leaves it locked on the library's die.
+        static void Unlocked(Action<Frmmain> job)
+        {
+            Ui.Run(() =>
+            {
+                Frmmain main = Ui.Program();
+                Globals.glbDisplayLevel = 0;
+                Globals.glb_stt_unlock = true;
+                try { job(main); }
+                finally
+                {
+                    Globals.glbDisplayLevel = 1;
+                    Globals.glb_stt_unlock = false;
+                    main.LstDie.SelectedIndex = -1;
+                    main.LstDie.SelectedIndex = 0;
+                }
+            });
+        }
+
+        [Fact]
+        public void J13_TabMenuWritesConfirmsReadsBackAndShowsTheTemplate()
+        {
+            Unlocked(main =>
+            {
+                main.MnuWriteAll.PerformClick();
+                Assert.Equal("Write Success", main.Tsstatus.Text);
+                byte[] chip = FTD2XX_NET.FTDI.Chip(0x48);
+                Assert.Equal(0x05, chip[0x10]);
+                chip[0x10] ^= 0x88;   // bit 7 is the trim bit of BUCK1_CTRL
+                main.MnuConfirmAll.PerformClick();
+                Assert.Equal("Confirm 3/4 Bytes(75%)", main.Tsstatus.Text);
+                Assert.Equal("0! 0 0 0 0! 1 0 1 05", Bits(0));
+                main.MnuConfirmIACT.PerformClick();
+                Assert.Equal("Confirming done!", main.Tsstatus.Text);
+                Assert.Equal("0! 0 0 0 0! 1 0 1 05", Bits(0));
+                main.ConfirmAllnTrim.PerformClick();
+                Assert.Equal("0 0 0 0 0! 1 0 1 05", Bits(0));
+                main.MnuReadbackAll.PerformClick();
+                Assert.Equal("Readback Success", main.Tsstatus.Text);
+                Assert.Equal("1 0 0 0 1! 1 0 1 8D", Bits(0));
+                main.MnuViewCodingTemplateAll.PerformClick();
+                Assert.Equal("T 0 0 0 0! S S A 8D", Bits(0));
+                chip[0x10] = 0x05;
+            });
+        }
+
+        [Fact]
+        public void J14_DialogOpensAFileFreezesItAndPrintsTheReport()
+        {
+            Unlocked(main =>
+            {
+                int shown = Ui.Dialogs.Count;
+                main.MnuCodingMatrix.PerformClick();
+                Assert.StartsWith("Coding Matrix: ", Ui.Dialogs[shown]);
+                Assert.Contains("DEMO1", Ui.Dialogs[shown]);
+
+                var f = new FrmCodingMatrix();
+                f.LoadTemplate(Globals.Die);
+                Assert.Equal("BUCK1_CTRL 10 T 0 0 0 0 S1 S A1 05 1 0", Row(f, 0, 0, 12));
+                f.DGcoding[6, 0].Value = "1";
+                f.RefreshToolStripMenuItem.PerformClick();
+                f.FreezeSaveToolStripMenuItem.PerformClick();
+                string dir = Path.Combine(Application.StartupPath, "CodingMatrix", "DEMO1");
+                Assert.Contains("10 0D T 0 0 0 1 1 0 1", File.ReadAllText(Path.Combine(dir, "TXT", "DEMO1.txt")));
+
+                Ui.Files.Enqueue(Path.Combine(dir, "IACT", "DEMO1.iact"));
+                f.DGcoding[6, 0].Value = "0";
+                f.OpenToolStripMenuItem.PerformClick();
+                Assert.Equal(0x0D, Globals.Die.instances.Item[0].ByteValue[0]);
+                Assert.Equal("BUCK1_CTRL 10 T 0 0 0 1 S1 S A1 0D 1 0", Row(f, 0, 0, 12));
+
+                f.PrintToolStripMenuItem.PerformClick();
+                FrmCodingReport report = My.MyProject.Forms.FrmCodingReport;
+                Assert.Equal("Coding Matrix ECN", report.Text);
+                Assert.Equal(4, report.DGreport.RowCount);
+                Assert.Equal("BUCK1_CTRL", report.DGreport[0, 0].Value);
+                Assert.Equal("1", report.DGreport[6, 0].Value);
+                report.Close();
+                f.Dispose();
+            });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -21,6 +22,8 @@ namespace GARVOVAN.Tests
         static Control marshal;
         public static readonly List<string> Dialogs = new List<string>();
         public static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        // File names for file dialogs, taken in turn (a file dialog is cancelled when none is left).
+        public static readonly Queue<string> Files = new Queue<string>();
 
         public static void Run(Action action)
         {
@@ -78,6 +81,14 @@ namespace GARVOVAN.Tests
                 ready.Set();
                 Application.Run();
             });
+            // The forms are disposed on their thread before the test domain unloads: Mono's X11
+            // double buffers fail in their finalizers once X is gone, and the run then times out.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => marshal.Invoke(new Action(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -90,6 +101,15 @@ namespace GARVOVAN.Tests
             {
                 if (!f.Modal) continue;
                 Dialogs.Add(f.Text + ": " + Text(f));
+                if (f.GetType().FullName.Contains("CommonDialog") && Files.Count > 0)
+                {
+                    // Mono's file dialog: the name is typed into the box beside "File name:", then
+                    // its Open or Save button accepts it.
+                    Label label = f.Controls.OfType<Label>().First(l => l.Text == "File name:");
+                    f.Controls.OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = Files.Dequeue();
+                    f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    return;
+                }
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 return;
             }
