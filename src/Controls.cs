@@ -39,6 +39,16 @@ namespace GARVOVAN
             DefaultCellStyle.SelectionBackColor = DefaultCellStyle.BackColor;
             DefaultCellStyle.SelectionForeColor = DefaultCellStyle.ForeColor;
         }
+
+        /// <summary>
+        /// Mono repaints a cell whose value changed, but not one whose colour changed (a confirm
+        /// marks mismatching bits yellow), so the cell is repainted here.
+        /// </summary>
+        protected override void OnCellStyleChanged(DataGridViewCellEventArgs e)
+        {
+            base.OnCellStyleChanged(e);
+            InvalidateCell(e.ColumnIndex, e.RowIndex);
+        }
     }
 
     public class UserControl_PositionBit : UserControl
