@@ -19,7 +19,6 @@ namespace GARVOVAN
 			foreach (UserCombobox uc in Fields())
 			{
 				uc.Label1.Text = uc.sName;
-				uc.MyComboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
 				uc.MyComboBox1.Items.AddRange(uc.sValuesText.ToArray());
 			}
 			foreach (byte adr in ModuleACT27110.arrI2CAdr)

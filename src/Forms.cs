@@ -44,14 +44,6 @@ namespace GARVOVAN
     {
     }
 
-    public class FrmSetting : Form
-    {
-        public FrmSetting()
-        {
-            throw new NotImplementedException("#9");
-        }
-    }
-
     public class FrmDfSetting : Form
     {
         public FrmDfSetting()
