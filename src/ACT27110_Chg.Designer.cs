@@ -86,7 +86,7 @@ namespace GARVOVAN
 			this.UcChgCurrent.Size = new System.Drawing.Size(360, 23);
 			this.UcChgCurrent.TabIndex = 5;
 			this.UcChgCurrent.sName = "Charge current";
-			this.UcChgCurrent.addr = "0x01[1:0]";
+			this.UcChgCurrent.addr = "0x00[2:1]";
 			this.UcChgCurrent.sDevice = GARVOVAN.ModuleACT27110.TypeDev.Pri;
 			this.UcChgCurrent.sValuesText = new System.Collections.Generic.List<string>(new string[] { "0.5 A", "1.0 A", "1.5 A", "2.0 A" });
 			this.UcChgVoltage.Location = new System.Drawing.Point(12, 98);
@@ -94,7 +94,7 @@ namespace GARVOVAN
 			this.UcChgVoltage.Size = new System.Drawing.Size(360, 23);
 			this.UcChgVoltage.TabIndex = 6;
 			this.UcChgVoltage.sName = "Charge voltage";
-			this.UcChgVoltage.addr = "0x02[1:0]";
+			this.UcChgVoltage.addr = "0x00[4:3]";
 			this.UcChgVoltage.sDevice = GARVOVAN.ModuleACT27110.TypeDev.Pri;
 			this.UcChgVoltage.sValuesText = new System.Collections.Generic.List<string>(new string[] { "4.10 V", "4.20 V", "4.35 V", "4.40 V" });
 			this.UcInputLimit.Location = new System.Drawing.Point(12, 125);
@@ -102,7 +102,7 @@ namespace GARVOVAN
 			this.UcInputLimit.Size = new System.Drawing.Size(360, 23);
 			this.UcInputLimit.TabIndex = 7;
 			this.UcInputLimit.sName = "Input current limit";
-			this.UcInputLimit.addr = "0x03[1:0]";
+			this.UcInputLimit.addr = "0x00[6:5]";
 			this.UcInputLimit.sDevice = GARVOVAN.ModuleACT27110.TypeDev.Pri;
 			this.UcInputLimit.sValuesText = new System.Collections.Generic.List<string>(new string[] { "0.5 A", "1.0 A", "1.5 A", "2.0 A" });
 			this.UcADC.Location = new System.Drawing.Point(12, 152);
@@ -110,17 +110,17 @@ namespace GARVOVAN
 			this.UcADC.Size = new System.Drawing.Size(360, 23);
 			this.UcADC.TabIndex = 8;
 			this.UcADC.sName = "ADC channel";
-			this.UcADC.addr = "0x00[1:0]";
+			this.UcADC.addr = "0x10[1:0]";
 			this.UcADC.sDevice = GARVOVAN.ModuleACT27110.TypeDev.Sec;
 			this.SelCharger.CbbON.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.SelCharger.CbbON.Items.AddRange(new object[] { "ON: Always", "ON: GPIO1", "ON: GPIO2", "ON: I2C" });
-			this.SelCharger.CbbON.Tag = "0x04[1:0]";
+			this.SelCharger.CbbON.Tag = "0x01[1:0]";
 			this.SelCharger.CbbQUAL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.SelCharger.CbbQUAL.Items.AddRange(new object[] { "QUAL: None", "QUAL: GPIO1", "QUAL: GPIO2", "QUAL: VIN" });
-			this.SelCharger.CbbQUAL.Tag = "0x04[3:2]";
+			this.SelCharger.CbbQUAL.Tag = "0x01[3:2]";
 			this.SelCharger.CbbOK.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.SelCharger.CbbOK.Items.AddRange(new object[] { "OK: None", "OK: GPIO1", "OK: GPIO2", "OK: nINT" });
-			this.SelCharger.CbbOK.Tag = "0x04[5:4]";
+			this.SelCharger.CbbOK.Tag = "0x01[5:4]";
 			this.SelCharger.tbTile.Text = "CHARGER";
 			this.SelCharger.Location = new System.Drawing.Point(12, 182);
 			this.SelCharger.Name = "SelCharger";

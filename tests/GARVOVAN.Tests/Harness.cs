@@ -21,6 +21,11 @@ namespace GARVOVAN.Tests
         static Control marshal;
         public static readonly List<string> Dialogs = new List<string>();
         public static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        /// <summary>
+        /// Acts on the next dialogs as a user would (types, clicks); such a dialog is not also
+        /// answered, so the action closes it.
+        /// </summary>
+        public static readonly Queue<Action<Form>> Actions = new Queue<Action<Form>>();
 
         public static void Run(Action action)
         {
@@ -60,6 +65,8 @@ namespace GARVOVAN.Tests
                     string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                     if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
                     main.Show();
+                    // The library lists its dies in directory order; the tests start on DEMO1.
+                    main.LstDie.SelectedItem = "DEMO1";
                 }
                 return main;
             });
@@ -90,6 +97,11 @@ namespace GARVOVAN.Tests
             {
                 if (!f.Modal) continue;
                 Dialogs.Add(f.Text + ": " + Text(f));
+                if (Actions.Count > 0)
+                {
+                    Actions.Dequeue()(f);
+                    return;
+                }
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 return;
             }

@@ -21,8 +21,8 @@ namespace GARVOVAN.Tests
             {
                 Frmmain main = Ui.Program();
                 main.LstDie.SelectedIndex = -1;
-                main.LstDie.SelectedIndex = 0;
-                Assert.Equal(new object[] { "DEMO1" }, new System.Collections.ArrayList(main.LstDie.Items).ToArray());
+                main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
+                Assert.Equal(new object[] { "ACT27110", "DEMO1" }, main.LstDie.Items.Cast<object>().OrderBy(o => o).ToArray());
                 Assert.Equal(new object[] { "BUCK1", "LDO1" }, new System.Collections.ArrayList(main.LstTile.Items).ToArray());
                 Assert.Equal("DEMO1", main.ToolStripLabel_NameProduct.Text);
                 Assert.Equal("DEMO1 GUI", main.Text);
