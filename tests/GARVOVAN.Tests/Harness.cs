@@ -89,6 +89,12 @@ namespace GARVOVAN.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Run(() =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            });
         }
 
         static void AnswerDialog()

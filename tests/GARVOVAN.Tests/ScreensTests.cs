@@ -197,7 +197,7 @@ namespace GARVOVAN.Tests
         }
 
         [Fact]
-        public void J32_ClosingSavesTheStoresAndTheWindowButtonsWork()
+        public void J32_ClosingSavesTheStoresAndPowersOffAndTheWindowButtonsWork()
         {
             Ui.Run(() =>
             {
@@ -207,17 +207,27 @@ namespace GARVOVAN.Tests
                 main.LstTile.SelectedIndex = 1;
                 string temp = Path.Combine(Application.StartupPath, "Temp");
                 File.Delete(Path.Combine(temp, "AccessControl_DEMO1.xml"));
-                Button discharge = Globals.TileCurrent.Summary.CtrBytes[0].Bt3;
-                discharge.PerformClick();
+                CtrByte ctrl = Globals.TileCurrent.Summary.CtrBytes[0];
+                byte value = (byte)(ctrl.value ^ 0x08);
+                ctrl.Bt3.PerformClick();
+                // Powered on in CIPS mode: closing runs the power-off script (here it drops ACBUS5).
+                string scripts = Globals.CipsScriptDir;
+                Globals.CipsScriptDir = temp + "\\";
+                File.WriteAllText(Path.Combine(temp, "CipsPowerOff.xml"), "<ScriptToFactory><Factory><ExecItem><Name>ac5</Name><Value>0</Value></ExecItem></Factory></ScriptToFactory>");
+                Mfunction.FT232DEVICE.set_ACBUS(5, true);
+                main.Tspower.Checked = true;
                 try
                 {
                     main.FormClose();
-                    Assert.Contains("<address>20</address><value>0A</value>", File.ReadAllText(Path.Combine(temp, "ProductStorage_DEMO1.xml")));
+                    Assert.Contains("<address>20</address><value>" + Mfunction.Hexval(value) + "</value>", File.ReadAllText(Path.Combine(temp, "ProductStorage_DEMO1.xml")));
                     Assert.True(File.Exists(Path.Combine(temp, "AccessControl_DEMO1.xml")));
+                    Assert.False(Mfunction.FT232DEVICE.get_ACBUS(5));
                 }
                 finally
                 {
-                    discharge.PerformClick();
+                    main.Tspower.Checked = false;
+                    Globals.CipsScriptDir = scripts;
+                    ctrl.Bt3.PerformClick();
                 }
                 // Without a window manager (Xvfb) the window keeps its state; the buttons must not fail.
                 main.BtnMin.PerformClick();
