@@ -19,7 +19,7 @@ namespace GARVOVAN
 			ShowState();
 		}
 
-		public void ShowState()
+		private void ShowState()
 		{
 			Updating = true;
 			var withBlock = Usbs.Usb;
