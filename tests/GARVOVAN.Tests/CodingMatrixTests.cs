@@ -86,7 +86,7 @@ namespace GARVOVAN.Tests
                     Globals.glbDisplayLevel = 1;
                     Globals.glb_stt_unlock = false;
                     main.LstDie.SelectedIndex = -1;
-                    main.LstDie.SelectedIndex = 0;
+                    main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
                 }
             });
         }

@@ -24,6 +24,11 @@ namespace GARVOVAN.Tests
         public static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         // File names for file dialogs, taken in turn (a file dialog is cancelled when none is left).
         public static readonly Queue<string> Files = new Queue<string>();
+        /// <summary>
+        /// Acts on the next dialogs as a user would (types, clicks); such a dialog is not also
+        /// answered, so the action closes it.
+        /// </summary>
+        public static readonly Queue<Action<Form>> Actions = new Queue<Action<Form>>();
 
         public static void Run(Action action)
         {
@@ -63,6 +68,8 @@ namespace GARVOVAN.Tests
                     string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                     if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
                     main.Show();
+                    // The library lists its dies in directory order; the tests start on DEMO1.
+                    main.LstDie.SelectedItem = "DEMO1";
                 }
                 return main;
             });
@@ -86,6 +93,7 @@ namespace GARVOVAN.Tests
             AppDomain.CurrentDomain.DomainUnload += (s, e) => marshal.Invoke(new Action(() =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                // Dialogs closed but never disposed are finalized now, while the display is there.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }));
@@ -101,6 +109,11 @@ namespace GARVOVAN.Tests
             {
                 if (!f.Modal) continue;
                 Dialogs.Add(f.Text + ": " + Text(f));
+                if (Actions.Count > 0)
+                {
+                    Actions.Dequeue()(f);
+                    return;
+                }
                 if (f.GetType().FullName.Contains("CommonDialog") && Files.Count > 0)
                 {
                     // Mono's file dialog: the name is typed into the box beside "File name:", then

@@ -72,7 +72,7 @@ namespace GARVOVAN.Tests
                 {
                     main.GetStartupPath();
                     main.LstDie.SelectedIndex = -1;
-                    main.LstDie.SelectedIndex = 0;
+                    main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
                 }
             });
         }

@@ -50,7 +50,7 @@ namespace GARVOVAN.Tests
             File.WriteAllText(Dir("CipsScript/Config.xml"), "<Config><Guitype>" + guitype + "</Guitype></Config>");
             Globals.Instrument = main.GetInstrumentSetting();
             main.LstDie.SelectedIndex = -1;
-            main.LstDie.SelectedIndex = 0;
+            main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace GARVOVAN.Tests
             Globals.ProductStore = new ProductStorage();
             File.Delete(Path.Combine(Application.StartupPath, "Temp", "ProductStorage_DEMO1.xml"));
             main.LstDie.SelectedIndex = -1;
-            main.LstDie.SelectedIndex = 0;
+            main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
             main.Tabmain.SelectedIndex = 1;
             main.LstTile.SelectedIndex = tile;
             return main;
@@ -52,7 +52,7 @@ namespace GARVOVAN.Tests
             Ui.Run(() =>
             {
                 Frmmain main = Fresh(0);
-                Assert.Equal(new object[] { "DEMO1" }, main.LstDie.Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "ACT27110", "DEMO1" }, main.LstDie.Items.Cast<object>().OrderBy(o => o).ToArray());
                 Assert.Equal(new object[] { "BUCK1", "LDO1" }, main.LstTile.Items.Cast<object>().ToArray());
                 Assert.Equal("DEMO1", main.ToolStripLabel_NameProduct.Text);
                 Assert.Equal("DEMO1 GUI", main.Text);
@@ -153,7 +153,7 @@ namespace GARVOVAN.Tests
                 main.Right_Click(0, 5, 5);
                 main.tsMaskWrite.PerformClick();
                 main.LstDie.SelectedIndex = -1;
-                main.LstDie.SelectedIndex = 0;
+                main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
                 string stored = File.ReadAllText(Path.Combine(Application.StartupPath, "Temp", "ProductStorage_DEMO1.xml"));
                 Assert.Contains("<groupID>01</groupID><address>20</address><value>14</value><rwtype>02</rwtype>", stored);
                 Assert.Equal(0x14, Globals.Die.instances[1].ByteValue[0]);
