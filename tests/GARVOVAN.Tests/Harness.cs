@@ -52,10 +52,10 @@ namespace GARVOVAN.Tests
         /// <summary>
         /// The program's main window, started once through the program's own start: on the Ui
         /// thread the default instance My.Forms.Frmmain is shown, so Frmmain_Load and StartLoad
-        /// run on the sample die library that the build puts beside the tests (DieLib\DEMO1_v1.xml,
-        /// TileLib\DEMO1). Before that first start the Temp folder is removed, so no stored values
-        /// of an earlier run come back. Later calls give the same, already loaded form; don't
-        /// close it. Call it from a test or inside Ui.Run, e.g.
+        /// run on the sample die library that the build puts beside the tests (DieLib, TileLib).
+        /// Every call then gives the same form back on die DEMO1 with its default values: the
+        /// values stored by earlier tests (Temp\ProductStorage_*.xml) are dropped and the die is
+        /// loaded again. Don't close it. Call it from a test or inside Ui.Run, e.g.
         ///     Ui.Run(() => { Frmmain main = Ui.Program(); main.LstTile.SelectedIndex = 1; ... });
         /// </summary>
         public static Frmmain Program()
@@ -63,14 +63,16 @@ namespace GARVOVAN.Tests
             return Run(() =>
             {
                 Frmmain main = My.MyProject.Forms.Frmmain;
+                string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                 if (!main.Visible)
                 {
-                    string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                     if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
                     main.Show();
-                    // The library lists its dies in directory order; the tests start on DEMO1.
-                    main.LstDie.SelectedItem = "DEMO1";
                 }
+                Globals.ProductStore = new ProductStorage();
+                main.LstDie.SelectedIndex = -1;
+                foreach (string f in System.IO.Directory.GetFiles(temp, "ProductStorage_*.xml")) System.IO.File.Delete(f);
+                main.LstDie.SelectedItem = "DEMO1";
                 return main;
             });
         }

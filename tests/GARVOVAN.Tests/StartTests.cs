@@ -25,10 +25,6 @@ namespace GARVOVAN.Tests
         static Frmmain Fresh(int tile)
         {
             Frmmain main = Ui.Program();
-            Globals.ProductStore = new ProductStorage();
-            File.Delete(Path.Combine(Application.StartupPath, "Temp", "ProductStorage_DEMO1.xml"));
-            main.LstDie.SelectedIndex = -1;
-            main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
             main.Tabmain.SelectedIndex = 1;
             main.LstTile.SelectedIndex = tile;
             return main;
