@@ -39,6 +39,16 @@ namespace GARVOVAN
             DefaultCellStyle.SelectionBackColor = DefaultCellStyle.BackColor;
             DefaultCellStyle.SelectionForeColor = DefaultCellStyle.ForeColor;
         }
+
+        /// <summary>
+        /// Mono repaints a cell whose value changed, but not one whose colour changed (a confirm
+        /// marks mismatching bits yellow), so the cell is repainted here.
+        /// </summary>
+        protected override void OnCellStyleChanged(DataGridViewCellEventArgs e)
+        {
+            base.OnCellStyleChanged(e);
+            InvalidateCell(e.ColumnIndex, e.RowIndex);
+        }
     }
 
     public class UserControl_PositionBit : UserControl
@@ -47,62 +57,5 @@ namespace GARVOVAN
 
     public class MyRenderer : ToolStripProfessionalRenderer
     {
-    }
-
-    /// <summary>
-    /// The Bus Connection tab: the inputs and outputs of the tiles and the buses that join them.
-    /// </summary>
-    public class UCddBusConfig : UserControl
-    {
-        public void AddInput(string busName, string caption)
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void AddOutput(string busName, string caption)
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void AddtoPan()
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void BusVisible(bool visible)
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void RefreshBuses()
-        {
-            throw new NotImplementedException("#8");
-        }
-    }
-
-    /// <summary>
-    /// Draws the signal sequence of the tile branches.
-    /// </summary>
-    public class SequenceGraphView
-    {
-        public static SequenceGraphView GetInstance()
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public Control GetControl()
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void Refresh(clsBranches branches)
-        {
-            throw new NotImplementedException("#8");
-        }
-
-        public void Print()
-        {
-            throw new NotImplementedException("#8");
-        }
     }
 }

@@ -61,9 +61,13 @@ namespace GARVOVAN
             return Strings.Replace(value, " ", "", 1, -1, CompareMethod.Binary);
         }
 
+        /// <summary>
+        /// Removes every space, as ClsTilesummary.Trimv does; tabs stay. Die names are compared
+        /// through it.
+        /// </summary>
         public static string trimv(string s)
         {
-            throw new NotImplementedException("#5");
+            return Strings.Replace(s, " ", "", 1, -1, CompareMethod.Binary);
         }
 
         public static byte HEX_TO_DEC(string value)
@@ -101,24 +105,54 @@ namespace GARVOVAN
             return false;
         }
 
+        /// <summary>
+        /// The key stream of the coding-matrix files: the low byte of a times b. Opencmi masks a
+        /// block with fx(n, n + 0xA22), n counting the blocks from 0x7D7.
+        /// </summary>
         public static byte fx(int a, int b)
         {
-            throw new NotImplementedException("#5");
+            return (byte)(((long)a * b) % 0x100);
         }
 
+        /// <summary>
+        /// Codes record number index of a text coding-matrix file: each character is XORed with
+        /// the low seven bits of fx(index, its position), so the text stays ASCII and coding twice
+        /// gives it back.
+        /// </summary>
         public static string decode(int index, string s)
         {
-            throw new NotImplementedException("#5");
+            string str = "";
+            int num = Strings.Len(s);
+            for (int i = 1; i <= num; i++)
+            {
+                str = str + Conversions.ToString(Strings.Chr(Strings.Asc(Strings.Mid(s, i, 1)) ^ (fx(index, i) & 0x7F)));
+            }
+            return str;
         }
 
+        /// <summary>
+        /// Turns tabs into spaces and trims the line, so a line indented with tabs still starts
+        /// with its "[" or its key.
+        /// </summary>
         public static string STR_TAB(string s)
         {
-            throw new NotImplementedException("#5");
+            return Strings.Trim(Strings.Replace(s, "\t", " ", 1, -1, CompareMethod.Binary));
         }
 
-        public static bool ToPortPin(string s, ref int pin, ref int port)
+        /// <summary>
+        /// Reads a dongle pin such as "A5", "PA5" or "IOA5": port A to D gives 1 to 4 (the port
+        /// numbers of DongleII.SetPin / SetPinConfig) and the pin is 0 to 7. The port comes
+        /// first, as the callers hand both on to SetPin(port, pin). False for other text.
+        /// </summary>
+        public static bool ToPortPin(string s, ref int port, ref int pin)
         {
-            throw new NotImplementedException("#7");
+            s = Strings.UCase(trimall(s));
+            if (s.StartsWith("IO")) s = s.Substring(2);
+            else if (s.StartsWith("P")) s = s.Substring(1);
+            if (s.Length != 2 || s[0] < 'A' || s[0] > 'D' || s[1] < '0' || s[1] > '7') return false;
+            port = s[0] - 'A' + 1;
+            pin = s[1] - '0';
+            return true;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -21,6 +22,13 @@ namespace GARVOVAN.Tests
         static Control marshal;
         public static readonly List<string> Dialogs = new List<string>();
         public static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        // File names for file dialogs, taken in turn (a file dialog is cancelled when none is left).
+        public static readonly Queue<string> Files = new Queue<string>();
+        /// <summary>
+        /// Acts on the next dialogs as a user would (types, clicks); such a dialog is not also
+        /// answered, so the action closes it.
+        /// </summary>
+        public static readonly Queue<Action<Form>> Actions = new Queue<Action<Form>>();
 
         public static void Run(Action action)
         {
@@ -44,10 +52,10 @@ namespace GARVOVAN.Tests
         /// <summary>
         /// The program's main window, started once through the program's own start: on the Ui
         /// thread the default instance My.Forms.Frmmain is shown, so Frmmain_Load and StartLoad
-        /// run on the sample die library that the build puts beside the tests (DieLib\DEMO1_v1.xml,
-        /// TileLib\DEMO1). Before that first start the Temp folder is removed, so no stored values
-        /// of an earlier run come back. Later calls give the same, already loaded form; don't
-        /// close it. Call it from a test or inside Ui.Run, e.g.
+        /// run on the sample die library that the build puts beside the tests (DieLib, TileLib).
+        /// Every call then gives the same form back on die DEMO1 with its default values: the
+        /// values stored by earlier tests (Temp\ProductStorage_*.xml) are dropped and the die is
+        /// loaded again. Don't close it. Call it from a test or inside Ui.Run, e.g.
         ///     Ui.Run(() => { Frmmain main = Ui.Program(); main.LstTile.SelectedIndex = 1; ... });
         /// </summary>
         public static Frmmain Program()
@@ -55,12 +63,16 @@ namespace GARVOVAN.Tests
             return Run(() =>
             {
                 Frmmain main = My.MyProject.Forms.Frmmain;
+                string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                 if (!main.Visible)
                 {
-                    string temp = System.IO.Path.Combine(Application.StartupPath, "Temp");
                     if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
                     main.Show();
                 }
+                Globals.ProductStore = new ProductStorage();
+                main.LstDie.SelectedIndex = -1;
+                foreach (string f in System.IO.Directory.GetFiles(temp, "ProductStorage_*.xml")) System.IO.File.Delete(f);
+                main.LstDie.SelectedItem = "DEMO1";
                 return main;
             });
         }
@@ -78,6 +90,15 @@ namespace GARVOVAN.Tests
                 ready.Set();
                 Application.Run();
             });
+            // The forms are disposed on their thread before the test domain unloads: Mono's X11
+            // double buffers fail in their finalizers once X is gone, and the run then times out.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => marshal.Invoke(new Action(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                // Dialogs closed but never disposed are finalized now, while the display is there.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -95,6 +116,20 @@ namespace GARVOVAN.Tests
             {
                 if (!f.Modal) continue;
                 Dialogs.Add(f.Text + ": " + Text(f));
+                if (Actions.Count > 0)
+                {
+                    Actions.Dequeue()(f);
+                    return;
+                }
+                if (f.GetType().FullName.Contains("CommonDialog") && Files.Count > 0)
+                {
+                    // Mono's file dialog: the name is typed into the box beside "File name:", then
+                    // its Open or Save button accepts it.
+                    Label label = f.Controls.OfType<Label>().First(l => l.Text == "File name:");
+                    f.Controls.OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = Files.Dequeue();
+                    f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    return;
+                }
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 return;
             }
