@@ -26,8 +26,6 @@ namespace GARVOVAN.Tests
         static Frmmain Demo(int tile = 0)
         {
             Frmmain main = Ui.Program();
-            main.LstDie.SelectedIndex = -1;
-            main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
             main.LstTile.SelectedIndex = tile;
             FTDI.Addresses = null;
             FTDI.Registers.Clear();

@@ -103,11 +103,6 @@ namespace GARVOVAN.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
-            // Mono's finalizer crashes on a painted ToolStrip control left undisposed at unload.
-            AppDomain.CurrentDomain.DomainUnload += (s, e) => marshal.Invoke(new Action(() =>
-            {
-                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
-            }));
         }
 
         static void AnswerDialog()
