@@ -511,5 +511,40 @@ namespace GARVOVAN.Tests
                 }
             });
         }
+
+        [Fact]
+        public void Fx2_WriteAndReadWithoutTheFt232()
+        {
+            Ui.Run(() =>
+            {
+                Frmmain main = Demo();
+                CyUSB.USBDeviceList usb = Mfunction.USBDEVICE.usbDevices;
+                FTDI.Present = false;
+                Mfunction.FT232DEVICE.Connected = false;
+                try
+                {
+                    usb.Plug(3);
+                    byte[] chip = ((CyUSB.CyFX2Device)usb[0x04B4, 0x6473]).Chip(0x48);
+                    Globals.TileCurrent.Summary[1] = 0x3C;
+                    main.Tswrite.PerformClick();
+                    Assert.Equal("Write Success", main.Tsstatus.Text);
+                    Assert.Equal(Bytes(), Bytes(chip));
+                    chip[0x11] = 0x42;
+                    chip[0x20] = 0x05;
+                    main.Tsreadback.PerformClick();
+                    Assert.Equal("Readback Success", main.Tsstatus.Text);
+                    Assert.Equal(0x42, Globals.TileCurrent.Summary.CtrBytes[1].value);
+                    Assert.Equal(0x05, Globals.Die.instances[1].ByteValue[0]);
+                    main.MnuConfirmAll.PerformClick();
+                    Assert.Equal("Confirm 4/4 Bytes(100%)", main.Tsstatus.Text);
+                }
+                finally
+                {
+                    usb.Plug(0);
+                    FTDI.Present = true;
+                    Mfunction.FT232DEVICE.Connected = Mfunction.FT232DEVICE.FT232H_Init("400 Khz");
+                }
+            });
+        }
     }
 }
