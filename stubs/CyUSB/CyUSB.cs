@@ -65,8 +65,8 @@ namespace CyUSB
     {
         public CyUSBEndPoint[] EndPoints;
         public CyControlEndPoint ControlEndPt;
-        public byte Interface;
-        public byte AltIntfc { set { Interface = value; } }
+        byte altIntfc;
+        public byte AltIntfc { set { altIntfc = value; } }
 
         public bool Reset()
         {
