@@ -268,9 +268,7 @@ namespace GARVOVAN
         {
             try
             {
-                // Windows paths are case-insensitive, so "temp" here and "Temp" in SaveFile name
-                // the same folder.
-                string filename = Mfunction.currentpath + "\\temp\\AccessControl_" + DieName + ".xml";
+                string filename = Mfunction.currentpath + "\\Temp\\AccessControl_" + DieName + ".xml";
                 Dirty = false;
                 if (Microsoft.VisualBasic.FileIO.FileSystem.FileExists(filename) == false)
                 {

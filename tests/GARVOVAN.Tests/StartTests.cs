@@ -157,5 +157,28 @@ namespace GARVOVAN.Tests
                 Assert.Equal("LDO1_CTRL(W)", Globals.CodingMatrix[1, 2].Value);
             });
         }
+
+        [Fact]
+        public void ToolTabSettingsComeBackWithTheirDie()
+        {
+            Ui.Run(() =>
+            {
+                Frmmain main = Ui.Program();
+                try
+                {
+                    Globals.AccessControl.chkUseScript.Checked = true;
+                    main.LstDie.SelectedItem = "ACT27110";
+                    Globals.AccessControl.chkUseScript.Checked = false;
+                    main.LstDie.SelectedItem = "DEMO1";
+                    Assert.True(Globals.AccessControl.chkUseScript.Checked);
+                }
+                finally
+                {
+                    Globals.AccessControl.chkUseScript.Checked = false;
+                    main.LstDie.SelectedItem = "ACT27110";
+                    main.LstDie.SelectedItem = "DEMO1";
+                }
+            });
+        }
     }
 }
