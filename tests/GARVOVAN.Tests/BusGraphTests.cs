@@ -69,18 +69,17 @@ namespace GARVOVAN.Tests
 			{
 				Frmmain main = Ui.Program();
 				var setGUIdisplay = typeof(Frmmain).GetMethod("setGUIdisplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-				Globals.glbDisplayLevel = 0;
-				Globals.glb_stt_unlock = true;
-				setGUIdisplay.Invoke(main, new object[] { (byte)0 });
-				main.ToolStrip2.Enabled = true;
 				try
 				{
-					body(main);
+					Ui.Unlocked(() =>
+					{
+						setGUIdisplay.Invoke(main, new object[] { (byte)0 });
+						main.ToolStrip2.Enabled = true;
+						body(main);
+					});
 				}
 				finally
 				{
-					Globals.glbDisplayLevel = 1;
-					Globals.glb_stt_unlock = false;
 					setGUIdisplay.Invoke(main, new object[] { (byte)1 });
 					main.ToolStrip2.Enabled = true;
 					main.Tabmain.SelectedIndex = 0;

@@ -78,13 +78,9 @@ namespace GARVOVAN.Tests
             Ui.Run(() =>
             {
                 Frmmain main = Ui.Program();
-                Globals.glbDisplayLevel = 0;
-                Globals.glb_stt_unlock = true;
-                try { job(main); }
+                try { Ui.Unlocked(() => job(main)); }
                 finally
                 {
-                    Globals.glbDisplayLevel = 1;
-                    Globals.glb_stt_unlock = false;
                     main.LstDie.SelectedIndex = -1;
                     main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
                 }

@@ -496,19 +496,12 @@ namespace GARVOVAN.Tests
             Ui.Run(() =>
             {
                 Frmmain main = Demo();
-                Globals.glbDisplayLevel = 0;
-                Globals.glb_stt_unlock = true;
-                try
+                Ui.Unlocked(() =>
                 {
                     main.LstTile.SelectedIndex = 1;
                     Assert.Equal("LDO1", Globals.TileCurrent.name);
                     Assert.True(main.LstTile.Enabled);
-                }
-                finally
-                {
-                    Globals.glbDisplayLevel = 1;
-                    Globals.glb_stt_unlock = false;
-                }
+                });
             });
         }
 

@@ -77,6 +77,22 @@ namespace GARVOVAN.Tests
             });
         }
 
+        /// <summary>
+        /// Runs action in the unlocked state that the About box's code gives, and locks again
+        /// after: tests begin behind the lock and set this state themselves.
+        /// </summary>
+        public static void Unlocked(Action action)
+        {
+            Globals.glbDisplayLevel = 0;
+            Globals.glb_stt_unlock = true;
+            try { action(); }
+            finally
+            {
+                Globals.glbDisplayLevel = 1;
+                Globals.glb_stt_unlock = false;
+            }
+        }
+
         static void Start()
         {
             if (thread != null) return;

@@ -68,20 +68,13 @@ namespace GARVOVAN.Tests
                 Assert.Equal(1, Globals.glbDisplayLevel);
                 Assert.False(Globals.glb_stt_unlock);
                 Assert.False(main.FileToolStripMenuItem.Available);
-                Globals.glbDisplayLevel = 0;
-                Globals.glb_stt_unlock = true;
-                int tabs = main.Tabmain.TabCount;
-                try
+                Ui.Unlocked(() =>
                 {
+                    int tabs = main.Tabmain.TabCount;
                     TypeCode(pass);
                     main.TsAbout.PerformClick();
                     Assert.Equal(tabs, main.Tabmain.TabCount);
-                }
-                finally
-                {
-                    Globals.glbDisplayLevel = 1;
-                    Globals.glb_stt_unlock = false;
-                }
+                });
             });
         }
 

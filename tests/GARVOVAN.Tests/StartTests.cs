@@ -30,18 +30,6 @@ namespace GARVOVAN.Tests
             return main;
         }
 
-        static void Unlocked(System.Action action)
-        {
-            Globals.glbDisplayLevel = 0;
-            Globals.glb_stt_unlock = true;
-            try { action(); }
-            finally
-            {
-                Globals.glbDisplayLevel = 1;
-                Globals.glb_stt_unlock = false;
-            }
-        }
-
         [Fact]
         public void J1_StartListsTheSampleDieAndLoadsIt()
         {
@@ -79,7 +67,7 @@ namespace GARVOVAN.Tests
         [Fact]
         public void J3_SettingAndOptionDropDownsSetTheBitsAndFollowEachOther()
         {
-            Ui.Run(() => Unlocked(() =>
+            Ui.Run(() => Ui.Unlocked(() =>
             {
                 Frmmain main = Fresh(1);
                 Combo voltage = Globals.TileCurrent.Summary.ComboSetting[0].lx[0];
@@ -126,7 +114,7 @@ namespace GARVOVAN.Tests
         [Fact]
         public void J5_MaskFromTheRightClickMenuShowsOnTheBoxAndTheCodingRow()
         {
-            Ui.Run(() => Unlocked(() =>
+            Ui.Run(() => Ui.Unlocked(() =>
             {
                 Frmmain main = Fresh(1);
                 main.Right_Click(1, 5, 5);
