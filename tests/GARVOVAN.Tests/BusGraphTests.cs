@@ -136,20 +136,8 @@ namespace GARVOVAN.Tests
 				softStart.SelectedIndex = 0;
 				mode.SelectedIndex = 0;
 
-				// The save dialog is kept open by None answers until the file name is typed in.
-				for (int i = 0; i < 40; i++) Ui.Answers.Enqueue(DialogResult.None);
-				var typer = new Timer { Interval = 1 };
-				typer.Tick += (s, e) =>
-				{
-					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-					if (dialog == null) return;
-					typer.Stop();
-					dialog.Controls.OfType<ComboBox>().First(c => c.Text == "SequenceGraph.pdf").Text = pdf;
-					dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-				};
-				typer.Start();
+				Ui.Files.Enqueue(pdf);
 				main.tsbtnGraphtoPDF.PerformClick();
-				Ui.Answers.Clear();
 			});
 			byte[] bytes = File.ReadAllBytes(pdf);
 			string text = System.Text.Encoding.ASCII.GetString(bytes);

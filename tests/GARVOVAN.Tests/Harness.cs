@@ -121,26 +121,41 @@ namespace GARVOVAN.Tests
             ready.WaitOne();
         }
 
+        static Form shown;
+        static int ticks;
+
         static void AnswerDialog()
         {
             foreach (Form f in Application.OpenForms)
             {
                 if (!f.Modal) continue;
-                Dialogs.Add(f.Text + ": " + Text(f));
                 if (Actions.Count > 0)
                 {
+                    Dialogs.Add(f.Text + ": " + Text(f));
                     Actions.Dequeue()(f);
                     return;
                 }
                 if (f.GetType().FullName.Contains("CommonDialog") && Files.Count > 0)
                 {
-                    // Mono's file dialog: the name is typed into the box beside "File name:", then
-                    // its Open or Save button accepts it.
+                    // Mono's file dialog: the name typed into the box beside "File name:" is taken
+                    // by its Open or Save button. It lists its folder on a worker thread, which fails
+                    // when the dialog closes before the list is done; so the name is taken half a
+                    // second after the dialog is first seen. The click runs after this tick, so that
+                    // a message box it brings up is answered by the next ticks.
+                    if (f != shown)
+                    {
+                        Dialogs.Add(f.Text + ": " + Text(f));
+                        shown = f;
+                        ticks = 0;
+                    }
+                    if (++ticks < 10) return;
                     Label label = f.Controls.OfType<Label>().First(l => l.Text == "File name:");
                     f.Controls.OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = Files.Dequeue();
-                    f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    Button accept = f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+                    marshal.BeginInvoke(new Action(accept.PerformClick));
                     return;
                 }
+                Dialogs.Add(f.Text + ": " + Text(f));
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 return;
             }
