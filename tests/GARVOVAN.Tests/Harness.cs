@@ -138,17 +138,27 @@ namespace GARVOVAN.Tests
                 if (f.GetType().FullName.Contains("CommonDialog") && Files.Count > 0)
                 {
                     // Mono's file dialog: the name typed into the box beside "File name:" is taken
-                    // by its Open or Save button. It lists its folder on a worker thread, which fails
-                    // when the dialog closes before the list is done; so the name is taken half a
-                    // second after the dialog is first seen. The click runs after this tick, so that
-                    // a message box it brings up is answered by the next ticks.
+                    // by its Open or Save button, once the dialog is in the file's folder (it starts
+                    // in the Desktop folder, which a new machine may not have). It lists a folder on
+                    // a worker thread, which fails when the dialog closes before the list is done;
+                    // so the name is typed once the list is done, and not before half a second. The
+                    // click runs after this tick, so that a message box it brings up is answered by
+                    // the next ticks.
                     if (f != shown)
                     {
                         Dialogs.Add(f.Text + ": " + Text(f));
                         shown = f;
                         ticks = 0;
                     }
-                    if (++ticks < 10) return;
+                    if (++ticks < 10 || Listing(f)) return;
+                    object view = Field(Field(f, "owner"), "mwfFileView");
+                    string folder = System.IO.Path.GetDirectoryName(Files.Peek());
+                    if ((string)Field(view, "currentRealFolder") != folder)
+                    {
+                        // As a user picks the folder in the dialog's list.
+                        view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, folder });
+                        return;
+                    }
                     Label label = f.Controls.OfType<Label>().First(l => l.Text == "File name:");
                     f.Controls.OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = Files.Dequeue();
                     Button accept = f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
@@ -159,6 +169,22 @@ namespace GARVOVAN.Tests
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 return;
             }
+        }
+
+        // Whether the file dialog's folder list is still being made.
+        static bool Listing(Form f)
+        {
+            return (Field(Field(Field(f, "owner"), "vfs"), "worker") as Thread)?.IsAlive ?? false;
+        }
+
+        static object Field(object o, string name)
+        {
+            for (Type t = o?.GetType(); t != null; t = t.BaseType)
+            {
+                var field = t.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                if (field != null) return field.GetValue(o);
+            }
+            return null;
         }
 
         static string Text(Control c)
