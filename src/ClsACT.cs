@@ -26,6 +26,18 @@ namespace GARVOVAN
         }
 
         /// <summary>
+        /// The records Files.openiact read, and the name when the file's trailer follows it.
+        /// </summary>
+        public void Take(string name, List<byte> address, List<byte> value, List<byte> grpID, List<byte> expansion)
+        {
+            Name = name;
+            Address = address;
+            Value = value;
+            GrpID = grpID;
+            Expansion = expansion;
+        }
+
+        /// <summary>
         /// "" when the file fits the current die: it names that die (or none) and every record
         /// matches a register by address, group and expansion. Otherwise the reason, ending with a
         /// line break.

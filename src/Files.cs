@@ -707,11 +707,7 @@ namespace GARVOVAN
                         // trailer follows it, and makes its own checks.
                         if (into != null)
                         {
-                            into.Name = num3 == 2 ? str : "";
-                            into.Address = address;
-                            into.Value = value;
-                            into.GrpID = grpID;
-                            into.Expansion = expansion;
+                            into.Take(num3 == 2 ? str : "", address, value, grpID, expansion);
                             FileSystem.FileClose(new int[] { num5 });
                             return;
                         }
@@ -857,11 +853,7 @@ namespace GARVOVAN
                     // trailer follows it, and makes its own checks.
                     if (into != null)
                     {
-                        into.Name = num3 == 2 ? str : "";
-                        into.Address = address;
-                        into.Value = value;
-                        into.GrpID = grpID;
-                        into.Expansion = expansion;
+                        into.Take(num3 == 2 ? str : "", address, value, grpID, expansion);
                         FileSystem.FileClose(new int[] { num5 });
                         return;
                     }
