@@ -275,21 +275,12 @@ namespace GARVOVAN
 		}
 
 		/// <summary>
-		/// The row whose address (column 1), group (column 11) and expansion (column 12) match,
-		/// or -1.
+		/// The row whose address, group and expansion match, or -1: ListAddress keeps one key per
+		/// row, as fillData adds them.
 		/// </summary>
 		private int GetRowByInfo(byte address, int chip, int page)
 		{
-			for (int i = 0; i <= DGcoding.RowCount - 1; i++)
-			{
-				if (Mfunction.HEX_TO_DEC(Conversions.ToString(DGcoding[1, i].Value)) == address
-					&& Conversion.Val(DGcoding[11, i].Value) == chip
-					&& Conversion.Val(DGcoding[12, i].Value) == page)
-				{
-					return i;
-				}
-			}
-			return -1;
+			return ListAddress.IndexOf(address + chip * 256 + page * 65536);
 		}
 
 		/// <summary>
