@@ -2087,7 +2087,6 @@ namespace GARVOVAN
                 {
                     Usbs.Pb1.Value = ii + 1;
 
-                    int ByteTrim = 0;
                     int ByteExp = 0;
 
 
@@ -2149,13 +2148,6 @@ namespace GARVOVAN
 
                                 ByteExp = ByteExp + 1;
 
-                            }
-                        }
-                        else
-                        {
-                            if ((TileInst[i] & 0x01) == 0x01)
-                            {
-                                ByteTrim = ByteTrim + 1;
                             }
                         }
                     } //for
@@ -2249,7 +2241,6 @@ namespace GARVOVAN
 
                 for (int ii = 0; ii <= Globals.Die.instances.count - 1; ii++)
                 {                    
-                    int ByteTrim = 0;
 
                     TileInstanceBLO TileInst = Globals.Die.instances[ii];
                                       
@@ -2353,13 +2344,6 @@ namespace GARVOVAN
 
                             }
                         }
-                        else
-                        {
-                            if ((TileInst[i] & 0x01) == 0x01)
-                            {
-                                ByteTrim = ByteTrim + 1;
-                            }
-                        }
                     } //for
                     }
                     TileInst = null;
@@ -2379,7 +2363,6 @@ namespace GARVOVAN
 
                 for (int ii = 0; ii <= Globals.Die.instances.count - 1; ii++)
                 {
-                    int ByteTrim = 0;
 
 
                     TileInstanceBLO TileInst = Globals.Die.instances[ii];
@@ -2427,13 +2410,6 @@ namespace GARVOVAN
                                 ram_Err = ram_Err + "0x" + Mfunction.Hexval(Conversions.ToInteger(TileInst.ByteAddress[i].ToString()));
                                 ByteErr = ByteErr + 1;
 
-                            }
-                        }
-                        else
-                        {
-                            if ((TileInst[i] & 0x01) == 0x01)
-                            {
-                                ByteTrim = ByteTrim + 1;
                             }
                         }
                     } //for
