@@ -77,11 +77,12 @@ namespace GARVOVAN
         {
             OptionCIndexes r = new OptionCIndexes();
             string[] p = Strings.Split(Name, ".");
-            if (p.Length < 2 || tiles.exits(p[0]) < 0) return r;
-            options[] opts = tiles[tiles.exits(p[0])].Summary.ComboOptions;
+            int t = p.Length < 2 ? -1 : tiles.exits(p[0]);
+            if (t < 0) return r;
+            options[] opts = tiles[t].Summary.ComboOptions;
             int m = opts == null ? -1 : Array.FindIndex(opts, o => Mfunction.Compare(o.name, p[1]));
             if (m < 0) return r;
-            r.TileIndex = tiles.exits(p[0]);
+            r.TileIndex = t;
             r.OptionsIndex = m;
             if (p.Length > 2) r.OptionCIndex = opts[m].items.FindIndex(o => Mfunction.Compare(o.Name, p[2]));
             return r;
@@ -199,8 +200,8 @@ namespace GARVOVAN
             string[] p = Strings.Split(connect_signal, ".");
             TileBLO tile = tiles.GetTilebyName(p[0]);
             clsStandardBus bus = buses.GetItembyName(connect_bus);
-            if (p.Length < 2 || tile == null || bus == null || tile.existSignal(p[1]) < 0) return false;
-            Signal s = tile.signals.items[tile.existSignal(p[1])];
+            Signal s = p.Length < 2 || tile == null ? null : tile.signals.getVarial(p[1]);
+            if (bus == null || s == null) return false;
             if (s.Type == Signal.type_signal.main_output) return s.buildSourceSignaltoBus(ref tile, bus);
             return s.buildLineBusToDesSignal(ref tile, bus);
         }
