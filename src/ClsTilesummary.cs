@@ -1119,7 +1119,7 @@ namespace GARVOVAN
             try
             {
                 {
-                    int n, reigster_counter, byte_couter;
+                    int reigster_counter, byte_couter;
                     var loopTo = (Tile.registers.Count - 1);
                     for (reigster_counter = 0; reigster_counter <= loopTo; reigster_counter++)
                     {
@@ -1130,29 +1130,7 @@ namespace GARVOVAN
                             {
                                 index_vb += 1;
                                 var vbyte = reg.Bytes.Item[byte_couter];
-                                {
-                                    var withBlock1 = vbyte;
-                                    var tampung = 0;
-                                    var loopTo2 = (withBlock1.bits.count - 1);
-                                    for (n = 0; n <= loopTo2; n++)
-                                    {
-                                        if ((withBlock1.bits.Item[n].setting != 0 & withBlock1.bits.Item[n].setting != 1))
-                                        {
-                                            if ((Conversion.Val(withBlock1.bits.Item[n]._Default) > 0d))
-                                            {
-                                                // Bit n adds 2^n, so with defaults on bits 0 and 3
-                                                // the byte is 9.
-                                                tampung = tampung | (int)Math.Round(Conversion.Int(Math.Pow(2, n)));
-                                            }
-                                        }
-                                        else if ((withBlock1.bits.Item[n].setting > 0))
-                                        {
-                                            tampung = tampung | (int)Math.Round(Conversion.Int(Math.Pow(2, n)));
-                                        }
-                                    }
-
-                                    CtrBytes[index_vb].value =(byte)tampung;
-                                }
+                                CtrBytes[index_vb].value = vbyte.GetDefault();
                                 vbyte = null;
                             }
                         }

@@ -238,7 +238,7 @@ namespace GARVOVAN
 
         /// <summary>
         /// A bit with setting 0 or 1 has that value; any other bit is set when its default is
-        /// above 0, as ClsTilesummary.SetRegisterDefaultValues reads it.
+        /// above 0 (ClsTilesummary.SetRegisterDefaultValues and TileInstanceBLO.SetByteDefault).
         /// </summary>
         public byte GetDefault()
         {
