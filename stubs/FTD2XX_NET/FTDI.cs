@@ -39,7 +39,6 @@ namespace FTD2XX_NET
 
         public class FT_FLOW_CONTROL
         {
-            public const ushort FT_FLOW_NONE = 0x0000;
             public const ushort FT_FLOW_RTS_CTS = 0x0100;
         }
 
