@@ -68,22 +68,8 @@ namespace GARVOVAN.Tests
 			Ui.Run(() =>
 			{
 				Frmmain main = Ui.Program();
-				var setGUIdisplay = typeof(Frmmain).GetMethod("setGUIdisplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-				try
-				{
-					Ui.Unlocked(() =>
-					{
-						setGUIdisplay.Invoke(main, new object[] { (byte)0 });
-						main.ToolStrip2.Enabled = true;
-						body(main);
-					});
-				}
-				finally
-				{
-					setGUIdisplay.Invoke(main, new object[] { (byte)1 });
-					main.ToolStrip2.Enabled = true;
-					main.Tabmain.SelectedIndex = 0;
-				}
+				try { Ui.Unlocked(main, () => body(main)); }
+				finally { main.Tabmain.SelectedIndex = 0; }
 			});
 		}
 

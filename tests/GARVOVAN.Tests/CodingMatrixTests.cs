@@ -78,12 +78,7 @@ namespace GARVOVAN.Tests
             Ui.Run(() =>
             {
                 Frmmain main = Ui.Program();
-                try { Ui.Unlocked(() => job(main)); }
-                finally
-                {
-                    main.LstDie.SelectedIndex = -1;
-                    main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
-                }
+                Ui.Unlocked(() => job(main));
             });
         }
 

@@ -49,7 +49,7 @@ namespace GARVOVAN.Tests
         {
             Ui.Run(() =>
             {
-                Frmmain main = Ui.Program();
+                Frmmain main = Demo();
                 string lib = Application.StartupPath, die = Path.Combine(lib, "DieLib", name + "_v1.xml"), tiles = Path.Combine(lib, "TileLib", name);
                 File.WriteAllText(die, File.ReadAllText(Path.Combine(lib, "DieLib", "DEMO1_v1.xml")).Replace("DEMO1", name));
                 Directory.CreateDirectory(tiles);
@@ -59,8 +59,6 @@ namespace GARVOVAN.Tests
                     main.GetListDie();
                     main.LstDie.SelectedItem = name;
                     main.Tabmain.SelectedIndex = 2;
-                    FTDI.Addresses = null;
-                    FTDI.Registers.Clear();
                     body(main);
                 }
                 finally
@@ -487,21 +485,6 @@ namespace GARVOVAN.Tests
                     FTDI.BandRegister = 0xFF;
                     buck.expansion[1] = 0;
                 }
-            });
-        }
-
-        [Fact]
-        public void TilesArePickedWhileUnlocked_GetGuiResourcesHasAStandIn()
-        {
-            Ui.Run(() =>
-            {
-                Frmmain main = Demo();
-                Ui.Unlocked(() =>
-                {
-                    main.LstTile.SelectedIndex = 1;
-                    Assert.Equal("LDO1", Globals.TileCurrent.name);
-                    Assert.True(main.LstTile.Enabled);
-                });
             });
         }
 

@@ -93,6 +93,30 @@ namespace GARVOVAN.Tests
             }
         }
 
+        /// <summary>As Unlocked, with the screens that unlocking shows (the program's setGUIdisplay(0)).</summary>
+        public static void Unlocked(Frmmain main, Action action)
+        {
+            Unlocked(() =>
+            {
+                try { Display(main, 0); action(); }
+                finally { Display(main, 1); }
+            });
+        }
+
+        /// <summary>Locks the program and shows its locked screens.</summary>
+        public static void Lock(Frmmain main)
+        {
+            Globals.glbDisplayLevel = 1;
+            Globals.glb_stt_unlock = false;
+            Display(main, 1);
+        }
+
+        static void Display(Frmmain main, byte level)
+        {
+            typeof(Frmmain).GetMethod("setGUIdisplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { level });
+            main.ToolStrip2.Enabled = true;
+        }
+
         static void Start()
         {
             if (thread != null) return;

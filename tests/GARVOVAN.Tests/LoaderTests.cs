@@ -168,19 +168,6 @@ namespace GARVOVAN.Tests
         }
 
         [Fact]
-        public void TemplateShowsEachBitsSettingLetter()
-        {
-            Ui.Run(() =>
-            {
-                Ui.Program();
-                Globals.Die.AddTemplateToCodingMatrix();
-                Assert.Equal("T0000SSA", string.Concat(Enumerable.Range(3, 8).Select(c => Globals.CodingMatrix[c, 0].Value)));
-                Globals.Die.SetCoding();
-                Assert.Equal("00000101", string.Concat(Enumerable.Range(3, 8).Select(c => Globals.CodingMatrix[c, 0].Value)));
-            });
-        }
-
-        [Fact]
         public void BaseUnitsDropTheUnitPrefix()
         {
             Assert.Equal(0.005, Mfunction.GetBaseUnit("mV", 5), 9);

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using GARVOVAN;
 using Xunit;
@@ -24,14 +23,6 @@ namespace GARVOVAN.Tests
             });
         }
 
-        static void Lock(Frmmain main)
-        {
-            Globals.glbDisplayLevel = 1;
-            Globals.glb_stt_unlock = false;
-            typeof(Frmmain).GetMethod("setGUIdisplay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { (byte)1 });
-            main.ToolStrip2.Enabled = true;
-        }
-
         [Fact]
         public void J30_TodaysCodeInTheAboutBoxUnlocksTheProgram()
         {
@@ -49,7 +40,7 @@ namespace GARVOVAN.Tests
                 }
                 finally
                 {
-                    Lock(main);
+                    Ui.Lock(main);
                 }
             });
         }
@@ -84,14 +75,10 @@ namespace GARVOVAN.Tests
             Ui.Run(() =>
             {
                 Frmmain main = Ui.Program();
-                CUSB plugged = Mfunction.USBDEVICE;
-                DongleII dongle = Usbs.Usb;
+                CyUSB.USBDeviceList usb = Mfunction.USBDEVICE.usbDevices;
                 try
                 {
-                    Environment.SetEnvironmentVariable("GARVOVAN_FX2", "3");
-                    Usbs.Usb = new DongleII();
-                    Mfunction.USBDEVICE = new CUSB();
-                    main.USB_ChangeStatus(true);
+                    usb.Plug(3);
                     Assert.True(main.MnuDongleII.Enabled);
                     string version = null, pins = null;
                     bool id2 = false, erase = false;
@@ -116,10 +103,7 @@ namespace GARVOVAN.Tests
                 }
                 finally
                 {
-                    Environment.SetEnvironmentVariable("GARVOVAN_FX2", null);
-                    Mfunction.USBDEVICE = plugged;
-                    Usbs.Usb = dongle;
-                    main.SetMenuByVersionDongle(false);
+                    usb.Plug(0);
                 }
             });
         }

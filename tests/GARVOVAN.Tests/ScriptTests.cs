@@ -38,13 +38,6 @@ namespace GARVOVAN.Tests
             return p;
         }
 
-        static void Unlock(Frmmain main, byte level)
-        {
-            Globals.glbDisplayLevel = level;
-            Globals.glb_stt_unlock = level == 0;
-            typeof(Frmmain).GetMethod("setGUIdisplay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { level });
-        }
-
         static void CipsMode(Frmmain main, string guitype)
         {
             File.WriteAllText(Dir("CipsScript/Config.xml"), "<Config><Guitype>" + guitype + "</Guitype></Config>");
@@ -135,32 +128,33 @@ namespace GARVOVAN.Tests
                 CtrByte box = Globals.TileCurrent.Summary.CtrBytes[1];
                 try
                 {
-                    Unlock(main, 0);
-                    box.Level = 2;
-                    ac.cbxScript.SelectedItem = "Sample";
-                    ac.chkUseScript.Checked = true;
-                    ac.BtnNextLevel.PerformClick();
-                    Assert.Equal("Expert", ac.txtlevel.Text);
-                    Assert.Equal(0xAA, FTDI.Chip(0x48)[0x0A]);
-                    Assert.False(box.Gregister.Enabled);
-                    ac.BtnNextLevel.PerformClick();
-                    Assert.Equal("Flash Enable", ac.txtlevel.Text);
-                    Assert.Equal(0x55, FTDI.Chip(0x48)[0x0A]);
-                    Assert.True(box.Gregister.Enabled);
-                    ac.BtnNextLevel.PerformClick();
-                    Assert.Equal("Factory", ac.txtlevel.Text);
-                    Assert.False(ac.BtnNextLevel.Enabled);
-                    ac.btnResetLevel.PerformClick();
-                    Assert.Equal("Basic", ac.txtlevel.Text);
-                    Assert.Equal(0, FTDI.Chip(0x48)[0x0A]);
-                    Assert.False(box.Gregister.Enabled);
+                    Ui.Unlocked(main, () =>
+                    {
+                        box.Level = 2;
+                        ac.cbxScript.SelectedItem = "Sample";
+                        ac.chkUseScript.Checked = true;
+                        ac.BtnNextLevel.PerformClick();
+                        Assert.Equal("Expert", ac.txtlevel.Text);
+                        Assert.Equal(0xAA, FTDI.Chip(0x48)[0x0A]);
+                        Assert.False(box.Gregister.Enabled);
+                        ac.BtnNextLevel.PerformClick();
+                        Assert.Equal("Flash Enable", ac.txtlevel.Text);
+                        Assert.Equal(0x55, FTDI.Chip(0x48)[0x0A]);
+                        Assert.True(box.Gregister.Enabled);
+                        ac.BtnNextLevel.PerformClick();
+                        Assert.Equal("Factory", ac.txtlevel.Text);
+                        Assert.False(ac.BtnNextLevel.Enabled);
+                        ac.btnResetLevel.PerformClick();
+                        Assert.Equal("Basic", ac.txtlevel.Text);
+                        Assert.Equal(0, FTDI.Chip(0x48)[0x0A]);
+                        Assert.False(box.Gregister.Enabled);
+                    });
                 }
                 finally
                 {
                     ac.chkUseScript.Checked = false;
                     box.Level = 0;
                     box.SetLevel(0);
-                    Unlock(main, 1);
                 }
             });
         }
