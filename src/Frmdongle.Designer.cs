@@ -126,7 +126,7 @@ namespace GARVOVAN
 			this.NudVDD.DecimalPlaces = 2;
 			this.NudVDD.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
 			this.NudVDD.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
-			this.NudVDD.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
+			this.NudVDD.Maximum = new decimal(new int[] { 37, 0, 0, 65536 });
 			this.BtnVDD.Location = new System.Drawing.Point(162, 21);
 			this.BtnVDD.Name = "BtnVDD";
 			this.BtnVDD.Size = new System.Drawing.Size(50, 23);
@@ -166,7 +166,7 @@ namespace GARVOVAN
 			this.NudTM.DecimalPlaces = 2;
 			this.NudTM.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
 			this.NudTM.Minimum = new decimal(new int[] { 20, 0, 0, -2147483648 });
-			this.NudTM.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+			this.NudTM.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
 			this.BtnTM.Location = new System.Drawing.Point(162, 81);
 			this.BtnTM.Name = "BtnTM";
 			this.BtnTM.Size = new System.Drawing.Size(50, 23);

@@ -441,6 +441,7 @@ namespace GARVOVAN
             CreateFolder();
 
             Globals.Instrument = GetInstrumentSetting();
+            GlobalSetting.LoadSetting();
 
             CipsAPICall.OpenCipsAPI();
             Usbs.Usb = new DongleII();

@@ -560,6 +560,7 @@ namespace GARVOVAN
 		private void MnuExit_Click(object sender, EventArgs e)
 		{
 			FormClose();
+			Application.Exit();
 			ProjectData.EndApp();
 		}
 

@@ -103,32 +103,32 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void J26_UpdateGraphDrawsTheSequenceAsksForTheDefaultSettingAndExportsAPdf()
 		{
-			string pdf = Path.Combine(Path.GetTempPath(), "garvovan_graph.pdf");
-			File.Delete(pdf);
-			Unlocked(main =>
+			Ui.Cips(() =>
 			{
-				main.Tsupdategraph.PerformClick();
-				var graph = (ZedGraphControl)frmPlotGraph.GetInstance().Controls[0];
-				Assert.Equal(new[] { "BUCK1.PG", "LDO1.OUT" }, graph.GraphPane.CurveList.Select(c => c.Label.Text));
-				Assert.Equal(new[] { new[] { 0, 1, 1.8 }, new[] { 0, 1.5, 1.8 } }, Curves(graph.GraphPane));
-				ComboBox softStart = Globals.TileBuf[0].Summary.ComboSetting[0].lx[2].combo;
-				softStart.SelectedIndex = 1;
-				ComboBox mode = Globals.TileBuf[0].Summary.ComboOptions[0].items[0].ucOptionCtr.cbxValues;
-				mode.SelectedIndex = 1;
-				Ui.Dialogs.Clear();
-				main.Tsupdategraph.PerformClick();
-				Assert.Equal("Default setting: Forced PWM is on: pick its phase. PWM phase 0 deg OK Cancel", Ui.Dialogs.Single());
-				Assert.Equal(new[] { new[] { 0, 4, 5.4 }, new[] { 0, 4.5, 5.4 } }, Curves(graph.GraphPane));
-				softStart.SelectedIndex = 0;
-				mode.SelectedIndex = 0;
-
-				Ui.Files.Enqueue(pdf);
-				main.tsbtnGraphtoPDF.PerformClick();
+				string pdf = Path.Combine(Path.GetTempPath(), "garvovan_graph.pdf");
+				File.Delete(pdf);
+				Ui.Run(() =>
+				{
+					Frmmain main = Ui.Program();
+					Assert.False(Globals.glb_stt_unlock);
+					Assert.True(main.Tsupdategraph.Available);
+					Assert.True(main.tsbtnGraphtoPDF.Available);
+					main.Tsupdategraph.PerformClick();
+					var graph = (ZedGraphControl)frmPlotGraph.GetInstance().Controls[0];
+					Assert.Equal(new[] { "BUCK1.PG", "LDO1.OUT" }, graph.GraphPane.CurveList.Select(c => c.Label.Text));
+					Assert.Equal(new[] { new[] { 0, 1, 1.8 }, new[] { 0, 1.5, 1.8 } }, Curves(graph.GraphPane));
+					Globals.TileBuf[0].Summary.ComboSetting[0].lx[2].combo.SelectedIndex = 1;
+					Globals.TileBuf[0].Summary.ComboOptions[0].items[0].ucOptionCtr.cbxValues.SelectedIndex = 1;
+					main.Tsupdategraph.PerformClick();
+					Assert.Equal("Default setting: Forced PWM is on: pick its phase. PWM phase 0 deg OK Cancel", Ui.Dialogs.Single());
+					Assert.Equal(new[] { new[] { 0, 4, 5.4 }, new[] { 0, 4.5, 5.4 } }, Curves(graph.GraphPane));
+					Ui.Files.Enqueue(pdf);
+					main.tsbtnGraphtoPDF.PerformClick();
+				});
+				string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+				Assert.StartsWith("%PDF-", text);
+				Assert.Contains("/Subtype/Image", text);
 			});
-			byte[] bytes = File.ReadAllBytes(pdf);
-			string text = System.Text.Encoding.ASCII.GetString(bytes);
-			Assert.StartsWith("%PDF-", text);
-			Assert.Contains("/Subtype/Image", text);
 		}
 
 		[Fact]

@@ -117,6 +117,35 @@ namespace GARVOVAN.Tests
             main.ToolStrip2.Enabled = true;
         }
 
+        /// <summary>
+        /// Runs body in the program started afresh in CIPS mode, as a user starts it with the shipped
+        /// CipsScript\Config.xml switched to CIPS: in an application domain of its own (its own
+        /// statics, window and stand-in dongles). A failure there comes back as its text.
+        /// </summary>
+        public static void Cips(CrossAppDomainDelegate body)
+        {
+            string config = System.IO.Path.Combine(Application.StartupPath, "CipsScript", "Config.xml");
+            string shipped = System.IO.File.ReadAllText(config);
+            System.IO.File.WriteAllText(config, shipped.Replace("<Guitype>PMU<", "<Guitype>CIPS<"));
+            AppDomain cips = AppDomain.CreateDomain("CIPS", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                cips.SetData("body", body);
+                cips.DoCallBack(() =>
+                {
+                    try { ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("body"))(); }
+                    catch (Exception ex) { AppDomain.CurrentDomain.SetData("error", ex.ToString()); }
+                });
+                string error = (string)cips.GetData("error");
+                Assert.True(error == null, error);
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(config, shipped);
+                AppDomain.Unload(cips);
+            }
+        }
+
         static void Start()
         {
             if (thread != null) return;

@@ -80,8 +80,9 @@ namespace GARVOVAN.Tests
                 {
                     usb.Plug(3);
                     Assert.True(main.MnuDongleII.Enabled);
-                    string version = null, pins = null;
+                    string version = null, pins = null, tm = null;
                     bool id2 = false, erase = false;
+                    double vdd = 0;
                     Ui.Actions.Enqueue(f =>
                     {
                         var tool = (Frmdongle)f;
@@ -92,6 +93,13 @@ namespace GARVOVAN.Tests
                         tool.BtnFE.PerformClick();
                         erase = tool.ChkErase.Checked;
                         pins = tool.LbPins.Text;
+                        // Typed beyond what the dongle takes: the boxes hold its bounds.
+                        tool.NudVDD.Text = "5";
+                        tool.BtnVDD.PerformClick();
+                        vdd = (double)tool.NudVDD.Value;
+                        tool.NudTM.Text = "7";
+                        tool.BtnTM.PerformClick();
+                        tm = tool.LbPins.Text;
                         tool.Close();
                     });
                     main.MnuDongleII.PerformClick();
@@ -100,6 +108,9 @@ namespace GARVOVAN.Tests
                     Assert.Equal(1, Usbs.Usb.ReadID(2));
                     Assert.True(erase);
                     Assert.StartsWith("FE pin: 12 V", pins);
+                    Assert.Equal(3.7, vdd);
+                    Assert.Equal(vdd, Usbs.Usb.VDD);
+                    Assert.EndsWith("TM pin: 0 V", tm);
                 }
                 finally
                 {

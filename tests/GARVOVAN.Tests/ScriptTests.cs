@@ -38,14 +38,6 @@ namespace GARVOVAN.Tests
             return p;
         }
 
-        static void CipsMode(Frmmain main, string guitype)
-        {
-            File.WriteAllText(Dir("CipsScript/Config.xml"), "<Config><Guitype>" + guitype + "</Guitype></Config>");
-            Globals.Instrument = main.GetInstrumentSetting();
-            main.LstDie.SelectedIndex = -1;
-            main.LstDie.SelectedIndex = main.LstDie.Items.IndexOf("DEMO1");
-        }
-
         [Fact]
         public void ItemsFollowConditionsLoopsAndVariables()
         {
@@ -162,65 +154,59 @@ namespace GARVOVAN.Tests
         [Fact]
         public void J23_PowerRunsTheChosenPowerScriptAndRefusesThePlainDongle()
         {
-            Frmmain main = Ui.Program();
-            Ui.Run(() =>
+            Ui.Cips(() => Ui.Run(() =>
             {
-                try
-                {
-                    CipsMode(main, "CIPS");
-                    Assert.Equal(new[] { "5V" }, Globals.CipsPoweron.ToArray());
-                    Globals.ACStorage.CipsPoweronScript = "5V";
-                    Globals.CipsVinSettingOK = true;
-                    main.Tspower.PerformClick();
-                    Assert.Contains("OK 5V VIN", Ui.Dialogs.Last());
-                    Assert.Equal(0x20, FTDI.AcbusValue & 0x20);
-                    Assert.Equal("Power OFF", main.Tspower.Text);
-                    Assert.Equal("Power ON", main.Tsstatus.Text);
-                    Globals.ACStorage.CipsPoweronScript = "OFF";
-                    Globals.CipsVinSettingOK = true;
-                    main.Tspower.PerformClick();
-                    Assert.Equal(0, FTDI.AcbusValue & 0x20);
-                    Assert.Equal("Power ON", main.Tspower.Text);
-                    FTDI.AcbusInputs = 0;
-                    Mfunction.FT232DEVICE.DongleDetection();
-                    main.Tspower.PerformClick();
-                    Assert.Contains("does not compatible", Ui.Dialogs.Last());
-                }
-                finally
-                {
-                    FTDI.AcbusInputs = 4;
-                    Mfunction.FT232DEVICE.DongleDetection();
-                    CipsMode(main, "PMU");
-                }
-            });
+                Frmmain main = Ui.Program();
+                Assert.True(main.Tspower.Available);
+                Assert.Equal(new[] { "5V" }, Globals.CipsPoweron.ToArray());
+                Globals.ACStorage.CipsPoweronScript = "5V";
+                Globals.CipsVinSettingOK = true;
+                main.Tspower.PerformClick();
+                Assert.Contains("OK 5V VIN", Ui.Dialogs.Last());
+                Assert.Equal(0x20, FTDI.AcbusValue & 0x20);
+                Assert.Equal("Power OFF", main.Tspower.Text);
+                Assert.Equal("Power ON", main.Tsstatus.Text);
+                Globals.ACStorage.CipsPoweronScript = "OFF";
+                Globals.CipsVinSettingOK = true;
+                main.Tspower.PerformClick();
+                Assert.Equal(0, FTDI.AcbusValue & 0x20);
+                Assert.Equal("Power ON", main.Tspower.Text);
+                FTDI.AcbusInputs = 0;
+                Mfunction.FT232DEVICE.DongleDetection();
+                main.Tspower.PerformClick();
+                Assert.Contains("does not compatible", Ui.Dialogs.Last());
+            }));
         }
 
         [Fact]
-        public void J24_ProgramWritesTheDieThenPowersOffAndAMissingFileIsReported()
+        public void J24_ProgramWritesEitherDieThenPowersOffAndAMissingFileIsReported()
         {
-            Frmmain main = Ui.Program();
-            string program = Dir("CipsScript/DEMO1_Program.xml");
-            Ui.Run(() =>
+            Ui.Cips(() => Ui.Run(() =>
             {
+                Frmmain main = Ui.Program();
+                Assert.True(main.Tsprogram.Available);
+                FTDI.Chip(0x48)[0x10] = 0;
+                main.Tsprogram.PerformClick();
+                Assert.Equal(Globals.Die.instances[0].ByteValue[0], FTDI.Chip(0x48)[0x10]);
+                Assert.Equal(0, FTDI.AcbusValue & 0x20);
+                Assert.False(main.TimerBlinkLed.Enabled);
+                Assert.False(Mfunction.FT232DEVICE.GetStatusLed_Program());
+                main.LstDie.SelectedItem = "ACT27110";
+                FTDI.Chip(0x46)[0] = 0xFF;
+                main.Tsprogram.PerformClick();
+                Assert.Equal(Globals.Die.instances[0].ByteValue[0], FTDI.Chip(0x46)[0]);
+                string program = Dir("CipsScript/ACT27110_Program.xml");
+                File.Move(program, program + ".off");
                 try
                 {
-                    CipsMode(main, "CIPS");
-                    FTDI.Chip(0x48)[0x10] = 0;
                     main.Tsprogram.PerformClick();
-                    Assert.Equal(Globals.Die.instances[0].ByteValue[0], FTDI.Chip(0x48)[0x10]);
-                    Assert.Equal(0, FTDI.AcbusValue & 0x20);
-                    Assert.False(main.TimerBlinkLed.Enabled);
-                    Assert.False(Mfunction.FT232DEVICE.GetStatusLed_Program());
-                    File.Move(program, program + ".off");
-                    main.Tsprogram.PerformClick();
-                    Assert.Contains("DEMO1_Program.xml\r\nThe specified path does not exist.", Ui.Dialogs.Last());
+                    Assert.Contains("ACT27110_Program.xml\r\nThe specified path does not exist.", Ui.Dialogs.Last());
                 }
                 finally
                 {
-                    if (File.Exists(program + ".off")) File.Move(program + ".off", program);
-                    CipsMode(main, "PMU");
+                    File.Move(program + ".off", program);
                 }
-            });
+            }));
         }
 
         [Fact]
