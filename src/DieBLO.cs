@@ -169,7 +169,7 @@ namespace GARVOVAN
                     string template = "";
                     for (int b = 7; b >= 0; b--)
                     {
-                        template += b < instances.Item[i].BitSetting[j].Count ? new BitBLO { setting = instances.Item[i].BitSetting[j][b] }.GetSetting() : " ";
+                        template += b < instances.Item[i].BitSetting[j].Count ? BitBLO.BitSettingToString(instances.Item[i].BitSetting[j][b]) : " ";
                     }
                     row++;
                     Globals.SetCodingRowString(row, template);

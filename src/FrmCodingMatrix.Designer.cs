@@ -354,7 +354,7 @@ namespace GARVOVAN
 					cells[1] = Mfunction.Hexval(oblo.ByteAddress[j]);
 					for (int k = 0; k <= 7; k++)
 					{
-						string kind = k < oblo.BitSetting[j].Count ? new BitBLO { setting = oblo.BitSetting[j][k] }.GetSetting() : "";
+						string kind = k < oblo.BitSetting[j].Count ? BitBLO.BitSettingToString(oblo.BitSetting[j][k]) : "";
 						cells[9 - k] = BitWord(kind, (oblo.ByteValue[j] & Mfunction.Pow2[k]) != 0);
 					}
 					cells[10] = Mfunction.Hexval(oblo.ByteValue[j]);

@@ -109,7 +109,7 @@ namespace GARVOVAN
         /// <summary>
         /// Maps setting codes 0 to 7 to single-letter labels. Any other value gives "U".
         /// </summary>
-        private string BitSettingToString(int index)
+        public static string BitSettingToString(int index)
         {
             try
             {

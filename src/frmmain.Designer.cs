@@ -559,9 +559,7 @@ namespace GARVOVAN
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 		private void MnuExit_Click(object sender, EventArgs e)
 		{
-			FormClose();
-			Application.Exit();
-			ProjectData.EndApp();
+			Button1_Click(sender, e);
 		}
 
 		private void MnuRead_Click(object sender, EventArgs e)
