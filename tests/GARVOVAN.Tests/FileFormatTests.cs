@@ -116,8 +116,7 @@ namespace GARVOVAN.Tests
             OnProgram(main =>
             {
                 string path = Path.Combine(Dir, "drop.iact");
-                Action drop = () => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(main, new object[] { new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Action drop = () => Ui.Drop(main, path);
                 Set(0x07);
                 Files.save(path, 0);
                 Set(Defaults);

@@ -111,6 +111,13 @@ namespace GARVOVAN.Tests
             Display(main, 1);
         }
 
+        /// <summary>Drops the file at path on form, as a user drags it from a file manager.</summary>
+        public static void Drop(Form form, string path)
+        {
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            typeof(Form).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { drop });
+        }
+
         static void Display(Frmmain main, byte level)
         {
             typeof(Frmmain).GetMethod("setGUIdisplay", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { level });

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FTD2XX_NET;
 using GARVOVAN;
@@ -246,11 +245,7 @@ namespace GARVOVAN.Tests
             string trigger = Path.Combine(Path.GetTempPath(), "encrypt");
             File.WriteAllText(trigger, "<ENCRYPT_PASSPHRASE>");
             string die = File.ReadAllText(Dir("DieLib/DEMO1_v1.xml"));
-            Ui.Run(() =>
-            {
-                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { trigger }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-                typeof(Form).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { drop });
-            });
+            Ui.Run(() => Ui.Drop(main, trigger));
             File.Delete(trigger);
             Assert.Contains("no library encryption", Ui.Dialogs.Last());
             Assert.Equal(die, File.ReadAllText(Dir("DieLib/DEMO1_v1.xml")));
