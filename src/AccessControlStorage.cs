@@ -287,11 +287,12 @@ namespace GARVOVAN
                 {
                     foreach (XmlNode node in nodes)
                     {
-                        // Loading goes through the property setters, so any loaded value that
-                        // differs from the current one leaves Dirty true when OpenFile returns.
+                        // Loading goes through the property setters, which may mark Dirty; it is
+                        // cleared again once loading completes.
                         addnode(node);
                         break;
                     }
+                    Dirty = false;
                     return true;
                 }
                 else
