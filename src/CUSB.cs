@@ -120,10 +120,8 @@ namespace GARVOVAN
                 {
                     ep.TimeOut = 500;
                     int iRange = buff.Length;
-                    // The transfer result and the byte count in iRange are not passed back to the
-                    // caller.
-                    ep.XferData(ref buff, ref iRange, true);
-                    return true;
+                    // The byte count in iRange is not passed back to the caller.
+                    return ep.XferData(ref buff, ref iRange, true);
                 }
             }
             return false;
