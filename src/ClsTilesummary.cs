@@ -1225,7 +1225,7 @@ namespace GARVOVAN
                 }
                 // Settings flagged "1" refresh only this tile's setting combos, and the wider
                 // update across all tiles is skipped.
-                if (Operators.CompareString(Tile.modules.Item[a].settings.Item[i].onlySetting, "1", false) == 0)
+                if (Operators.CompareString(Tile.modules.Item[a].settings.Item[SettingIndexOfCombo(a, i)].onlySetting, "1", false) == 0)
                 {
                     // only setting
                     CodingTocomboSetting(ref ComboSetting);
@@ -1240,6 +1240,27 @@ namespace GARVOVAN
             }
         }
 
+
+        /// <summary>
+        /// Maps a setting combo position to the position of its setting in the module, counting
+        /// only settings whose data_select parses, in the same way as SetSetting.
+        /// </summary>
+        private int SettingIndexOfCombo(int module, int comboIndex)
+        {
+            Sbits rw = new Sbits();
+            int n = -1;
+            var settings = Tile.modules.Item[module].settings;
+            for (int j = 0; j <= settings.count - 1; j++)
+            {
+                if (getbit(settings.Item[j].data_select, ref rw) == true)
+                {
+                    n += 1;
+                    if (n == comboIndex)
+                        return j;
+                }
+            }
+            return comboIndex;
+        }
 
         /// <summary>
         /// Handles a top-level option (name of three parts) or a sub-option (five parts). An option
@@ -1386,7 +1407,7 @@ namespace GARVOVAN
                 for (int index = 0, loopTo1 = (Globals.TileBuf.Item.Count - 1); index <= loopTo1; index++)
                 {
 
-                    CodingTocomboSetting(ref Globals.TileBuf.Item[index].Summary.ComboSetting);
+                    Globals.TileBuf.Item[index].Summary.CodingTocomboSetting(ref Globals.TileBuf.Item[index].Summary.ComboSetting);
 
                     // Input/output combos are rebuilt only when the device is unlocked.
                     if (Globals.glb_stt_unlock == true)
@@ -1439,7 +1460,7 @@ namespace GARVOVAN
             {
                 var loopTo = (Globals.TileBuf.Item.Count - 1);
                 for (int index = 0; index <= loopTo; index++)
-                    CodingTocomboSetting(ref Globals.TileBuf.Item[index].Summary.ComboSetting);
+                    Globals.TileBuf.Item[index].Summary.CodingTocomboSetting(ref Globals.TileBuf.Item[index].Summary.ComboSetting);
             }
 
             thrd.Join();
