@@ -438,10 +438,10 @@ namespace GARVOVAN
 		/// </summary>
 		public void ValueToStatus(byte v) {
 			v = (byte)((uint)v & (uint)Romark);
-			// _value is written directly here, so the setter below compares against this masked
-			// value, not the one shown on screen.
-			_value = (byte)(_value & (Romark ^ 255));
-			value = (byte)((uint)_value ^ (uint)v);
+			// The kept bits are masked into a local, so the setter below compares against the
+			// value shown on screen.
+			byte kept = (byte)(_value & (Romark ^ 255));
+			value = (byte)((uint)kept ^ (uint)v);
 		}
 
 		private void BinToText(string vS) {
