@@ -512,9 +512,9 @@ namespace GARVOVAN
             {
                 if (value != IOB)
                 {
-                    // Version 1 boards pass the whole port B byte through CheckSW. A rejected byte
+                    // Version 2 boards pass the whole port B byte through CheckSW. A rejected byte
                     // is neither written nor cached, and the caller gets no signal of the refusal.
-                    if (Version == 1)
+                    if (Version == 2)
                     {
                         if (CheckSW(value) == true)
                         {
@@ -633,7 +633,7 @@ namespace GARVOVAN
             {
                 if (VALUE == true)
                 {
-                    // Reads through IOB, so the Version 1 CheckSW rule also applies to single-bit
+                    // Reads through IOB, so the Version 2 CheckSW rule also applies to single-bit
                     // writes.
                     IOB = (byte)(IOB | (byte)Math.Round(Math.Pow(2d, (double)INDEX)));
                 }
@@ -1097,7 +1097,7 @@ namespace GARVOVAN
 
         /// <summary>
         /// Version stays 0 until Reset or SetVersion runs. A Version of 0 skips both the Version 2
-        /// path checks and the Version 1 port B check.
+        /// path checks and the Version 2 port B check.
         /// </summary>
         public DongleII()
         {
@@ -1254,7 +1254,7 @@ namespace GARVOVAN
             }
         }
         /// <summary>
-        /// Both guards must pass. Only the IOB setter calls this, and only for Version 1, while
+        /// Both guards must pass. Only the IOB setter calls this, and only for Version 2, while
         /// both guards return true unless Version is 2.
         /// </summary>
         private bool CheckSW(byte value) // Check SCL SW and SDA SW on Port B
@@ -1947,9 +1947,14 @@ namespace GARVOVAN
                 var lcon = ReValue0.Count + ReValue1.Count;
                 if (lcon > 0)
                 {
-                    int loopTo2 = lcon - 1;
+                    int loopTo2 = address.Count - 1;
                     for (int j = 0; j <= loopTo2; j++)
                     {
+                        if (!((level[j] <= currentLevel | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[j] & 1) == 0))
+                        {
+                            continue;
+                        }
+
                         if (expansion[j] == 0)
                         {
                             retval.Add(ReValue0[i0]);
@@ -2414,8 +2419,8 @@ namespace GARVOVAN
                 else
                 {
                     // If the first group is not found, the expansion writes are skipped and the
-                    // main-bank result is returned unchanged.
-                    return ReTest;
+                    // method reports failure.
+                    return false;
                 }
             }
 
