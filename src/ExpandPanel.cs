@@ -21,23 +21,21 @@ namespace GARVOVAN
 		/// </summary>
 		private void btExpand_Click(object sender, EventArgs e)
 		{
-			Button btExpandSender = (Button)sender;
-
 			int BottomHeight = 0;
 			bool expended = false;
 			if (bt_Expand.Text == "+")
 			{
 				bt_Expand.Text = "-";
 				this.Size = new Size(this.Width, this.iHeight);
-				BottomHeight = iHeight - 30 + 20;
+				BottomHeight = iHeight - 30;
 			}
 			else
 			{
 				bt_Expand.Text = "+";
 				this.Size = new Size(this.Width, 30);
-				// With iHeight 164, collapsing gives 30 - 164 - 15 = -149 and expanding gives 164
-				// - 30 + 20 = 154.
-				BottomHeight = 30 - iHeight - 15;
+				// With iHeight 164, collapsing gives 30 - 164 = -134 and expanding gives 164
+				// - 30 = 134.
+				BottomHeight = 30 - iHeight;
 			}
 
 			foreach (TileBLO myTileObject in Globals.TileBuf.Item)
@@ -50,9 +48,9 @@ namespace GARVOVAN
 						expanPanel.Location = new System.Drawing.Point(expanPanel.Location.X, expanPanel.Location.Y + BottomHeight);
 					}
 
-					// Shifting starts only after the clicked panel is found by button name, so
+					// Shifting starts only after the clicked panel is found, so
 					// that panel and the ones above it stay put.
-					if (myTileObject.Summary.Expandpanels[i].bt_Expand.Name == btExpandSender.Name)
+					if (myTileObject.Summary.Expandpanels[i] == this)
 						expended = true;
 				}
 			}
