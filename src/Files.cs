@@ -117,6 +117,7 @@ namespace GARVOVAN
             FileSystem.FilePut(num3, value, -1L);
             name = Globals.Die.name;
             int length = Strings.Len(name);
+            buffer = new byte[0];
             if (length > 0)
             {
                 buffer = new byte[(length - 1) + 1];
@@ -155,6 +156,7 @@ namespace GARVOVAN
                     FileSystem.FilePut(num3, value, -1L);
                     name = oblo.ByteName[m];
                     length = Strings.Len(name);
+                    buffer = new byte[0];
                     num2 = (byte)(length % 0x100);
                     num1 = (byte)Math.Round((double)((length - num2) / 256.0));
                     num1 = (byte)(num1 ^ value);
@@ -182,6 +184,7 @@ namespace GARVOVAN
                     // is always 8 × 1 to 4 characters plus 7 commas.
                     name = GetRegisterValue(oblo.ByteValue[m], oblo.ByteMark[m], oblo.ByteTrim[m]);
                     length = Strings.Len(name);
+                    buffer = new byte[0];
                     num2 = (byte)(length % 0x100);
                     num1 = (byte)Math.Round((double)((length - num2) / 256.0));
                     num1 = (byte)(num1 ^ value);
@@ -399,11 +402,10 @@ namespace GARVOVAN
                         // The first column is the OR of the volatile, mark and RW-type flag bytes,
                         // written in hex.
                         FileSystem.Print(num4, new object[] { Mfunction.Hexval((byte)((oblo.ByteVolatile[j] | oblo.ByteMark[j]) | oblo._RWType[j])) + " " });
-                        // Group ID and expansion are written with plain ToString. Address and
-                        // value go through Hexval.
-                        FileSystem.Print(num4, new object[] { Conversions.ToString(oblo.ByteDeviceGroup[j].GroupID) });
+                        // Group ID, expansion, address and value all go through Hexval.
+                        FileSystem.Print(num4, new object[] { Mfunction.Hexval(oblo.ByteDeviceGroup[j].GroupID) });
                         FileSystem.Print(num4, new object[] { " " });
-                        FileSystem.Print(num4, new object[] { Conversions.ToString(oblo.expansion[j]) });
+                        FileSystem.Print(num4, new object[] { Mfunction.Hexval(oblo.expansion[j]) });
                         FileSystem.Print(num4, new object[] { " " });
                         FileSystem.Print(num4, new object[] { Mfunction.Hexval(oblo.ByteAddress[j]) });
                         FileSystem.Print(num4, new object[] { " " });
