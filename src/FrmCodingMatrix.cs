@@ -74,7 +74,7 @@ namespace GARVOVAN
                 FileSystem.FilePut(Fnum, b2, -1L);
 
                 // 加密
-                byte pMaskByte = checked((byte)Math.Round(VBMath.Rnd() * 256f));
+                byte pMaskByte = checked((byte)Conversion.Int(VBMath.Rnd() * 256f));
                 FileSystem.FilePut(Fnum, pMaskByte, -1L);
                 // The key actually applied is mask XOR address. For example, mask 0x5A and address
                 // 0x30 give key 0x6A, so a reader must XOR with both bytes.
@@ -237,7 +237,7 @@ namespace GARVOVAN
                         byte b2 = checked((byte)Math.Round(Convert.ToDouble(RCStr) % 256));
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, b1, -1L);
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, b2, -1L);
-                        byte pMaskByte = checked((byte)Math.Round(VBMath.Rnd() * 256f));
+                        byte pMaskByte = checked((byte)Conversion.Int(VBMath.Rnd() * 256f));
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, pMaskByte, -1L);
                         pMaskByte = (byte)(pMaskByte ^ pHexAdd);
 
@@ -280,7 +280,7 @@ namespace GARVOVAN
                         byte v3 = checked((byte)Math.Round(Convert.ToDouble(RCStr) % 256)); // 寄存器个数
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, b2, -1L);
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, v3, -1L);
-                        byte pMaskByte = checked((byte)Math.Round(VBMath.Rnd() * 256f));
+                        byte pMaskByte = checked((byte)Conversion.Int(VBMath.Rnd() * 256f));
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, pMaskByte, -1L);
                         pMaskByte = (byte)(pMaskByte ^ pHexAdd);
 
@@ -396,12 +396,12 @@ namespace GARVOVAN
                 {
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { "\r\n" });
 
-                    // Group and expansion must be numeric here. An "x" cell, which saveiact
-                    // accepts, makes Convert.ToByte throw.
-                    byte group = Convert
+                    // Group and expansion are numeric, or "x", which is read as 0 as in saveiact.
+                    // Both are written in hex, as Files.Opentxt reads them.
+                    byte group = DGcoding[11, num6].Value.ToString() == "x" ? (byte)0 : Convert
                                     .ToByte(DGcoding[11, num6]
                                     .Value);
-                    byte Chip = Convert
+                    byte Chip = DGcoding[12, num6].Value.ToString() == "x" ? (byte)0 : Convert
                                     .ToByte(DGcoding[12, num6]
                                     .Value);
                     // The address is parsed as base 16, to match how the die tables store it.
@@ -433,9 +433,9 @@ namespace GARVOVAN
                     }
 
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { iactFlag }); // VOL
-                    Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { DGcoding[11, num6].Value.ToString() });
+                    Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { Conversion.Hex(group) });
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { " " });
-                    Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { DGcoding[12, num6].Value.ToString() });
+                    Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { Conversion.Hex(Chip) });
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { " " });
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { DGcoding[1, num6].Value.ToString() }); // 地址
                     Microsoft.VisualBasic.FileSystem.Print(num4, new object[] { " " });
