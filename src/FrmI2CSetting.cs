@@ -141,7 +141,7 @@ namespace GARVOVAN
 			try
 			{
 				Mfunction.I2C_Addresses_Sel_Setting = cbxI2CMode.SelectedItem.ToString();
-				if (CbbI2CMode2.Visible)
+				if (CbbI2CMode2.Items.Count > 0)
 				{
 					Mfunction.I2C_Addresses_Sel_Setting = Mfunction.I2C_Addresses_Sel_Setting + "/" + CbbI2CMode2.SelectedItem.ToString();
 				}
