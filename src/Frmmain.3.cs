@@ -173,7 +173,7 @@ namespace GARVOVAN
                         }
                     }
                     // This mirrors the comboInput block with the directions swapped. Names in
-                    // STDBUS become inputs without "nc"; other rows become inputs labelled
+                    // STDBUS become outputs without "nc"; other rows become inputs labelled
                     // "name(label)".
                     if (tilebyName.Summary.ComboOutput != null)
                     {
@@ -189,7 +189,7 @@ namespace GARVOVAN
                                 {
                                     if (Operators.CompareString(tilebyName.Summary.ComboOutput[num].lx[index].combo.Text.ToLower(), "nc", false) != 0)
                                     {
-                                        Globals.BusesConfig.AddInput(tilebyName.Summary.ComboOutput[num].name, tilebyName.Summary.ComboOutput[num].lx[index].combo.Text);
+                                        Globals.BusesConfig.AddOutput(tilebyName.Summary.ComboOutput[num].name, tilebyName.Summary.ComboOutput[num].lx[index].combo.Text);
                                     }
                                 }
                                 else
