@@ -203,11 +203,17 @@ namespace GARVOVAN
                 Yc = y;
                 if (Globals.TileCurrent is not null)
                 {
-                    CtrByte CtByte = Globals.TileCurrent.Summary.CtrBytes[byteIndex];
                     // Tat hien Item View Codding Template
                     MnuViewCodingTemplateItem.Visible = false;
                     TsMaskType.Visible = true;
-                    MnuOption.Show(Globals.TileCurrent.Summary.CtrBytes[index], new System.Drawing.Point(x, y));
+                    if (index >= 0)
+                    {
+                        MnuOption.Show(Globals.TileCurrent.Summary.CtrBytes[index], new System.Drawing.Point(x, y));
+                    }
+                    else
+                    {
+                        MnuOption.Show(System.Windows.Forms.Cursor.Position);
+                    }
                 }
             }
             catch (Exception ex)
@@ -546,7 +552,11 @@ namespace GARVOVAN
                             // 0xA5, trim 0x0F, stored 0x30 gives (0xA5 & 0x0F) | (0x30 & 0xF0) =
                             // 0x05 | 0x30 = 0x35.
                             byte plusByte = (byte)((tempbyte & instance.ByteTrim[index]) | (instance.ByteValue[index] & ~(instance.ByteTrim[index])));
-                            Mfunction.FT232DEVICE.FT232_WriteByte(I2CAddr, singleRegister.Address, plusByte);
+                            if (!Mfunction.FT232DEVICE.FT232_WriteByte(I2CAddr, singleRegister.Address, plusByte))
+                            {
+                                ok = false;
+                                break;
+                            }
                         }
                         else if (Usbs.Usb.OpenDeviceUSB())
                         {
@@ -561,11 +571,15 @@ namespace GARVOVAN
                                 break;
                             }
                             Usbs.Usb.ReadNormal(ref bufferr);
-                            Usbs.Usb.eWriteControl(new byte[] { 2, singleRegister.Address, 0 });
+                            if (!Usbs.Usb.eWriteControl(new byte[] { 2, singleRegister.Address, 0 }))
+                            {
+                                ok = false;
+                                break;
+                            }
                             Usbs.Usb.ReadNormal(ref bufferr);
 
-                            // Only the select step is checked; if the read fails, bufferr[0] holds
-                            // whatever the last ReadNormal left in it, and that value goes into
+                            // The select and read controls are checked; bufferr[0] holds the
+                            // value the last ReadNormal left in it, and that value goes into
                             // the merge.
                             byte tempbyte = bufferr[0];
 
@@ -573,7 +587,11 @@ namespace GARVOVAN
                             // rest from the stored ByteValue, so a write never changes the trimmed
                             // bits.
                             byte plusByte = (byte)((tempbyte & instance.ByteTrim[index]) | (instance.ByteValue[index] & ~(instance.ByteTrim[index])));
-                            Usbs.Usb.eWriteControl(new byte[] { 1, singleRegister.Address, plusByte });
+                            if (!Usbs.Usb.eWriteControl(new byte[] { 1, singleRegister.Address, plusByte }))
+                            {
+                                ok = false;
+                                break;
+                            }
                             Usbs.Usb.ReadNormal(ref bufferr);
                         }
                         else
