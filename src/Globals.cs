@@ -827,9 +827,9 @@ public sealed class Globals
 						option.ucOptionCtr.btnUcOptionEntry.Visible = false;
 						option.ucOptionCtr.Location = new Point(0, c3 + mx * spacevertical);
 						// This requires the option to have at least one value. maxIndex is
-						// declared outside the loops, so it keeps its value from earlier options
-						// and groups.
+						// reset to the first value for each option.
 						int maxSub = option.values.items[0].subOptions.items.Count;
+						maxIndex = 0;
 						int shown = 0;
 						List<int> mxs = new List<int>();
 						int lastValue = option.values.items.Count - 1;
