@@ -178,6 +178,8 @@ namespace GARVOVAN
             temp.Append("<" + header + ">");
             temp.Append(FEGlobal.GetNode("Name", _name));
             temp.Append(FEGlobal.GetNode("Value", _value));
+            if (!string.IsNullOrEmpty(_condition))
+                temp.Append(FEGlobal.GetNode("Condition", _condition));
             temp.Append("</" + header + ">");
             return temp.ToString();
         }
