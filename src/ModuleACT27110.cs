@@ -134,8 +134,8 @@ namespace GARVOVAN
 
         /// <summary>
         /// This is a read-modify-write, so the bits outside the field keep their current register
-        /// value. If the read fails, nothing is written. The result of the final write is ignored,
-        /// so true only means the read succeeded.
+        /// value. If the read fails, nothing is written. The result of the final write is returned,
+        /// so true means both the read and the write succeeded.
         /// </summary>
         public static object WriteByte(TypeDev device, string addrbits, byte value)
         {
@@ -167,8 +167,7 @@ namespace GARVOVAN
             }
             else
                 return false;
-            WriteByte(I2c_addr, RegAddr, value);
-            return true;
+            return WriteByte(I2c_addr, RegAddr, value);
 
         }
 
