@@ -322,7 +322,7 @@ namespace GARVOVAN
           public static double Calculate_cips_Varial(string v)
          {
              // The read form depends on fixed character positions: page at 6..9, address at 11..14
-             // and the optional mask at 16..19. For example, "read(0x01,0x20)[0x0F]" takes "0x01",
+             // and the optional mask at 17..20. For example, "read(0x01,0x20)[0x0F]" takes "0x01",
              // "0x20" and "0x0F". Any change in spacing or field width shifts these positions. The
              // read form takes over the whole expression, and any other text is ignored.
              if (v.ToLower().Contains("read(") == true)
@@ -333,7 +333,7 @@ namespace GARVOVAN
                  byte maskword = 255;
                  if (v.ToLower().Contains("["))
                  {
-                     maskword = Globals.Hex2Byte(Strings.Mid(v, 16, 4));
+                     maskword = Globals.Hex2Byte(Strings.Mid(v, 17, 4));
                  }
                  byte val = 0;
                  // The FT232 device is used when it is connected. Otherwise the read goes through
@@ -466,15 +466,17 @@ namespace GARVOVAN
                                         switch (regattribute)
                                         {
                                             case "delayon":
-                                                // This zero is always overwritten by the next
-                                                // statement, so delayon always ends up as
+                                                // With state 1 before the trigger and power on,
+                                                // delayon is 0. Otherwise it is
                                                 // GetSignalDelayOn.
                                                 if(string.Compare(sl.StateBeforeTrigger,"1")==0 && Globals.PowerOn==true )
                                                 {
                                                     Wellpart[i] = (0).ToString();
                                                 }
-                                                
-                                                Wellpart[i] = (tileworking.GetSignalDelayOn(sl.Name)).ToString();
+                                                else
+                                                {
+                                                    Wellpart[i] = (tileworking.GetSignalDelayOn(sl.Name)).ToString();
+                                                }
                                                 break;
                                             case "delayoff":
                                                 Wellpart[i] = (tileworking.GetSignalDelayOff(sl.Name)).ToString();
@@ -512,8 +514,10 @@ namespace GARVOVAN
                                                 {
                                                     Wellpart[i] = (0).ToString();
                                                 }
-                                                
-                                                Wellpart[i] = (tileworking.GetSignalDelayOn(sl.Name)).ToString();
+                                                else
+                                                {
+                                                    Wellpart[i] = (tileworking.GetSignalDelayOn(sl.Name)).ToString();
+                                                }
                                                 break;
                                             case "delayoff":
                                                 Wellpart[i] = (tileworking.GetSignalDelayOff(sl.Name)).ToString();
