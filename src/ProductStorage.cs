@@ -327,6 +327,18 @@ namespace GARVOVAN
                     // and the lists stay aligned. Other missing fields default to 0.
                     if (node != null)
                     {                       
+                        byte gid = 0;
+                        byte exp = 0;
+                        XmlNode g = n.SelectSingleNode("./groupID");
+                        if (g != null)
+                        {
+                            gid = Mfunction.HEX_TO_DEC(g.InnerText);
+                        }
+                        XmlNode e = n.SelectSingleNode("./expansion");
+                        if (e != null)
+                        {
+                            exp = Conversions.ToByte(e.InnerText);
+                        }
                         _Address.Add(Mfunction.HEX_TO_DEC(node.InnerText));
                         node = n.SelectSingleNode("./value");
                         if (node != null)
@@ -349,9 +361,9 @@ namespace GARVOVAN
                         node = n.SelectSingleNode("./groupID");
                         if (node != null)
                         {
-                            // Conversions.ToByte throws on text that is not a number in 0..255.
+                            // The group ID and expansion are converted above, before any list grows.
                             // OpenFile catches the exception and returns false.
-                            _GroupID.Add(Conversions.ToByte(node.InnerText));
+                            _GroupID.Add(gid);
                         }
                         else
                         {
@@ -360,7 +372,7 @@ namespace GARVOVAN
                         node = n.SelectSingleNode("./expansion");
                         if (node != null)
                         {
-                            _Expansion.Add(Conversions.ToByte(node.InnerText));
+                            _Expansion.Add(exp);
                         }
                         else
                         {
@@ -432,6 +444,9 @@ namespace GARVOVAN
                 w.WriteEndElement();
                 w.WriteStartElement("rwtype");
                 w.WriteString(Mfunction.Hexval(get_RWType(i)));
+                w.WriteEndElement();
+                w.WriteStartElement("expansion");
+                w.WriteString(get_Expansion(i).ToString());
                 w.WriteEndElement();
                 w.WriteEndElement();
             }
