@@ -32,6 +32,7 @@ namespace GARVOVAN
 			int xLocation = 1;
 
 			this.myPanel.Controls.Clear();
+			NewLateBinding.LateCall(this.lstGroupBox, null, "Clear", new object[0], null, null, null, true);
 
 			this.CreatListGroupBox();
 			if (this.lstGroupBox != null)
