@@ -1052,6 +1052,7 @@ namespace GARVOVAN
 						Tbstatus.Text = "Write done";
 					}
 				} catch (Exception ex) {
+					Tbstatus.Text = ex.Message;
 				}
 			} else {
 				if (Mfunction.USBDEVICE.Connected) {
@@ -1098,6 +1099,7 @@ namespace GARVOVAN
 					// The box is updated even when the read fails; valuere starts at 0.
 					Tbregistervalue.Text = Mfunction.Hexval(valuere);
 				} catch (Exception ex) {
+					Tbstatus.Text = ex.Message;
 				}
 			} else {
 				if (Mfunction.USBDEVICE.Connected) {
@@ -1545,6 +1547,13 @@ namespace GARVOVAN
 				}));
 			} catch (Exception ex) {
 				File.WriteAllText(outFile, sb.ToString());
+				// An abort comes from FormClose, which does not wait for the status bar.
+				if (!(ex is ThreadAbortException)) {
+					this.Invoke(new MethodInvoker(() => {
+						MyProject.Forms.Frmmain.Tsstatus.Text = "Scan failed: " + ex.Message;
+						MyProject.Forms.Frmmain.Tsstatus.ForeColor = Color.Red;
+					}));
+				}
 				Globals.thScanIO.Abort();
 			}
 		}
