@@ -101,6 +101,9 @@ namespace GARVOVAN {
             ByteName = new List<string>();
             ByteLevel = new List<byte>();
             ByteTrim = new List<byte>();
+            ByteVolatile = new List<byte>();
+            BitNames = new List<List<string>>();
+            _RWType = new List<byte>();
             BitSetting = new List<List<int>>();
             ByteDeviceGroup = new List<devicegroup>();
             DisplayLevel = new List<int>();
