@@ -198,6 +198,10 @@ namespace GARVOVAN.Tests
                 tool.Btr.PerformClick();
                 Assert.Equal("C3", tool.Tbregistervalue.Text);
                 Assert.Equal("", tool.Tbstatus.Text);
+                tool.Tbregistervalue.Text = "5G";
+                tool.Btw.PerformClick();
+                Assert.NotEqual("", tool.Tbstatus.Text);
+                Assert.Equal(0xC3, Chip()[0x2C]);
             });
         }
 
@@ -513,9 +517,20 @@ namespace GARVOVAN.Tests
                     Assert.Equal(0x05, Globals.Die.instances[1].ByteValue[0]);
                     main.MnuConfirmAll.PerformClick();
                     Assert.Equal("Confirm 4/4 Bytes(100%)", main.Tsstatus.Text);
+
+                    // A byte masked for reading is skipped; the page-one byte after it still gets its own value.
+                    Globals.Die.instances[0].expansion[1] = 1;
+                    main.Right_Click(0, 0, 0);
+                    main.TsMaskRead.PerformClick();
+                    chip[0x11] = 0x24;
+                    main.Tsreadback.PerformClick();
+                    Assert.Equal(0x24, Globals.TileCurrent.Summary.CtrBytes[1].value);
                 }
                 finally
                 {
+                    Globals.Die.instances[0].expansion[1] = 0;
+                    main.Right_Click(0, 0, 0);
+                    main.TsNoMask.PerformClick();
                     usb.Plug(0);
                     FTDI.Present = true;
                     Mfunction.FT232DEVICE.Connected = Mfunction.FT232DEVICE.FT232H_Init("400 Khz");

@@ -114,5 +114,17 @@ namespace GARVOVAN.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ReadVariablesMaskTheChipsByteWithTheBracketAfterTheAddress()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Program();
+                FTD2XX_NET.FTDI.Chip(0x48)[0x10] = 0xA5;
+                Assert.Equal(5, Modules.Calculate_cips_Varial("read(0x90,0x10)[0x0F]"));
+                Assert.Equal(0xA5, Modules.Calculate_cips_Varial("read(0x90,0x10)"));
+            });
+        }
     }
 }

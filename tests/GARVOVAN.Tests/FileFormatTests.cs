@@ -107,6 +107,21 @@ namespace GARVOVAN.Tests
                     Assert.Equal("07", Globals.CodingMatrix[11, 0].Value);
                 }
                 Assert.Empty(Ui.Dialogs);
+                // A group above 9 goes into the text file in hex, as it is read back.
+                devicegroup group = Globals.Die.instances[0].ByteDeviceGroup[0];
+                string txt = Path.Combine(Dir, "group16.txt");
+                group.GroupID = 16;
+                try
+                {
+                    Files.SetRegister(0x10, 16, 0, 0x09);
+                    Files.SaveTXT(txt);
+                    Files.SetRegister(0x10, 16, 0, 0x05);
+                    Ui.Files.Enqueue(txt);
+                    Files.Open();
+                    Assert.Equal(0x09, Globals.Die.instances[0].ByteValue[0]);
+                }
+                finally { group.GroupID = 1; }
+                Assert.Single(Ui.Dialogs);
             });
         }
 
