@@ -29,15 +29,13 @@ namespace GARVOVAN
             // Searches every tile of the die for the first one listing this register address and
             // returns that tile's stored value at the matching index. Returns 0 when there is no
             // die or no match, so 0 cannot tell "not found" apart from a real zero.
-            bool flag = Globals.Die is not null;
-            if (flag)
+            if (Globals.Die is not null)
             {
                 TileInstancesBLO instances = Globals.Die.instances;
                 int num = instances.count - 1;
                 for (int i = 0; i <= num; i++)
                 {
-                    bool flag2 = instances.Item[i].ByteAddress.Contains(address);
-                    if (flag2)
+                    if (instances.Item[i].ByteAddress.Contains(address))
                     {
                         result = instances.Item[i][instances.Item[i].ByteAddress.IndexOf(address)];
                        return result;
@@ -71,15 +69,12 @@ namespace GARVOVAN
             bool result;
             // With no current tile, or a tile with no register bytes, detection counts as passed
             // and true is returned. A tile that has bytes but an empty address list fails.
-            bool flag = Globals.TileInstanceCurrent is not null;
-            if (flag)
+            if (Globals.TileInstanceCurrent is not null)
             {
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
-                bool flag2 = tileInstanceCurrent.ByteAddress.Count > 0;
-                if (flag2)
+                if (tileInstanceCurrent.ByteAddress.Count > 0)
                 {
-                    bool flag3 = tileInstanceCurrent.tileDeviceGroup.I2CAddresses.Count > 0;
-                    if (flag3)
+                    if (tileInstanceCurrent.tileDeviceGroup.I2CAddresses.Count > 0)
                     {
                         result = Usbs.Usb.DetectI2C(tileInstanceCurrent.tileDeviceGroup.ScanAddress, tileInstanceCurrent.tileDeviceGroup.I2CAddresses.ToArray());
                         return result;
@@ -162,8 +157,7 @@ namespace GARVOVAN
             string text = MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString();
             // The non-short-circuit | evaluates all three comparisons. The result is the same as
             // ||.
-            bool flag = Operators.CompareString(text, "ACT85610", false) == 0 | Operators.CompareString(text, "ACT85410", false) == 0 | Operators.CompareString(text, "ACT86600", false) == 0;
-            if (flag)
+            if (Operators.CompareString(text, "ACT85610", false) == 0 | Operators.CompareString(text, "ACT85410", false) == 0 | Operators.CompareString(text, "ACT86600", false) == 0)
             {
                 bool connected = Mfunction.FT232DEVICE.Connected;
                 if (connected)
@@ -199,8 +193,7 @@ namespace GARVOVAN
             bool result;
 
             // If the current tile's chip does not ack, nothing is written and false is returned.
-            bool flag = !Usbs.DetectI2CCurrentN();
-            if (flag)
+            if (!Usbs.DetectI2CCurrentN())
             {
                 result = false;
             }
@@ -223,8 +216,7 @@ namespace GARVOVAN
             byte value=default;
             bool result = true;
 
-            bool flag = Globals.TileInstanceCurrent is not null;
-            if (flag)
+            if (Globals.TileInstanceCurrent is not null)
             {
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 // The progress bar counts register bytes of the current tile. Value is set to i
@@ -238,16 +230,13 @@ namespace GARVOVAN
                     // A byte is written only when its level is at or below ProductLevel and bit 1
                     // of the per-byte type is clear. This filter does not honour Instrument,
                     // unlike the non-filter writes.
-                    bool flag2 = tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 2) == 0;
-                    if (flag2)
+                    if (tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 2) == 0)
                     {
                         // When the device group has an address list, the group-aware read/write
                         // overloads are used. Otherwise the plain single-address calls are used.
-                        bool flag3 = Globals.TileInstanceCurrent.tileDeviceGroup.I2CAddresses is not null;
-                        if (flag3)
+                        if (Globals.TileInstanceCurrent.tileDeviceGroup.I2CAddresses is not null)
                         {
-                            bool flag4 = tileInstanceCurrent.ByteTrim[i] != 0;
-                            if (flag4)
+                            if (tileInstanceCurrent.ByteTrim[i] != 0)
                             {
                                 // A ByteBandAdd of 255 selects the plain path. Any other value
                                 // sends each byte through the expansion overload with its own
@@ -269,8 +258,7 @@ namespace GARVOVAN
                                         // & 0x0F) = 0xAC.
                                         byte b = (byte)(tileInstanceCurrent.ByteValue[i] & (tileInstanceCurrent.ByteTrim[i] ^ 255));
                                         value |= b;
-                                        bool flag7 = !Usbs.Usb.eWriteByte_Expansion(tileInstanceCurrent.ByteAddress[i], value, Globals.TileInstanceCurrent.tileDeviceGroup, tileInstanceCurrent.expansion[i]);
-                                        if (flag7)
+                                        if (!Usbs.Usb.eWriteByte_Expansion(tileInstanceCurrent.ByteAddress[i], value, Globals.TileInstanceCurrent.tileDeviceGroup, tileInstanceCurrent.expansion[i]))
                                         {
                                             // Pb1 is pushed to its maximum and then back to 0.
                                             // This leaves the bar empty on early return, the same
@@ -295,8 +283,7 @@ namespace GARVOVAN
                                         value &= tileInstanceCurrent.ByteTrim[i];
                                         byte b = (byte)(tileInstanceCurrent.ByteValue[i] & (tileInstanceCurrent.ByteTrim[i] ^ 255));
                                         value |= b;
-                                        bool flag7 = !Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], value, Globals.TileInstanceCurrent.tileDeviceGroup);
-                                        if (flag7)
+                                        if (!Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], value, Globals.TileInstanceCurrent.tileDeviceGroup))
                                         {
                                             Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                             Usbs.Pb1.Value = 0;
@@ -313,11 +300,9 @@ namespace GARVOVAN
                             }
                             else
                             {
-                                bool flag8 = !(Globals.Die.ByteBandAdd == 255);
-                                if (flag8)
+                                if (!(Globals.Die.ByteBandAdd == 255))
                                 {
-                                    bool flag9 = !Usbs.Usb.eWriteByte_Expansion(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i], Globals.TileInstanceCurrent.tileDeviceGroup, tileInstanceCurrent.expansion[i]);
-                                    if (flag9)
+                                    if (!Usbs.Usb.eWriteByte_Expansion(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i], Globals.TileInstanceCurrent.tileDeviceGroup, tileInstanceCurrent.expansion[i]))
                                     {
                                         Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                         Usbs.Pb1.Value = 0;
@@ -327,8 +312,7 @@ namespace GARVOVAN
                                 }
                                 else
                                 {
-                                    bool flag10 = !Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i], Globals.TileInstanceCurrent.tileDeviceGroup);
-                                    if (flag10)
+                                    if (!Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i], Globals.TileInstanceCurrent.tileDeviceGroup))
                                     {
                                         Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                         Usbs.Pb1.Value = 0;
@@ -341,17 +325,14 @@ namespace GARVOVAN
                         }
                         else
                         {
-                            bool flag11 = tileInstanceCurrent.ByteTrim[i] != 0;
-                            if (flag11)
+                            if (tileInstanceCurrent.ByteTrim[i] != 0)
                             {                              
-                                bool flag6 = Usbs.Usb.eReadByte(tileInstanceCurrent.ByteAddress[i], ref value);
-                                if (flag6)
+                                if (Usbs.Usb.eReadByte(tileInstanceCurrent.ByteAddress[i], ref value))
                                 {
                                     value &= tileInstanceCurrent.ByteTrim[i];
                                     byte b = (byte)(tileInstanceCurrent.ByteValue[i] & (tileInstanceCurrent.ByteTrim[i] ^ 255));
                                     value |= b;
-                                    bool flag7 = !Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], value);
-                                    if (flag7)
+                                    if (!Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], value))
                                     {
                                         Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                         Usbs.Pb1.Value = 0;
@@ -367,8 +348,7 @@ namespace GARVOVAN
                             }
                             else
                             {
-                                bool flag10 = !Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i]);
-                                if (flag10)
+                                if (!Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i]))
                                 {                                   
                                     Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                     Usbs.Pb1.Value = 0;
@@ -395,8 +375,7 @@ namespace GARVOVAN
         {
             Usbs.Usb.ToExternalI2C();
             bool result;
-            bool flag = !Usbs.DetectI2CCurrentN();
-            if (flag)
+            if (!Usbs.DetectI2CCurrentN())
             {
                 result = false;
 
@@ -429,8 +408,7 @@ namespace GARVOVAN
         public static bool WritesCurrentQick()
         {
             bool result;
-            bool flag = Globals.TileInstanceCurrent is not null;
-            if (flag)
+            if (Globals.TileInstanceCurrent is not null)
             {
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 bool flag2 = !(Globals.Die.ByteBandAdd == 255);
@@ -468,8 +446,7 @@ namespace GARVOVAN
         public static bool WritesCurrentSlow()
         {
             bool result = true;
-            bool flag = Globals.TileInstanceCurrent is not null;
-            if (flag)
+            if (Globals.TileInstanceCurrent is not null)
             {
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
@@ -480,11 +457,9 @@ namespace GARVOVAN
                     Usbs.Pb1.Value = i;
                     // Instrument == 1 overrides the level check, but bit 1 of the per-byte type
                     // still excludes a byte from writing.
-                    bool flag2 = (tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel | Globals.Instrument == 1) & (tileInstanceCurrent[i] & 2) == 0;
-                    if (flag2)
+                    if ((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel | Globals.Instrument == 1) & (tileInstanceCurrent[i] & 2) == 0)
                     {
-                        bool flag3 = !(Globals.Die.ByteBandAdd == 255);
-                        if (flag3)
+                        if (!(Globals.Die.ByteBandAdd == 255))
                         {
                             bool flag4 = !Usbs.Usb.eWriteByte_Expansion(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i], tileInstanceCurrent.expansion[i], tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
                             // On the expansion path a failed byte sets result false and the loop
@@ -499,8 +474,7 @@ namespace GARVOVAN
                         }
                         else
                         {
-                            bool flag5 = !Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i]);
-                            if (flag5)
+                            if (!Usbs.Usb.eWriteByte(tileInstanceCurrent.ByteAddress[i], tileInstanceCurrent.ByteValue[i]))
                             {
                                 Usbs.Pb1.Value = tileInstanceCurrent.ByteAddress.Count;
                                 Usbs.Pb1.Value = 0;
@@ -531,8 +505,7 @@ namespace GARVOVAN
             Usbs.Usb.ToExternalI2C();
             // Part ACT85220 takes the four-step factory unlock. Every other part takes the single
             // passcode write, which only acts for its listed parts.
-            bool flag = Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0;
-            if (flag)
+            if (Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0)
             {
                 AA86_WriteToFactory();
             }
@@ -553,8 +526,7 @@ namespace GARVOVAN
             byte address = default;
             bool result = true;
 
-            bool flag = Globals.Die is not null;
-            if (flag)
+            if (Globals.Die is not null)
             {
                 bool flag2 = false;
                 TileInstancesBLO instances = Globals.Die.instances;
@@ -582,17 +554,13 @@ namespace GARVOVAN
                         // The bar advances once per byte, including skipped bytes, so it stays
                         // aligned with the total.
                         toolStripProgressBar.Value++;
-                        bool flag3 = (instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0;
-                        if (flag3)
+                        if ((instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0)
                         {
-                            bool flag4 = !(Globals.Die.ByteBandAdd == 255);
-                            if (flag4)
+                            if (!(Globals.Die.ByteBandAdd == 255))
                             {
-                                bool flag5 = instances.Item[i].ByteTrim[j] != 0;
-                                if (flag5)
+                                if (instances.Item[i].ByteTrim[j] != 0)
                                 {
-                                    bool flag6 = Usbs.Usb.eReadByte_Expansion(instances.Item[i].ByteAddress[j], ref address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID);
-                                    if (flag6)
+                                    if (Usbs.Usb.eReadByte_Expansion(instances.Item[i].ByteAddress[j], ref address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID))
                                     {
                                         address &= instances.Item[i].ByteTrim[j];
                                         // Same trim merge as the current-tile write: trim bits
@@ -611,8 +579,7 @@ namespace GARVOVAN
                                 {
                                     address = instances.Item[i].ByteValue[j];
                                 }
-                                bool flag7 = !Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID);
-                                if (flag7)
+                                if (!Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID))
                                 {
                                     Usbs.Pb1.Value = num;
                                     Usbs.Pb1.Value = 0;
@@ -621,11 +588,9 @@ namespace GARVOVAN
                             }
                             else
                             {
-                                bool flag8 = instances.Item[i].ByteTrim[j] != 0;
-                                if (flag8)
+                                if (instances.Item[i].ByteTrim[j] != 0)
                                 {
-                                    bool flag9 = Usbs.Usb.eReadByte(instances.Item[i].ByteAddress[j], ref address);
-                                    if (flag9)
+                                    if (Usbs.Usb.eReadByte(instances.Item[i].ByteAddress[j], ref address))
                                     {
                                         address &= instances.Item[i].ByteTrim[j];
                                         address |= (byte)(instances.Item[i].ByteValue[j] & (instances.Item[i].ByteTrim[j] ^ 255));
@@ -640,8 +605,7 @@ namespace GARVOVAN
                                 {
                                     address = instances.Item[i].ByteValue[j];
                                 }
-                                bool flag10 = !Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], address);
-                                if (flag10)
+                                if (!Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], address))
                                 {
                                     Usbs.Pb1.Value = num;
                                     Usbs.Pb1.Value = 0;
@@ -667,8 +631,7 @@ namespace GARVOVAN
         {
 
             Usbs.Usb.ToExternalI2C();
-            bool flag = Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0;
-            if (flag)
+            if (Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0)
             {
                 AA86_WriteToFactory();
             }
@@ -690,8 +653,7 @@ namespace GARVOVAN
         byte address = default;
         bool result = true;
 
-        bool flag = Globals.Die is not null;
-        if (flag)
+        if (Globals.Die is not null)
         {
             bool flag2 = false;
             TileInstancesBLO instances = Globals.Die.instances;
@@ -700,13 +662,11 @@ namespace GARVOVAN
             {
                 // Only tiles whose address list contains I2cAddr are written. The first such tile
                 // that fails detection aborts with false.
-                bool flag9 = !instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2cAddr);
-                if (flag9)
+                if (!instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2cAddr))
                 {
                     continue;
                 }
-                bool flag10 = !Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray());
-                if (flag10)
+                if (!Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray()))
                 {
                     return false;
                 }
@@ -720,8 +680,7 @@ namespace GARVOVAN
                     int num5 = bRegister.Count - 1;
                     for (int k = 0; k <= num5; k++)
                     {
-                        bool flag11 = bRegister[k].Address == instances.Item[i].ByteAddress[j];
-                        if (flag11)
+                        if (bRegister[k].Address == instances.Item[i].ByteAddress[j])
                         {
                             // Only the first bRegister entry with a matching address is applied.
                             maxValue |= bRegister[k].Mark;
@@ -730,18 +689,14 @@ namespace GARVOVAN
                         }
                     }
 
-                    bool flag3 = (instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0;
-                    if (flag3)
+                    if ((instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0)
                     {
-                        bool flag4 = !(Globals.Die.ByteBandAdd == 255);
-                        if (flag4)
+                        if (!(Globals.Die.ByteBandAdd == 255))
                         {
                             // A mask of zero skips the read and writes the stored value outright.
-                            bool flag12 = maxValue != 0;
-                            if (flag12)
+                            if (maxValue != 0)
                             {
-                                bool flag6 = Usbs.Usb.eReadByte_Expansion(instances.Item[i].ByteAddress[j], ref address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID);
-                                if (flag6)
+                                if (Usbs.Usb.eReadByte_Expansion(instances.Item[i].ByteAddress[j], ref address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID))
                                 {
                                     address &= maxValue;
                                     address |= (byte)(instances.Item[i].ByteValue[j] & (maxValue ^ 255));
@@ -755,20 +710,17 @@ namespace GARVOVAN
                             {
                                 address = instances.Item[i].ByteValue[j];
                             }
-                            bool flag7 = !Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID);
-                            if (flag7)
+                            if (!Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], address, instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID))
                             {
                                 result = false;
                             }
                         }
                         else
                         {
-                            bool flag8 = maxValue != 0;
-                            if (flag8)
+                            if (maxValue != 0)
                             {
 
-                                bool flag6 = Usbs.Usb.eReadByte(instances.Item[i].ByteAddress[j], ref address);
-                                if (flag6)
+                                if (Usbs.Usb.eReadByte(instances.Item[i].ByteAddress[j], ref address))
                                 {
                                     address &= maxValue;
                                     address |= (byte)(instances.Item[i].ByteValue[j] & (maxValue ^ 255));
@@ -783,8 +735,7 @@ namespace GARVOVAN
                             {
                                 address = instances.Item[i].ByteValue[j];
                             }
-                            bool flag13 = !Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], address);
-                            if (flag13)
+                            if (!Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], address))
                             {
                                 result = false;
                                 return result;
@@ -808,8 +759,7 @@ namespace GARVOVAN
             Usbs.Usb.ToExternalI2C();
             // The unlock sequence is sent before any tile is written. The write order below
             // depends on that.
-            bool flag = Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0;
-            if (flag)
+            if (Operators.CompareString(MyProject.Forms.Frmmain.LstDie.SelectedItem.ToString(), "ACT85220", false) == 0)
             {
                 AA86_WriteToFactory();
             }
@@ -839,8 +789,7 @@ namespace GARVOVAN
         {
             bool result = true;
 
-            bool flag = Globals.Die is not null;
-            if (flag)
+            if (Globals.Die is not null)
             {
                 TileInstancesBLO instances = Globals.Die.instances;
                 int num = 0;
@@ -857,11 +806,9 @@ namespace GARVOVAN
                 {
                     // Tiles without an address list are skipped silently. A tile that fails
                     // detection aborts the whole pass with false.
-                    bool flag2 = instances.Item[i].tileDeviceGroup.I2CAddresses is not null;
-                    if (flag2)
+                    if (instances.Item[i].tileDeviceGroup.I2CAddresses is not null)
                     {
-                        bool flag3 = Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray());
-                        if (flag3)
+                        if (Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray()))
                         {
                             int num4 = instances.Item[i].ByteAddress.Count - 1;
                             for (int j = 0; j <= num4; j++)
@@ -869,14 +816,11 @@ namespace GARVOVAN
                                 ToolStripProgressBar pb = Usbs.Pb1;
                                 ToolStripProgressBar toolStripProgressBar = pb;
                                 toolStripProgressBar.Value++;
-                                bool flag4 = (instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0;
-                                if (flag4)
+                                if ((instances.Item[i].ByteLevel[j] <= Globals.ProductLevel | Globals.Instrument == 1) & (instances.Item[i][j] & 2) == 0)
                                 {
-                                    bool flag5 = !(Globals.Die.ByteBandAdd == 255);
-                                    if (flag5)
+                                    if (!(Globals.Die.ByteBandAdd == 255))
                                     {
-                                        bool flag10 = !Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], instances.Item[i].ByteValue[j], instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID);
-                                        if (flag10)
+                                        if (!Usbs.Usb.eWriteByte_Expansion(instances.Item[i].ByteAddress[j], instances.Item[i].ByteValue[j], instances.Item[i].expansion[j], instances.Item[i].ByteDeviceGroup[0].GroupID))
                                         {
                                             Usbs.Pb1.Value = num;
                                             Usbs.Pb1.Value = 0;
@@ -885,8 +829,7 @@ namespace GARVOVAN
                                     }
                                     else
                                     {
-                                        bool flag6 = !Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], instances.Item[i].ByteValue[j]);
-                                        if (flag6)
+                                        if (!Usbs.Usb.eWriteByte(instances.Item[i].ByteAddress[j], instances.Item[i].ByteValue[j]))
                                         {
                                             Usbs.Pb1.Value = num;
                                             Usbs.Pb1.Value = 0;
@@ -920,8 +863,7 @@ namespace GARVOVAN
         {
             bool result = true;
 
-            bool flag = Globals.Die is not null;
-            if (flag)
+            if (Globals.Die is not null)
             {
                 TileInstancesBLO instances = Globals.Die.instances;
                 Usbs.Usb.ToExternalI2C();
@@ -930,16 +872,13 @@ namespace GARVOVAN
                 for (int i = 0; i <= num; i++)
                 {
                     // Tiles with display level 1 are skipped when ProductLevel is 0.
-                    bool flag2 = instances.Item[i].TileDisplayLevel == 1 & Globals.ProductLevel == 0;
-                    if (flag2)
+                    if (instances.Item[i].TileDisplayLevel == 1 & Globals.ProductLevel == 0)
                     {
                         continue;
                     }
-                    bool flag3 = instances.Item[i].tileDeviceGroup.I2CAddresses is not null;
-                    if (flag3)
+                    if (instances.Item[i].tileDeviceGroup.I2CAddresses is not null)
                     {
-                        bool flag4 = Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray());
-                        if (flag4)
+                        if (Usbs.Usb.DetectI2C(instances.Item[i].tileDeviceGroup.ScanAddress, instances.Item[i].tileDeviceGroup.I2CAddresses.ToArray()))
                         {
                             // The bar here counts tiles, not bytes, since each tile is one block
                             // write.
@@ -947,11 +886,9 @@ namespace GARVOVAN
                             // Once result is false, the remaining tiles are still written, but
                             // their outcome is no longer recorded. The first failure decides the
                             // return value.
-                            bool flag5 = !result;
-                            if (flag5)
+                            if (!result)
                             {
-                                bool flag6 = !(Globals.Die.ByteBandAdd == 255);
-                                if (flag6)
+                                if (!(Globals.Die.ByteBandAdd == 255))
                                 {
                                     Usbs.Usb.WriteN_Expansion(instances.Item[i].ByteAddress,
                                                               instances.Item[i].ByteValue, instances.Item[i].ByteLevel, instances.Item[i]._RWType, Globals.ProductLevel, instances.Item[i].expansion, instances.Item[i].ByteDeviceGroup[0].GroupID);
@@ -966,8 +903,7 @@ namespace GARVOVAN
                             }
                             else
                             {
-                                bool flag7 = !(Globals.Die.ByteBandAdd == 255);
-                                if (flag7)
+                                if (!(Globals.Die.ByteBandAdd == 255))
                                 {
                                     result = Usbs.Usb.WriteN_Expansion(instances.Item[i].ByteAddress,
                                                                        instances.Item[i].ByteValue, instances.Item[i].ByteLevel, instances.Item[i]._RWType, Globals.ProductLevel, instances.Item[i].expansion, instances.Item[i].ByteDeviceGroup[0].GroupID);
@@ -976,8 +912,7 @@ namespace GARVOVAN
                                 {
                                     Usbs.Usb.WriteN(instances.Item[i].ByteAddress,
                                                     instances.Item[i].ByteValue, instances.Item[i].ByteLevel, instances.Item[i]._RWType, Globals.ProductLevel);
-                                    bool flag8 = !Usbs.Usb.WriteIsSuccess();
-                                    if (flag8)
+                                    if (!Usbs.Usb.WriteIsSuccess())
                                     {
                                         result = false;
                                     }
@@ -1006,8 +941,7 @@ namespace GARVOVAN
         public static void SetCodingUnreaded()
         {
 
-            bool flag = Globals.Die is not null;
-            if (flag)
+            if (Globals.Die is not null)
             {
                 // num runs over every byte of every tile in order, matching the row index of the
                 // coding grid.
@@ -1033,8 +967,7 @@ namespace GARVOVAN
                         num++;
                         // Rows are blanked with dashes when the tile did not ack or bit 0 of the
                         // byte type marks it unreadable.
-                        bool flag4 = !flag3 | (tileInstanceBLO[j] & 1) != 0;
-                        if (flag4)
+                        if (!flag3 | (tileInstanceBLO[j] & 1) != 0)
                         {
                             Globals.SetCodingRowString(num, "--------");
                         }
@@ -1053,8 +986,7 @@ namespace GARVOVAN
         /// </summary>
         public static void SetCurrentTileCodingUnreaded()
         {
-            bool flag17 = Globals.TileInstanceCurrent is not null;
-            if (flag17)
+            if (Globals.TileInstanceCurrent is not null)
             {
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 int num = -1;
@@ -1062,8 +994,7 @@ namespace GARVOVAN
                 for (int i = 0; i <= num18; i++)
                 {
                     // Only evaluates the skip condition. No row is changed here.
-                    bool flag18 = tileInstanceCurrent.ByteLevel[i] > Globals.ProductLevel | (tileInstanceCurrent[i] & 1) != 0;
-                    if (flag18)
+                    if (tileInstanceCurrent.ByteLevel[i] > Globals.ProductLevel | (tileInstanceCurrent[i] & 1) != 0)
                     {
                     }
                 }
@@ -1118,14 +1049,12 @@ namespace GARVOVAN
             // With ReadFactory 0, a tile at display level 0, global display level 1 and no
             // instrument, nothing is read and false is returned. This reads TileInstanceCurrent
             // before the null check below, so it needs a current tile.
-            bool flag3 = Globals.Die.ReadFactory == 0 & Globals.TileInstanceCurrent.TileDisplayLevel == 0 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0;
-            if (flag3)
+            if (Globals.Die.ReadFactory == 0 & Globals.TileInstanceCurrent.TileDisplayLevel == 0 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0)
             {
             }
             else
             {
-                bool flag4 = Globals.TileInstanceCurrent is not null;
-                if (flag4)
+                if (Globals.TileInstanceCurrent is not null)
                 {
                     TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                     Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
@@ -1138,11 +1067,9 @@ namespace GARVOVAN
                         // when (level ≤ ProductLevel, or ReadFactory nonzero, or Instrument == 1)
                         // and bit 0 of its type is clear. An odd ReadFactory value acts as true
                         // here, because its low bit survives the final & with -1.
-                        bool flag6 = ((-((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceCurrent[i] & 1) == 0) ? 1 : 0)) != 0;
-                        if (flag6)
+                        if (((-((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceCurrent[i] & 1) == 0) ? 1 : 0)) != 0)
                         {
-                            bool flag9 = !(Globals.Die.ByteBandAdd == 255);
-                            if (flag9)
+                            if (!(Globals.Die.ByteBandAdd == 255))
                             {
                                 flag10 = Usbs.Usb.eReadByte_Expansion(tileInstanceCurrent.ByteAddress[i], ref readValue, tileInstanceCurrent.expansion[i], tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
                             }
@@ -1150,8 +1077,7 @@ namespace GARVOVAN
                             {
                                 flag10 = Usbs.Usb.eReadByte(tileInstanceCurrent.ByteAddress[i], ref readValue);
                             }
-                            bool flag11 = !flag10;
-                            if (flag11)
+                            if (!flag10)
                             {
                                 // A failed read leaves the summary byte as it was and only marks
                                 // overall failure.
@@ -1183,14 +1109,12 @@ namespace GARVOVAN
            
             bool result = false;
 
-            bool flag = Globals.Die.ReadFactory == 0 & Globals.TileInstanceCurrent.TileDisplayLevel == 0 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0;
-            if (flag)
+            if (Globals.Die.ReadFactory == 0 & Globals.TileInstanceCurrent.TileDisplayLevel == 0 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0)
             {
             }
             else
             {
-                bool flag2 = Globals.TileInstanceCurrent is not null;
-                if (flag2)
+                if (Globals.TileInstanceCurrent is not null)
                 {
                     TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                     List<byte> list = new List<byte>();
@@ -1203,8 +1127,7 @@ namespace GARVOVAN
                     int num2 = tileInstanceCurrent.ByteAddress.Count - 1;
                     for (int i = 0; i <= num2; i++)
                     {
-                        bool flag3 = ((-((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceCurrent[i] & 1) == 0) ? 1 : 0)) != 0;
-                        if (flag3)
+                        if (((-((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceCurrent[i] & 1) == 0) ? 1 : 0)) != 0)
                         {
                             num++;
                             // Example: if bytes 0 and 2 are readable and byte 1 is not, list[0]
@@ -1241,13 +1164,11 @@ namespace GARVOVAN
                         int num2 = tileInstanceBLO.ByteAddress.IndexOf(address);
                         // Reads with the plain call, with no group or expansion. Only the first
                         // tile holding this address is updated, because of the break.
-                        bool flag3 = Usbs.Usb.eReadByte(address, ref value);
-                        if (flag3)
+                        if (Usbs.Usb.eReadByte(address, ref value))
                         {
                             // The current tile is updated through its summary so the UI refreshes.
                             // Other tiles get their stored ByteValue overwritten.
-                            bool flag4 = Operators.CompareString(tileInstanceBLO.name, Globals.TileInstanceCurrent.name, false) == 0;
-                            if (flag4)
+                            if (Operators.CompareString(tileInstanceBLO.name, Globals.TileInstanceCurrent.name, false) == 0)
                             {
                                 Globals.TileCurrent.Summary[num2] = value;
                                 Globals.TileCurrent.Summary.UpdateAllCombo();
@@ -1270,8 +1191,7 @@ namespace GARVOVAN
         public static bool ReadbackAllQuick()
         {
             bool flag10 = true;
-            bool flag19 = Globals.Die is not null;
-            if (flag19)
+            if (Globals.Die is not null)
             {
                 int num = -1;
                 // One list is reused for every tile. Its contents are indexed from 0 after each
@@ -1286,8 +1206,7 @@ namespace GARVOVAN
                     MyProject.Forms.Frmmain.pb1.Value = i + 1;
                     // Skip rule for hidden tiles, which here tests display level 1, unlike the
                     // level-0 test in the current-tile reads.
-                    bool flag20 = Globals.Die.ReadFactory == 0 & Globals.Die.instances.Item[i].TileDisplayLevel == 1 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0;
-                    if (flag20)
+                    if (Globals.Die.ReadFactory == 0 & Globals.Die.instances.Item[i].TileDisplayLevel == 1 & Globals.glbDisplayLevel == 1 & Globals.Instrument == 0)
                     {
                         num += Globals.Die.instances.Item[i].ByteAddress.Count;
                     }
@@ -1295,8 +1214,7 @@ namespace GARVOVAN
                     {
                         TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                         value = Usbs.Usb.DetectI2C(tileInstanceBLO.tileDeviceGroup.ScanAddress, tileInstanceBLO.tileDeviceGroup.I2CAddresses.ToArray());
-                        bool flag21 = value;
-                        if (flag21)
+                        if (value)
                         {
                             Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, Globals.ProductLevel, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                             int num2 = -1;
@@ -1306,8 +1224,7 @@ namespace GARVOVAN
                                 // num keeps counting across tiles, giving the global grid row.
                                 // num2 indexes this tile's filtered read list.
                                 num++;
-                                bool flag22 = ((-((tileInstanceBLO.ByteLevel[j] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceBLO[j] & 1) == 0) ? 1 : 0)) != 0;
-                                if (flag22)
+                                if (((-((tileInstanceBLO.ByteLevel[j] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceBLO[j] & 1) == 0) ? 1 : 0)) != 0)
                                 {
                                     num2++;
                                     Globals.SetCodingRow(num, list[num2]);
@@ -1335,8 +1252,7 @@ namespace GARVOVAN
                 MyProject.Forms.Frmmain.SetTab();
                 SetCodingUnreaded();
             }
-            bool flag23 = flag10;
-            return flag23;
+            return flag10;
          
 
         }
@@ -1347,8 +1263,7 @@ namespace GARVOVAN
         public static bool ReadbackAllSlow()
         {
             bool flag10 = true;
-            bool flag19 = Globals.Die is not null;
-            if (flag19)
+            if (Globals.Die is not null)
             {
                 bool flag20 = false;
                 bool readOk = true;
@@ -1366,8 +1281,7 @@ namespace GARVOVAN
                 {
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
                     flag20 = Usbs.Usb.DetectI2C(tileInstanceBLO.tileDeviceGroup.ScanAddress, tileInstanceBLO.tileDeviceGroup.I2CAddresses.ToArray());
-                    bool flag23 = flag20;
-                    if (flag23)
+                    if (flag20)
                     {
                         int num24 = tileInstanceBLO.ByteAddress.Count - 1;
                         for (int k = 0; k <= num24; k++)
@@ -1375,12 +1289,10 @@ namespace GARVOVAN
                             ToolStripProgressBar pb = Usbs.Pb1;
                             ToolStripProgressBar toolStripProgressBar = pb;
                             toolStripProgressBar.Value++;
-                            bool flag25 = ((-((tileInstanceBLO.ByteLevel[k] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceBLO[k] & 1) == 0) ? 1 : 0)) != 0;
-                            if (flag25)
+                            if (((-((tileInstanceBLO.ByteLevel[k] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory | -((Globals.Instrument == 1) ? 1 : 0)) & -(((tileInstanceBLO[k] & 1) == 0) ? 1 : 0)) != 0)
                             {
                                 byte value = default;
-                                bool flag26 = !(Globals.Die.ByteBandAdd == 255);
-                                if (flag26)
+                                if (!(Globals.Die.ByteBandAdd == 255))
                                 {
                                     readOk = Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[k], ref value, tileInstanceBLO.expansion[k], tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                                 }
@@ -1388,8 +1300,7 @@ namespace GARVOVAN
                                 {
                                     readOk = Usbs.Usb.eReadByte(tileInstanceBLO.ByteAddress[k], ref value);
                                 }
-                                bool flag27 = !readOk;
-                                if (flag27)
+                                if (!readOk)
                                 {
                                     // Pb1.Value - 1 is the global row of this byte, because the
                                     // bar was incremented just before. The bar doubles as the row
@@ -1400,8 +1311,7 @@ namespace GARVOVAN
                                 else
                                 {
                                     Globals.SetCodingRow(Usbs.Pb1.Value - 1, value);
-                                    bool flag28 = Operators.CompareString(tileInstanceBLO.name, Globals.TileInstanceCurrent.name, false) == 0;
-                                    if (flag28)
+                                    if (Operators.CompareString(tileInstanceBLO.name, Globals.TileInstanceCurrent.name, false) == 0)
                                     {
                                         // For the current tile only the summary control is
                                         // updated. Its ByteValue is left unchanged.
@@ -1432,8 +1342,7 @@ namespace GARVOVAN
                 MyProject.Forms.Frmmain.SetTab();
                 SetCodingUnreaded();
             }
-            bool flag29 = flag10;
-            return flag29;
+            return flag10;
         }
 
         public static bool ReadbackCodingToCompare(ref List<byte> RegData)
@@ -1461,11 +1370,9 @@ namespace GARVOVAN
                     {
                         // Unlike the reads, this filter has no Instrument override and also drops
                         // bytes flagged volatile.
-                        bool flag18 = ((-((tileInstanceBLO.ByteLevel[j] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory) & -(((tileInstanceBLO[j] & 1) == 0) ? 1 : 0) & -((tileInstanceBLO.ByteVolatile[j] == 0) ? 1 : 0)) != 0;
-                        if (flag18)
+                        if (((-((tileInstanceBLO.ByteLevel[j] <= Globals.ProductLevel) ? 1 : 0) | Globals.Die.ReadFactory) & -(((tileInstanceBLO[j] & 1) == 0) ? 1 : 0) & -((tileInstanceBLO.ByteVolatile[j] == 0) ? 1 : 0)) != 0)
                         {
-                            bool flag23 = !(Globals.Die.ByteBandAdd == 255);
-                            if (flag23)
+                            if (!(Globals.Die.ByteBandAdd == 255))
                             {
                                 flag17 = Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[j], ref devicenewValue, tileInstanceBLO.expansion[j], tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                             }
@@ -1477,8 +1384,7 @@ namespace GARVOVAN
                             // therefore holds stored values, with mark and trim bits forced to 1,
                             // and the read only serves as a success check.
                             devicenewValue = tileInstanceBLO.ByteValue[j];
-                            bool flag24 = !flag17;
-                            if (flag24)
+                            if (!flag17)
                             {
                                result = false;
                                 return result;
@@ -1576,16 +1482,14 @@ namespace GARVOVAN
                 for (int i = 0; i <= num4; i++)
                 {
                     Usbs.Pb1.Value = i + 1;
-                    bool flag4 = tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 1) == 0;
-                    if (flag4)
+                    if (tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 1) == 0)
                     {
                         num++;
                         num3++;
                         // Mark and volatile bits are forced to 1 on both sides, so they never
                         // count as a mismatch. Example: read 0x35, stored 0x31, mark 0x04 gives
                         // 0x35 on both sides, a match.
-                        bool flag5 = !((list[num3] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == (tileInstanceCurrent.ByteValue[i] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]));
-                        if (flag5)
+                        if (!((list[num3] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == (tileInstanceCurrent.ByteValue[i] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i])))
                         {
                             num2++;
                         }
@@ -1595,8 +1499,7 @@ namespace GARVOVAN
                 tileInstanceCurrent = null;
             }
             // With no bytes compared, 100% is reported rather than dividing by zero.
-            bool flag6 = num == 0;
-            if (flag6)
+            if (num == 0)
             {
                 text = "Confirm " + Conversions.ToString(num - num2) + "/" + Conversions.ToString(num) + " Bytes(100%)";
             }
@@ -1628,21 +1531,18 @@ namespace GARVOVAN
                 for (int i = 0; i <= num3; i++)
                 {
                     Usbs.Pb1.Value = i;
-                    bool flag4 = tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 1) == 0;
-                    if (flag4)
+                    if (tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 1) == 0)
                     {
                         num++;
                         byte b = default;
                         // A failed read counts as a mismatch.
-                        bool flag5 = !Usbs.Usb.eReadByte1(tileInstanceCurrent.ByteAddress[i], ref b, tileInstanceCurrent.expansion[i]);
-                        if (flag5)
+                        if (!Usbs.Usb.eReadByte1(tileInstanceCurrent.ByteAddress[i], ref b, tileInstanceCurrent.expansion[i]))
                         {
                             num2++;
                         }
                         else
                         {
-                            bool flag6 = !((b | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == ((int)tileInstanceCurrent.ByteValue[i] | (int)tileInstanceCurrent.ByteMark[i] | (int)tileInstanceCurrent.ByteVolatile[i]));
-                            if (flag6)
+                            if (!((b | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == ((int)tileInstanceCurrent.ByteValue[i] | (int)tileInstanceCurrent.ByteMark[i] | (int)tileInstanceCurrent.ByteVolatile[i])))
                             {
                                 num2++;
                             }
@@ -1653,8 +1553,7 @@ namespace GARVOVAN
                 Usbs.Pb1.Value = 0;
                 tileInstanceCurrent = null;
             }
-            bool flag7 = num == 0;
-            if (flag7)
+            if (num == 0)
             {
                 text = "Confirm " + Conversions.ToString(num - num2) + "/" + Conversions.ToString(num) + " Bytes(100%)";
             }
@@ -1684,11 +1583,9 @@ namespace GARVOVAN
             {
                 // Without FT232 the USB dongle must open and a bus detect must pass. Otherwise the
                 // string form of false is returned.
-                bool flag = Usbs.Usb.OpenDeviceUSB();
-                if (flag)
+                if (Usbs.Usb.OpenDeviceUSB())
                 {
-                    bool flag2 = !Usbs.Usb.DetectI2C();
-                    if (flag2)
+                    if (!Usbs.Usb.DetectI2C())
                     {
                         text = Conversions.ToString(false);
                     }
@@ -1718,11 +1615,9 @@ namespace GARVOVAN
             }
             else
             {
-                bool flag = Usbs.Usb.OpenDeviceUSB();
-                if (flag)
+                if (Usbs.Usb.OpenDeviceUSB())
                 {
-                    bool flag2 = !Usbs.Usb.DetectI2C();
-                    if (flag2)
+                    if (!Usbs.Usb.DetectI2C())
                     {
                         text2 = Conversions.ToString(false);
                     }
@@ -1730,8 +1625,7 @@ namespace GARVOVAN
                     {
                         int num = 0;
                         int num2 = 0;
-                        bool flag3 = Globals.Die is not null;
-                        if (flag3)
+                        if (Globals.Die is not null)
                         {
                             int productLevel = Globals.ProductLevel;
                             int num3 = 0;
@@ -1751,8 +1645,7 @@ namespace GARVOVAN
 
                                 // Tiles not on I2CAddr skip all their bytes at once on the bar,
                                 // which keeps Pb1.Value - 1 equal to the global row index.
-                                bool flag4 = Globals.Die.instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2CAddr);
-                                if (flag4)
+                                if (Globals.Die.instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2CAddr))
                                 {
                                     int num6 = tileInstanceBLO.ByteAddress.Count - 1;
                                     for (int j = 0; j <= num6; j++)
@@ -1760,8 +1653,7 @@ namespace GARVOVAN
                                         ToolStripProgressBar pb = Usbs.Pb1;
                                         ToolStripProgressBar toolStripProgressBar = pb;
                                         toolStripProgressBar.Value++;
-                                        bool flag5 = tileInstanceBLO.ByteLevel[j] <= productLevel & (tileInstanceBLO[j] & 1) == 0;
-                                        if (flag5)
+                                        if (tileInstanceBLO.ByteLevel[j] <= productLevel & (tileInstanceBLO[j] & 1) == 0)
                                         {
                                             num++;
                                             byte b = default;
@@ -1794,8 +1686,7 @@ namespace GARVOVAN
 
                                                 {
                                                     // A trim argument of 0 means every bit is compared.
-                                                    bool flag7 = !Globals.ConfirmAllBitsInByte(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], 0);
-                                                    if (flag7)
+                                                    if (!Globals.ConfirmAllBitsInByte(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], 0))
                                                     {
 
                                                         text += Environment.NewLine;
@@ -1836,8 +1727,7 @@ namespace GARVOVAN
                             Usbs.Pb1.Value = num3;
                             Usbs.Pb1.Value = 0;
                         }
-                        bool flag8 = num == 0;
-                        if (flag8)
+                        if (num == 0)
                         {
                             Mfunction.Confirm_Status = "Confirm(100%)";
                             text2 = "Confirm " + Conversions.ToString(num - num2) + "/" + Conversions.ToString(num) + " Bytes(100%)";
@@ -1878,11 +1768,9 @@ namespace GARVOVAN
             }
             else
             {
-                bool flag = Usbs.Usb.OpenDeviceUSB();
-                if (flag)
+                if (Usbs.Usb.OpenDeviceUSB())
                 {
-                    bool flag2 = !Usbs.Usb.DetectI2C();
-                    if (flag2)
+                    if (!Usbs.Usb.DetectI2C())
                     {
                         text2 = Conversions.ToString(false);
                     }
@@ -1890,8 +1778,7 @@ namespace GARVOVAN
                     {
                         int num = 0;
                         int num2 = 0;
-                        bool flag3 = Globals.Die is not null;
-                        if (flag3)
+                        if (Globals.Die is not null)
                         {
                             int productLevel = Globals.ProductLevel;
                             int num3 = 0;
@@ -1909,8 +1796,7 @@ namespace GARVOVAN
                                 TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
 
 
-                                bool flag4 = Globals.Die.instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2CAddr);
-                                if (flag4)
+                                if (Globals.Die.instances.Item[i].tileDeviceGroup.I2CAddresses.Contains(I2CAddr))
                                 {
                                     int num6 = tileInstanceBLO.ByteAddress.Count - 1;
                                     for (int j = 0; j <= num6; j++)
@@ -1918,8 +1804,7 @@ namespace GARVOVAN
                                         ToolStripProgressBar pb = Usbs.Pb1;
                                         ToolStripProgressBar toolStripProgressBar = pb;
                                         toolStripProgressBar.Value++;
-                                        bool flag5 = tileInstanceBLO.ByteLevel[j] <= productLevel & (tileInstanceBLO[j] & 1) == 0;
-                                        if (flag5)
+                                        if (tileInstanceBLO.ByteLevel[j] <= productLevel & (tileInstanceBLO[j] & 1) == 0)
                                         {
                                             num++;
                                             byte b = default;
@@ -1946,8 +1831,7 @@ namespace GARVOVAN
                                                     // Same as the all-bit check, but the byte's trim
                                                     // bits are passed so they are left out of the
                                                     // comparison.
-                                                    bool flag7 = !Globals.ConfirmAllBitsInByte(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], tileInstanceBLO.ByteTrim[j]);
-                                                    if (flag7)
+                                                    if (!Globals.ConfirmAllBitsInByte(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], tileInstanceBLO.ByteTrim[j]))
                                                     {
                                                         text += Environment.NewLine;
                                                         text += DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -1987,8 +1871,7 @@ namespace GARVOVAN
                             Usbs.Pb1.Value = num3;
                             Usbs.Pb1.Value = 0;
                         }
-                        bool flag8 = num == 0;
-                        if (flag8)
+                        if (num == 0)
                         {
                             Mfunction.Confirm_Status = "Confirm(100%)";
                             text2 = "Confirm " + Conversions.ToString(num - num2) + "/" + Conversions.ToString(num) + " Bytes(100%)";
@@ -2027,11 +1910,9 @@ namespace GARVOVAN
             }
             else
             {
-                bool flag = Usbs.Usb.OpenDeviceUSB();
-                if (flag)
+                if (Usbs.Usb.OpenDeviceUSB())
                 {
-                    bool flag2 = !Usbs.Usb.DetectI2C();
-                    if (flag2)
+                    if (!Usbs.Usb.DetectI2C())
                     {
                         text = "Fail";
                     }
@@ -2058,11 +1939,9 @@ namespace GARVOVAN
             }
             else
             {
-                bool flag = Usbs.Usb.OpenDeviceUSB();
-                if (flag)
+                if (Usbs.Usb.OpenDeviceUSB())
                 {
-                    bool flag2 = !Usbs.Usb.DetectI2C();
-                    if (flag2)
+                    if (!Usbs.Usb.DetectI2C())
                     {
                         text = Conversions.ToString(false);
                     }
@@ -2084,8 +1963,7 @@ namespace GARVOVAN
             string result = "";
             int num = 0;
             int num2 = 0;
-            bool flag15 = Globals.Die is not null;
-            if (flag15)
+            if (Globals.Die is not null)
             {
                 int num3 = -1;
                 List<byte> list = new List<byte>();
@@ -2118,8 +1996,7 @@ namespace GARVOVAN
                     int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int i = 0; i <= num22; i++)
                     {
-                        bool flag17 = tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0;
-                        if (flag17)
+                        if (tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0)
                         {
                             num++;
                             num21++;
@@ -2128,11 +2005,9 @@ namespace GARVOVAN
                             // counted so far, so the position of each kept byte is shifted back by
                             // that count. A byte skipped only for its level is not subtracted, so
                             // a mix of both skip kinds would misalign the list.
-                            bool flag18 = !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]));
-                            if (flag18)
+                            if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                             {
-                                bool flag19 = num20 == 0;
-                                if (flag19)
+                                if (num20 == 0)
                                 {
                                     result += Environment.NewLine;
                                     result += tileInstanceBLO.name;
@@ -2141,8 +2016,7 @@ namespace GARVOVAN
                                 // Mismatched addresses are listed five per line under the tile
                                 // name. The name is written only before the first mismatch of that
                                 // tile.
-                                bool flag20 = num20 % 5 == 0;
-                                if (flag20)
+                                if (num20 % 5 == 0)
                                 {
                                     result += Environment.NewLine;
                                     result += "      ";
@@ -2181,8 +2055,7 @@ namespace GARVOVAN
             {
                 // Only an exact 100% passes. Example: 1 mismatch in 150 bytes gives 99 and a fail.
                 int num23 = Conversions.ToInteger(Conversion.Int(unchecked(checked((double)((num - num2) * 100)) / checked((double)num))));
-                bool flag22 = num23 == 100;
-                if (flag22)
+                if (num23 == 100)
                 {
                     Mfunction.Confirm_Status = "Confirm(" + Conversions.ToString(num23) + "%)";
                     result2 = "Pass(Confirm " + Conversions.ToString(num23) + "%)";
@@ -2201,8 +2074,7 @@ namespace GARVOVAN
             string result = "";
             int num = 0;
             int num2 = 0;
-            bool flag15 = Globals.Die is not null;
-            if (flag15)
+            if (Globals.Die is not null)
             {
                 int num3 = -1;
                 List<byte> list = new List<byte>();
@@ -2267,17 +2139,14 @@ namespace GARVOVAN
                         if(varaddress>0)
                         {
                             byte newValue = default;
-                            bool flag28 = Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[varaddress], ref newValue, tileInstanceBLO.expansion[varaddress], tileInstanceBLO.ByteDeviceGroup[varaddress].GroupID);
-                            if (flag28)
+                            if (Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[varaddress], ref newValue, tileInstanceBLO.expansion[varaddress], tileInstanceBLO.ByteDeviceGroup[varaddress].GroupID))
                             {
                                 // These two registers are compared exactly, with no trim, mark or
                                 // volatile masking.
-                                bool flag29 = !(newValue == tileInstanceBLO.ByteValue[varaddress]);
-                                if (flag29)
+                                if (!(newValue == tileInstanceBLO.ByteValue[varaddress]))
                                 {
 
-                                    bool flag30 = num2 % 5 == 0;
-                                    if (flag30)
+                                    if (num2 % 5 == 0)
                                     {
                                         result += Environment.NewLine;
 
@@ -2296,14 +2165,11 @@ namespace GARVOVAN
                         if (vartrim > 0)
                         {
                             byte newValue2 = default;
-                            bool flag30 = Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[vartrim], ref newValue2, tileInstanceBLO.expansion[vartrim], tileInstanceBLO.ByteDeviceGroup[vartrim].GroupID);
-                            if (flag30)
+                            if (Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[vartrim], ref newValue2, tileInstanceBLO.expansion[vartrim], tileInstanceBLO.ByteDeviceGroup[vartrim].GroupID))
                             {
-                                bool flag31 = !(newValue2 == (tileInstanceBLO.ByteValue[vartrim]));
-                                if (flag31)
+                                if (!(newValue2 == (tileInstanceBLO.ByteValue[vartrim])))
                                 {
-                                    bool flag32 = num2 % 5 == 0;
-                                    if (flag32)
+                                    if (num2 % 5 == 0)
                                     {
                                         result += Environment.NewLine;
 
@@ -2330,8 +2196,7 @@ namespace GARVOVAN
                         int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                         for (int i = 0; i <= num22; i++)
                         {
-                            bool flag17 = tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0;
-                            if (flag17)
+                            if (tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0)
                             {
                                 // Matches are counted only in the full-comparison branch.
                                 // Mismatches on 22/18 raise num2 without raising num, which lowers
@@ -2339,12 +2204,10 @@ namespace GARVOVAN
                                 num++;
                                 num21++;
 
-                                bool flag18 = !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]));
-                                if (flag18)
+                                if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                                 {
                              
-                                    bool flag19 = num2 % 5 == 0;
-                                    if (flag19)
+                                    if (num2 % 5 == 0)
                                     {
                                         result += Environment.NewLine;
 
@@ -2401,29 +2264,25 @@ namespace GARVOVAN
                     int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int i = 0; i <= num22; i++)
                     {
-                        bool flag17 = tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0;
-                        if (flag17)
+                        if (tileInstanceBLO.ByteLevel[i] <= num17 & (tileInstanceBLO[i] & 1) == 0)
                         {
                             num++;
                             num21++;
 
                             // Registers 22 and 18 are counted in num but not compared again at
                             // level 0.
-                            bool flag30 = tileInstanceBLO.ByteAddress[i] == 22 | tileInstanceBLO.ByteAddress[i] == 18;
-                            if (flag30)
+                            if (tileInstanceBLO.ByteAddress[i] == 22 | tileInstanceBLO.ByteAddress[i] == 18)
                             {
                                 continue;
 
                             }
 
-                            bool flag18 = !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]));
-                            if (flag18)
+                            if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                             {
              
 
 
-                                bool flag20 = num2 % 5 == 0;
-                                if (flag20)
+                                if (num2 % 5 == 0)
                                 {
                                     result += Environment.NewLine;
 
@@ -2458,8 +2317,7 @@ namespace GARVOVAN
             else
             {
                 int num23 = Conversions.ToInteger(Conversion.Int(unchecked(checked((double)((num - num2) * 100)) / checked((double)num))));
-                bool flag34 = num23 == 100;
-                if (flag34)
+                if (num23 == 100)
                 {
                     Mfunction.Confirm_Status = "Confirm(" + Conversions.ToString(num23) + "%)";
                     result2 = "Pass(Confirm " + Conversions.ToString(num23) + "%)";
@@ -2482,8 +2340,7 @@ namespace GARVOVAN
         {
             int num = 0;
             int num2 = 0;
-            bool flag7 = Globals.Die is not null;
-            if (flag7)
+            if (Globals.Die is not null)
             {
                 int num12;
                 if (isFlash)
@@ -2515,16 +2372,14 @@ namespace GARVOVAN
                         ToolStripProgressBar pb = Usbs.Pb1;
                         ToolStripProgressBar toolStripProgressBar = pb;
                         toolStripProgressBar.Value++;
-                        bool flag8 = tileInstanceBLO.ByteLevel[j] <= num12 & (tileInstanceBLO[j] & 1) == 0;
-                        if (flag8)
+                        if (tileInstanceBLO.ByteLevel[j] <= num12 & (tileInstanceBLO[j] & 1) == 0)
                         {
                
 
                             num++;
                             byte b = default;
                             bool flag9 = !Usbs.Usb.eReadByte_Expansion(tileInstanceBLO.ByteAddress[j], ref b, tileInstanceBLO.expansion[j], tileInstanceBLO.ByteDeviceGroup[j].GroupID);
-                            bool flag10 = flag9;
-                            if (flag10)
+                            if (flag9)
                             {
                                 // A read failure marks the row and counts as a mismatch.
                                 Globals.SetCodingRowString(Usbs.Pb1.Value - 1, "FAILURE-");
@@ -2534,8 +2389,7 @@ namespace GARVOVAN
                             {
                                 // The grid row and the match test are handled by
                                 // CodingMatrixConfirmIACT, which gets the mark and volatile masks.
-                                bool flag11 = !Globals.CodingMatrixConfirmIACT(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], tileInstanceBLO.ByteMark[j], tileInstanceBLO.ByteVolatile[j]);
-                                if (flag11)
+                                if (!Globals.CodingMatrixConfirmIACT(Usbs.Pb1.Value - 1, b, tileInstanceBLO.ByteValue[j], tileInstanceBLO.ByteMark[j], tileInstanceBLO.ByteVolatile[j]))
                                 {
                   
                                     num2++;

@@ -540,8 +540,7 @@ namespace GARVOVAN
 			string tileBriefName = "";
 			string subTileName = "";
 
-			bool flag = Strings.InStr(signalInputName[signalIdx], ".", CompareMethod.Binary) != 0;
-			if (flag)
+			if (Strings.InStr(signalInputName[signalIdx], ".", CompareMethod.Binary) != 0)
 			{
 				int num = Strings.InStr(signalInputName[signalIdx], ".", CompareMethod.Binary);
 				tileBriefName = Strings.Mid(signalInputName[signalIdx], 1, num - 1);
@@ -553,8 +552,7 @@ namespace GARVOVAN
 					return true;
 				}
 
-				bool flag2 = Strings.InStr(text, ".", CompareMethod.Binary) != 0;
-				if (flag2)
+				if (Strings.InStr(text, ".", CompareMethod.Binary) != 0)
 				{
 					SubTile subtile = new SubTile();
 					clsStandardBus singlebus = new clsStandardBus();
@@ -626,8 +624,7 @@ namespace GARVOVAN
 			string tileBriefName = "";
 			string subTileName = "";
 
-			bool flag = Strings.InStr(signalOutputName[signalIdx], ".", CompareMethod.Binary) != 0;
-			if (flag)
+			if (Strings.InStr(signalOutputName[signalIdx], ".", CompareMethod.Binary) != 0)
 			{
 				int num = Strings.InStr(signalOutputName[signalIdx], ".", CompareMethod.Binary);
 				tileBriefName = Strings.Mid(signalOutputName[signalIdx], 1, num - 1);
@@ -639,8 +636,7 @@ namespace GARVOVAN
 					return true;
 				}
 
-				bool flag2 = Strings.InStr(text, ".", CompareMethod.Binary) != 0;
-				if (flag2)
+				if (Strings.InStr(text, ".", CompareMethod.Binary) != 0)
 				{
 					SubTile subtile = new SubTile();
 					clsStandardBus singlebus = new clsStandardBus();
