@@ -1649,8 +1649,7 @@ namespace GARVOVAN
                 byte temp = default;
                 // If register 44 cannot be read, the bank is never touched and the result is
                 // false.
-                bool temp1 = eReadByte(44, ref temp);
-                if (temp1 != false)
+                if (eReadByte(44, ref temp))
                 {
                     temp = (byte)(temp | 1);
                     eWriteByte(44, temp); // Set 
@@ -1668,8 +1667,7 @@ namespace GARVOVAN
                     DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
                     // A failed restore of register 44 reports failure even when the read itself
                     // succeeded.
-                    bool temp11 = eWriteByte(44, temp);
-                    if (temp11 != true)
+                    if (!eWriteByte(44, temp))
                     {
                         return false;
                     }
@@ -1710,8 +1708,7 @@ namespace GARVOVAN
             {
                 DetectI2C(Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
                 byte temp = default;
-                bool temp1 = eReadByte(44, ref temp);
-                if (temp1 != false)
+                if (eReadByte(44, ref temp))
                 {
                     temp = (byte)(temp | 1);
                     eWriteByte(44, temp); // Set 
@@ -1721,8 +1718,7 @@ namespace GARVOVAN
                     Rvalue = buf[0];
                     temp = (byte)(temp & 254);
                     DetectI2C(Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
-                    bool temp11 = eWriteByte(44, temp);
-                    if (temp11 != true)
+                    if (!eWriteByte(44, temp))
                     {
                         return false;
                     }
@@ -1747,8 +1743,7 @@ namespace GARVOVAN
             var buf = new byte[64];
             // The register is read only when one of the group's addresses answers. Otherwise value
             // is left unchanged.
-            bool temp = DetectI2C(deviceGroupReg.ScanAddress, deviceGroupReg.I2CAddresses.ToArray());
-            if (temp != false)
+            if (DetectI2C(deviceGroupReg.ScanAddress, deviceGroupReg.I2CAddresses.ToArray()))
             {
                 eWriteControl(2, address, 0);
                 ReadNormal(ref buf);
@@ -2151,8 +2146,7 @@ namespace GARVOVAN
             ToExternalI2C();
             if (Rexpansion == 0)
             {
-                bool temp = checked(DetectI2C(Globals.Die.DeviceGroups[GroupID - 1].ScanAddress, Globals.Die.DeviceGroups[GroupID - 1].I2CAddresses.ToArray()));
-                if (temp != false)
+                if (checked(DetectI2C(Globals.Die.DeviceGroups[GroupID - 1].ScanAddress, Globals.Die.DeviceGroups[GroupID - 1].I2CAddresses.ToArray())))
                 {
                     eWriteControl(1, Raddress, Rvalue);
                     ReadNormal(ref buf);
@@ -2172,19 +2166,16 @@ namespace GARVOVAN
             }
             else
             {
-                bool temp = DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
-                if (temp != false)
+                if (DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray()))
                 {
-                    byte temp11 = default;
-                    bool temp1 = eReadByte(44, ref temp11);
-                    if (temp1 != false)
+                    byte bandValue = default;
+                    if (eReadByte(44, ref bandValue))
                     {
-                        temp11 = (byte)(temp11 | 1);
+                        bandValue = (byte)(bandValue | 1);
                         // If setting the band bit fails, the data is not written, but the bit is
                         // still cleared below. buf then holds no WriteSuccess, so the result is
                         // false.
-                        bool temp111 = eWriteByte(44, temp11); // Set
-                        if (temp111 != false)
+                        if (eWriteByte(44, bandValue)) // Set
                         {
                             checked
                             {
@@ -2195,11 +2186,10 @@ namespace GARVOVAN
                             ReadNormal(ref buf);
                         }
 
-                        temp11 = (byte)(temp11 & 254);
+                        bandValue = (byte)(bandValue & 254);
                         DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
                         // A failure to restore register 44 overrides a successful data write.
-                        bool temp1111 = !eWriteByte(44, temp11);
-                        if (temp1111 == true)
+                        if (!eWriteByte(44, bandValue))
                         {
                             return false;
                         }
@@ -2229,8 +2219,7 @@ namespace GARVOVAN
         {
             var buf = new byte[64];
             ToExternalI2C();
-            bool temp = DetectI2C(devicegroupReg.ScanAddress, devicegroupReg.I2CAddresses.ToArray());
-            if (temp != false)
+            if (DetectI2C(devicegroupReg.ScanAddress, devicegroupReg.I2CAddresses.ToArray()))
             {
                 eWriteControl(1, Raddress, Rvalue);
                 ReadNormal(ref buf);
@@ -2378,12 +2367,10 @@ namespace GARVOVAN
             {
                 if (DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray()))
                 {
-                    bool temp1 = eReadByte(44, ref temp);
-                    if (temp1 != false)
+                    if (eReadByte(44, ref temp))
                     {
                         temp = (byte)(temp | 1);
-                        bool temp11 = eWriteByte(44, temp); // Set
-                        if (temp11 != false)
+                        if (eWriteByte(44, temp)) // Set
                         {
                             if (DetectI2C(Globals.Die.DeviceGroups[GroupID - 1].ScanAddress, Globals.Die.DeviceGroups[GroupID - 1].I2CAddresses.ToArray()))
                             {
@@ -2405,8 +2392,7 @@ namespace GARVOVAN
 
                         temp = (byte)(temp & 254);
                         DetectI2C(Globals.Die.DeviceGroups[0].ScanAddress, Globals.Die.DeviceGroups[0].I2CAddresses.ToArray());
-                        bool temp111 = !eWriteByte(44, temp);
-                        if (temp111 == true)
+                        if (!eWriteByte(44, temp))
                         {
                             ReTest = false;
                         }
