@@ -256,7 +256,7 @@ namespace GARVOVAN
                 }
                 else
                 {
-                    byte[] Fixbuf1 = new byte[3];
+                    byte[] newFormatMark = new byte[3];
                     byte b1 = 2;
 
                     {
@@ -264,13 +264,13 @@ namespace GARVOVAN
                         Microsoft.VisualBasic.FileSystem.FileOpen(num3, FilePath, Microsoft.VisualBasic.OpenMode.Binary);
                         // These three zero bytes mark the new format. OpenIACT checks all three
                         // before it reads the rest as the new layout.
-                        Fixbuf1[0] = 0;   // 新格式的文件首部标记
-                        Fixbuf1[1] = 0;
-                        Fixbuf1[2] = 0;
+                        newFormatMark[0] = 0;   // 新格式的文件首部标记
+                        newFormatMark[1] = 0;
+                        newFormatMark[2] = 0;
                         // This is a reserved byte. The reader reads it and never uses it.
                         byte v2 = 0; // 保留字节
 
-                        Microsoft.VisualBasic.FileSystem.FilePut(num3, Fixbuf1, -1L, false, false);
+                        Microsoft.VisualBasic.FileSystem.FilePut(num3, newFormatMark, -1L, false, false);
                         Microsoft.VisualBasic.FileSystem.FilePut(num3, v2, -1L);
                         // From here the header repeats the old layout (address, count high, count
                         // low, mask), shifted four bytes along.
@@ -523,17 +523,17 @@ namespace GARVOVAN
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         public void OpenIACT(string pathfile)
         {
-            byte[] Fixbuf1 = { 0,0,0};
+            byte[] newFormatMark = { 0,0,0};
             bool isPass = true;
 
             var file = Microsoft.VisualBasic.FileSystem.FreeFile();
             Microsoft.VisualBasic.FileSystem.FileOpen(file, pathfile, Microsoft.VisualBasic.OpenMode.Binary);
             int num = file;
-            Array array17 = Fixbuf1;
+            Array array17 = newFormatMark;
             // The first three bytes decide the layout. In the old layout they are address, count
             // high and count low. In the new layout they are the three zero marker bytes.
             Microsoft.VisualBasic.FileSystem.FileGet(num, ref array17, -1L, false, false);
-            Fixbuf1 = (byte[])array17;
+            newFormatMark = (byte[])array17;
 
 
             byte b = 0;
@@ -547,12 +547,12 @@ namespace GARVOVAN
             byte[] array2;
             byte[] array3;
             byte[] array4;
-            ByterTotal = Fixbuf1[1];
-            Mask = Fixbuf1[2];
+            ByterTotal = newFormatMark[1];
+            Mask = newFormatMark[2];
 
             // Only the new layout is guaranteed to start with three zero bytes. Any other start is
             // read as the old layout.
-            if( Fixbuf1[0] == 0 && ByterTotal == 0 && Mask == 0 )
+            if( newFormatMark[0] == 0 && ByterTotal == 0 && Mask == 0 )
             {
                 // In the new layout the next bytes are read in this order: reserved byte, address,
                 // count high, count low, random mask. The variable names here do not match those
@@ -609,9 +609,9 @@ namespace GARVOVAN
                 {
                     // In the old layout the first byte is the address, and it is kept as Mask to
                     // unmask the key.
-                    Mask = Fixbuf1[0];
-                    byteL = Fixbuf1[1];
-                    byteH = Fixbuf1[2];
+                    Mask = newFormatMark[0];
+                    byteL = newFormatMark[1];
+                    byteH = newFormatMark[2];
                     Microsoft.VisualBasic.FileSystem.FileGet(file, ref (ByterTotal), -1L);
                     ByterTotal = (byte)((uint)ByterTotal ^ (uint)Mask);
                     num2 = checked(byteL * 256 + byteH);

@@ -539,8 +539,8 @@ namespace GARVOVAN
                         if (Mfunction.FT232DEVICE.Connected)
                         {
                             byte tempbyte = new byte();
-                            var okkk = Mfunction.FT232DEVICE.FT232_ReadSingleByte(I2CAddr, singleRegister.Address, ref tempbyte);
-                            if (!okkk)
+                            var readOk = Mfunction.FT232DEVICE.FT232_ReadSingleByte(I2CAddr, singleRegister.Address, ref tempbyte);
+                            if (!readOk)
                             {
                                 ok = false;
                                 // This break leaves only the instance loop; the outer loop goes on

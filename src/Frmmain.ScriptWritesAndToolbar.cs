@@ -117,7 +117,7 @@ namespace GARVOVAN
         {
             if (Mfunction.FT232DEVICE.Connected)
             {
-                var xyyz = new List<byte>();
+                var frame = new List<byte>();
                 byte I2CDEVICE = 0;
                 if (Mfunction.I2C_Address_Sel == 0)
                 {
@@ -130,29 +130,29 @@ namespace GARVOVAN
 
                 for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
-                    xyyz.Add(I2CDEVICE);
-                    xyyz.Add(register[loopIndex].Address);
-                    xyyz.Add(register[loopIndex].Value);
-                    xyyz.Add(register[loopIndex].Mark);
+                    frame.Add(I2CDEVICE);
+                    frame.Add(register[loopIndex].Address);
+                    frame.Add(register[loopIndex].Value);
+                    frame.Add(register[loopIndex].Mark);
                 }
 
-                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(xyyz, true);
+                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(frame, true);
             }
             else if (Usbs.Usb.OpenDeviceUSB())
             {
-                var xyyz = new List<byte>();
+                var frame = new List<byte>();
                 Usbs.Usb.ReadNormal();
-                xyyz.Add((byte)Strings.Asc("-"));
-                xyyz.Add((byte)register.Count);
-                xyyz.Add(0);
+                frame.Add((byte)Strings.Asc("-"));
+                frame.Add((byte)register.Count);
+                frame.Add(0);
                 for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                 {
-                    xyyz.Add(register[loopIndex].Address);
-                    xyyz.Add(register[loopIndex].Value);
-                    xyyz.Add(register[loopIndex].Mark);
+                    frame.Add(register[loopIndex].Address);
+                    frame.Add(register[loopIndex].Value);
+                    frame.Add(register[loopIndex].Mark);
                 }
 
-                Mfunction.USBDEVICE.WriteToBulk(xyyz.ToArray());
+                Mfunction.USBDEVICE.WriteToBulk(frame.ToArray());
                 Usbs.Usb.ReadNormal();
             }
             else
@@ -165,16 +165,16 @@ namespace GARVOVAN
         {
             if (Mfunction.FT232DEVICE.Connected)
             {
-                var xyyz = new List<byte>();
+                var frame = new List<byte>();
                 for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
-                    xyyz.Add(register[loopIndex].I2CAdr);
-                    xyyz.Add(register[loopIndex].Address);
-                    xyyz.Add(register[loopIndex].Value);
-                    xyyz.Add(register[loopIndex].Mark);
+                    frame.Add(register[loopIndex].I2CAdr);
+                    frame.Add(register[loopIndex].Address);
+                    frame.Add(register[loopIndex].Value);
+                    frame.Add(register[loopIndex].Mark);
                 }
 
-                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(xyyz, true);
+                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(frame, true);
             }
         }
 
@@ -203,16 +203,16 @@ namespace GARVOVAN
         {
             if (Mfunction.FT232DEVICE.Connected)
             {
-                var xyyz = new List<byte>();
+                var frame = new List<byte>();
                 for (int loopIndex = 0, loopTo = register.Count - 1; loopIndex <= loopTo; loopIndex++)
                 {
-                    xyyz.Add(register[loopIndex].I2CAdr);
-                    xyyz.Add(register[loopIndex].Address);
-                    xyyz.Add(register[loopIndex].Value);
-                    xyyz.Add(register[loopIndex].Mark);
+                    frame.Add(register[loopIndex].I2CAdr);
+                    frame.Add(register[loopIndex].Address);
+                    frame.Add(register[loopIndex].Value);
+                    frame.Add(register[loopIndex].Mark);
                 }
 
-                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(xyyz, false);
+                Mfunction.FT232DEVICE.FT232_WriteBuffDelay(frame, false);
             }
         }
         public void WriteDelayid(List<BRegister> register)
@@ -243,7 +243,7 @@ namespace GARVOVAN
             }
             else if (Usbs.Usb.OpenDeviceUSB())
             {
-                var xyyz = new List<byte>();
+                var frame = new List<byte>();
                 if (register.Count > 0)
                 {
                     devicegroup B = Globals.Die.GetDeviceGroupByGroupID(register[0].GroupID);
@@ -252,17 +252,17 @@ namespace GARVOVAN
                         if (Usbs.Usb.DetectI2C(B.ScanAddress, B.I2CAddresses.ToArray()))
                         {
                             Usbs.Usb.ReadNormal();
-                            xyyz.Add((byte)Strings.Asc("-"));
-                            xyyz.Add((byte)register.Count);
-                            xyyz.Add(0);
+                            frame.Add((byte)Strings.Asc("-"));
+                            frame.Add((byte)register.Count);
+                            frame.Add(0);
                             for (int loopIndex = 0, loopTo1 = register.Count - 1; loopIndex <= loopTo1; loopIndex++)
                             {
-                                xyyz.Add(register[loopIndex].Address);
-                                xyyz.Add(register[loopIndex].Value);
-                                xyyz.Add(register[loopIndex].Mark);
+                                frame.Add(register[loopIndex].Address);
+                                frame.Add(register[loopIndex].Value);
+                                frame.Add(register[loopIndex].Mark);
                             }
 
-                            Mfunction.USBDEVICE.WriteToBulk(xyyz.ToArray());
+                            Mfunction.USBDEVICE.WriteToBulk(frame.ToArray());
                             Usbs.Usb.ReadNormal();
                         }
                     }
