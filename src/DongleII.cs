@@ -573,7 +573,7 @@ namespace GARVOVAN
                 {
                     // The bit is read from the cache, not the pins, so it reflects only what this
                     // object last wrote.
-                    if ((_IOA & (byte)Math.Round(Math.Pow(2d, (double)INDEX))) != 0)
+                    if ((_IOA & (byte)Math.Round(Math.Pow(2d, INDEX))) != 0)
                     {
                         return true;
                     }
@@ -597,11 +597,11 @@ namespace GARVOVAN
                     {
                         // Goes through the IOA property, so each single-bit change resends the
                         // whole port A byte.
-                        IOA = (byte)(_IOA | (byte)Math.Round(Math.Pow(2d, (double)INDEX)));
+                        IOA = (byte)(_IOA | (byte)Math.Round(Math.Pow(2d, INDEX)));
                     }
                     else
                     {
-                        IOA = (byte)(_IOA & (255 ^ (byte)Math.Round(Math.Pow(2d, (double)INDEX))));
+                        IOA = (byte)(_IOA & (255 ^ (byte)Math.Round(Math.Pow(2d, INDEX))));
                     }
                 }
             }
@@ -611,7 +611,7 @@ namespace GARVOVAN
         {
             if (INDEX >= 0 & INDEX <= 7)
             {
-                if ((_IOB & (byte)Math.Round(Math.Pow(2d, (double)INDEX))) != 0)
+                if ((_IOB & (byte)Math.Round(Math.Pow(2d, INDEX))) != 0)
                 {
                     return true;
                 }
@@ -635,11 +635,11 @@ namespace GARVOVAN
                 {
                     // Reads through IOB, so the Version 2 CheckSW rule also applies to single-bit
                     // writes.
-                    IOB = (byte)(IOB | (byte)Math.Round(Math.Pow(2d, (double)INDEX)));
+                    IOB = (byte)(IOB | (byte)Math.Round(Math.Pow(2d, INDEX)));
                 }
                 else
                 {
-                    IOB = (byte)(IOB & (255 ^ (byte)Math.Round(Math.Pow(2d, (double)INDEX))));
+                    IOB = (byte)(IOB & (255 ^ (byte)Math.Round(Math.Pow(2d, INDEX))));
                 }
             }
         }
@@ -648,7 +648,7 @@ namespace GARVOVAN
         {
             if (INDEX >= 0 & INDEX <= 7)
             {
-                if ((_IOC & (byte)Math.Round(Math.Pow(2d, (double)INDEX))) != 0)
+                if ((_IOC & (byte)Math.Round(Math.Pow(2d, INDEX))) != 0)
                 {
                     return true;
                 }
@@ -670,11 +670,11 @@ namespace GARVOVAN
             {
                 if (VALUE == true)
                 {
-                    IOC = (byte)(IOC | (byte)Math.Round(Math.Pow(2d, (double)INDEX)));
+                    IOC = (byte)(IOC | (byte)Math.Round(Math.Pow(2d, INDEX)));
                 }
                 else
                 {
-                    IOC = (byte)(IOC & (255 ^ (byte)Math.Round(Math.Pow(2d, (double)INDEX))));
+                    IOC = (byte)(IOC & (255 ^ (byte)Math.Round(Math.Pow(2d, INDEX))));
                 }
             }
         }
@@ -683,7 +683,7 @@ namespace GARVOVAN
         {
             if (INDEX >= 0 & INDEX <= 7)
             {
-                if ((_IOD & (byte)Math.Round(Math.Pow(2d, (double)INDEX))) != 0)
+                if ((_IOD & (byte)Math.Round(Math.Pow(2d, INDEX))) != 0)
                 {
                     return true;
                 }
@@ -705,11 +705,11 @@ namespace GARVOVAN
             {
                 if (VALUE == true)
                 {
-                    IOD = (byte)(IOD | (byte)Math.Round(Math.Pow(2d, (double)INDEX)));
+                    IOD = (byte)(IOD | (byte)Math.Round(Math.Pow(2d, INDEX)));
                 }
                 else
                 {
-                    IOD = (byte)(IOD & (255 ^ (byte)Math.Round(Math.Pow(2d, (double)INDEX))));
+                    IOD = (byte)(IOD & (255 ^ (byte)Math.Round(Math.Pow(2d, INDEX))));
                 }
             }
         }
@@ -723,19 +723,19 @@ namespace GARVOVAN
             {
                 case 1:
                     {
-                        this[(int)pin] = outin;
+                        this[pin] = outin;
                         break;
                     }
 
                 case 2:
                     {
-                        this.set_IOB((int)pin, outin);
+                        this.set_IOB(pin, outin);
                         break;
                     }
 
                 case 3:
                     {
-                        this.set_IOC((int)pin, outin);
+                        this.set_IOC(pin, outin);
                         break;
                     }
             }

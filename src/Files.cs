@@ -96,16 +96,16 @@ namespace GARVOVAN
             FileSystem.FilePut(num3, "1", -1L, false);
             // Rnd with a positive argument returns the next number in the sequence, so every key
             // byte is different. Round can give 0 through 255.
-            byte value = (byte)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f));
+            byte value = (byte)Math.Round(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f);
             FileSystem.FilePut(num3, value, -1L);
             // The padding length runs from 1 to 10 random bytes. It is stored XORed with the key
             // from the line above so a reader can skip the padding.
-            byte num1 = (byte)Math.Round((double)(Conversion.Int(10f * Microsoft.VisualBasic.VBMath.Rnd(1f)) + 1f));
+            byte num1 = (byte)Math.Round(Conversion.Int(10f * Microsoft.VisualBasic.VBMath.Rnd(1f)) + 1f);
             buffer = new byte[(num1 - 1) + 1];
             int num4 = num1 - 1;
             for (int i = 0; i <= num4; i++)
             {
-                buffer[i] = (byte)Math.Round((double)(0xff * Microsoft.VisualBasic.VBMath.Rnd(1f)));
+                buffer[i] = (byte)Math.Round(0xff * Microsoft.VisualBasic.VBMath.Rnd(1f));
             }
             // Only the stored count is masked. The padding bytes themselves are random, so they
             // are written unmasked.
@@ -113,7 +113,7 @@ namespace GARVOVAN
             FileSystem.FilePut(num3, num1, -1L);
             FileSystem.FilePut(num3, buffer, -1L, false, false);
             // A new key covers the device-name block that follows.
-            value = (byte)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f));
+            value = (byte)Math.Round(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f);
             FileSystem.FilePut(num3, value, -1L);
             name = Globals.Die.name;
             int length = Strings.Len(name);
@@ -130,7 +130,7 @@ namespace GARVOVAN
             // Lengths are split into a high and a low byte. For example, a length of 300 gives a
             // low byte of 44 and a high byte of 1.
             num2 = (byte)(length % 0x100);
-            num1 = (byte)Math.Round((double)((length - num2) / 256.0));
+            num1 = (byte)Math.Round((length - num2) / 256.0);
             num1 = (byte)(num1 ^ value);
             num2 = (byte)(num2 ^ value);
             FileSystem.FilePut(num3, num1, -1L);
@@ -152,13 +152,13 @@ namespace GARVOVAN
                 {
                     // Each register writes two blocks, its name and then its bit pattern. Each
                     // block gets its own key.
-                    value = (byte)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f));
+                    value = (byte)Math.Round(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f);
                     FileSystem.FilePut(num3, value, -1L);
                     name = oblo.ByteName[m];
                     length = Strings.Len(name);
                     buffer = new byte[0];
                     num2 = (byte)(length % 0x100);
-                    num1 = (byte)Math.Round((double)((length - num2) / 256.0));
+                    num1 = (byte)Math.Round((length - num2) / 256.0);
                     num1 = (byte)(num1 ^ value);
                     num2 = (byte)(num2 ^ value);
                     FileSystem.FilePut(num3, num1, -1L);
@@ -178,7 +178,7 @@ namespace GARVOVAN
                     FileSystem.FilePut(num3, num1, -1L);
                     FileSystem.FilePut(num3, num2, -1L);
                     FileSystem.FilePut(num3, buffer, -1L, false, false);
-                    value = (byte)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f));
+                    value = (byte)Math.Round(Microsoft.VisualBasic.VBMath.Rnd(1f) * 255f);
                     FileSystem.FilePut(num3, value, -1L);
                     // The text holds eight comma-separated fields, R, Trim, 1 or 0, so its length
                     // is always 8 × 1 to 4 characters plus 7 commas.
@@ -186,7 +186,7 @@ namespace GARVOVAN
                     length = Strings.Len(name);
                     buffer = new byte[0];
                     num2 = (byte)(length % 0x100);
-                    num1 = (byte)Math.Round((double)((length - num2) / 256.0));
+                    num1 = (byte)Math.Round((length - num2) / 256.0);
                     num1 = (byte)(num1 ^ value);
                     num2 = (byte)(num2 ^ value);
                     FileSystem.FilePut(num3, num1, -1L);
@@ -272,7 +272,7 @@ namespace GARVOVAN
             // The key byte is written in the clear, but the mask actually applied is key XOR I2C
             // address. A reader therefore needs the address byte from the start of the file to
             // undo it. For example, a key of 0x5A with address 0x48 gives a mask of 0x12.
-            byte num5 = (byte)Math.Round((double)(256f * Microsoft.VisualBasic.VBMath.Rnd(1f)));
+            byte num5 = (byte)Math.Round(256f * Microsoft.VisualBasic.VBMath.Rnd(1f));
             FileSystem.FilePut(num3, num5, -1L);
             num5 = (byte)(num5 ^ GetI2Caddress());
             int num6 = Globals.Die.instances.count - 1;
@@ -332,7 +332,7 @@ namespace GARVOVAN
             byte num2 = (byte)(num6 % 0x100);
             FileSystem.FilePut(num4, num1, -1L);
             FileSystem.FilePut(num4, num2, -1L);
-            byte num5 = (byte)Math.Round((double)(256f * Microsoft.VisualBasic.VBMath.Rnd(1f)));
+            byte num5 = (byte)Math.Round(256f * Microsoft.VisualBasic.VBMath.Rnd(1f));
             FileSystem.FilePut(num4, num5, -1L);
             // The mask is formed the same way as in the legacy layout: the key byte written above,
             // XORed with the I2C address.

@@ -1007,7 +1007,7 @@ public sealed class Globals
 				// example, 5 rows give 3 on the left and 2 on the right.
 				if (rowCount % 2 != 0)
 				{
-					cotpoint = (int)Math.Round((double)(rowCount + 1) / 2.0);
+					cotpoint = (int)Math.Round((rowCount + 1) / 2.0);
 				}
 				else
 				{
@@ -1237,7 +1237,7 @@ public sealed class Globals
 
                 if (rowCount % 2 != 0)
 				{
-                    cotpoint = (int)Math.Round((double)(rowCount + 1) / 2.0);
+                    cotpoint = (int)Math.Round((rowCount + 1) / 2.0);
                 }
 				else
 				{
