@@ -1875,6 +1875,8 @@ namespace GARVOVAN
                 var ReValue0 = new System.Collections.Generic.List<byte>();
                 var ReValue1 = new System.Collections.Generic.List<byte>();
                 var retval = new System.Collections.Generic.List<byte>();
+                // The bank of each entry read, in order, for the merge below.
+                var banks = new System.Collections.Generic.List<byte>();
                 checked
                 {
                     int loopTo = address.Count - 1;
@@ -1885,6 +1887,7 @@ namespace GARVOVAN
                         // picks the bank.
                         if ((level[i] <= currentLevel | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[i] & 1) == 0)
                         {
+                            banks.Add(expansion[i]);
                             if (expansion[i] == 0)
                             {
                                 raddress0.Add(address[i]);
@@ -1942,15 +1945,10 @@ namespace GARVOVAN
                 var lcon = ReValue0.Count + ReValue1.Count;
                 if (lcon > 0)
                 {
-                    int loopTo2 = address.Count - 1;
+                    int loopTo2 = lcon - 1;
                     for (int j = 0; j <= loopTo2; j++)
                     {
-                        if (!((level[j] <= currentLevel | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[j] & 1) == 0))
-                        {
-                            continue;
-                        }
-
-                        if (expansion[j] == 0)
+                        if (banks[j] == 0)
                         {
                             retval.Add(ReValue0[i0]);
                             checked

@@ -337,6 +337,8 @@ namespace GARVOVAN
                         XmlNode e = n.SelectSingleNode("./expansion");
                         if (e != null)
                         {
+                            // Conversions.ToByte throws on text that is not a number in 0..255;
+                            // OpenFile catches the exception and returns false.
                             exp = Conversions.ToByte(e.InnerText);
                         }
                         _Address.Add(Mfunction.HEX_TO_DEC(node.InnerText));
@@ -358,26 +360,9 @@ namespace GARVOVAN
                         {
                             _RWtype.Add(0);
                         }
-                        node = n.SelectSingleNode("./groupID");
-                        if (node != null)
-                        {
-                            // The group ID and expansion are converted above, before any list grows.
-                            // OpenFile catches the exception and returns false.
-                            _GroupID.Add(gid);
-                        }
-                        else
-                        {
-                            _GroupID.Add(0);
-                        }
-                        node = n.SelectSingleNode("./expansion");
-                        if (node != null)
-                        {
-                            _Expansion.Add(exp);
-                        }
-                        else
-                        {
-                            _Expansion.Add(0);
-                        }
+                        // The group ID and expansion are converted above, before any list grows.
+                        _GroupID.Add(gid);
+                        _Expansion.Add(exp);
                     }
                 }
             }
