@@ -32,7 +32,7 @@ namespace GARVOVAN
 
 		/// <summary>
 		/// Returns false only when the file is missing. Only the first ScriptToFactory element is
-		/// read. ResetFactory is not cleared here, so its items carry over from an earlier load.
+		/// read. Every block starts empty, so nothing carries over from an earlier load.
 		/// </summary>
 		public bool LoadFile(string path)
 		{
@@ -40,6 +40,7 @@ namespace GARVOVAN
 			Expert = new ExecItems();
 			FlashEnable = new ExecItems();
 			Factory = new ExecItems();
+			ResetFactory = new ExecItems();
 			if (!System.IO.File.Exists(path)) {
 				return false;
 			}
@@ -66,7 +67,7 @@ namespace GARVOVAN
 
 		/// <summary>
 		/// Replaces the block list. Loop defaults to 1 when absent. The entry blocks are added to,
-		/// not replaced, so loading a second time appends to their items.
+		/// not replaced; LoadFile empties them first.
 		/// </summary>
 		public void addnode(XmlNode nodeb)
 		{

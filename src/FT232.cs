@@ -1180,11 +1180,14 @@ namespace GARVOVAN
                 List<byte> ByValLv0_127 = new List<byte>();
                 List<byte> ByValLv128_255 = new List<byte>();
                 List<byte> ReValueTemp = new List<byte>();
+                // The page of each entry read, in order, for the merge below.
+                List<byte> banks = new List<byte>();
 
                 for (int EXPi = 0; EXPi <= address.Count - 1; EXPi++)
                 {
                     if ((((level[EXPi] <= currentLevel) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[EXPi] & 1) == 0))
                     {
+                        banks.Add(expansion[EXPi]);
                         if (expansion[EXPi] == 0) //Page 0
                         {
                             ByAddLv0_127.Add(address[EXPi]);
@@ -1249,11 +1252,11 @@ namespace GARVOVAN
                 ushort Reg0 = 0;
                 ushort Reg1 = 0;
 
-                // Page 0 and page 1 results are merged back into one list using the expansion
-                // flags, in order.
+                // Page 0 and page 1 results are merged back into one list using the pages noted
+                // above, in order.
                 for (int i = 0; i <= ByValLv0_127.Count + ByValLv128_255.Count - 1; i++)
                 {
-                    if (expansion[i] == 0)
+                    if (banks[i] == 0)
                     {
                         ReValueTemp.Add(ByValLv0_127[Reg0]);
                         Reg0 = (ushort)(Reg0 + 1);
@@ -1331,10 +1334,15 @@ namespace GARVOVAN
                 List<byte> ByValLv0_127 = new List<byte>();
                 List<byte> ByValLv128_255 = new List<byte>();
                 List<byte> ReValueTemp = new List<byte>();
+                // The page of each entry read, in order, for the merge below.
+                List<byte> banks = new List<byte>();
+                // A register that does not answer makes the whole read false.
+                bool readOk = true;
                 for (int EXPi = 0; EXPi <= address.Count - 1; EXPi++)
                 {
                     if ((((level[EXPi] <= currentLevel) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & (rwType[EXPi] & 1) == 0))
                     {
+                        banks.Add(expansion[EXPi]);
                         if (expansion[EXPi] == 0) //Page 0
                         {
                             ByAddLv0_127.Add(address[EXPi]);
@@ -1359,7 +1367,7 @@ namespace GARVOVAN
                     byte value = 0;
                     for (int i = 0; i <= ByAddLv0_127.Count - 1; i++)
                     {
-                        FT232_ReadSingleByte(_Ri2C, ByAddLv0_127[i], ref value);
+                        readOk &= FT232_ReadSingleByte(_Ri2C, ByAddLv0_127[i], ref value);
                         ByValLv0_127.Add(value);
                     }
                     
@@ -1385,7 +1393,7 @@ namespace GARVOVAN
                     byte value = 0;
                     for (int i = 0; i <= ByAddLv128_255.Count - 1; i++)
                     {
-                        FT232_ReadSingleByte(_Ri2C, ByAddLv128_255[i], ref value);
+                        readOk &= FT232_ReadSingleByte(_Ri2C, ByAddLv128_255[i], ref value);
                         ByValLv128_255.Add(value);
                     }
 
@@ -1403,7 +1411,7 @@ namespace GARVOVAN
 
                 for (int i = 0; i <= ByValLv0_127.Count + ByValLv128_255.Count - 1; i++)
                 {
-                    if (expansion[i] == 0)
+                    if (banks[i] == 0)
                     {
                         ReValueTemp.Add(ByValLv0_127[Reg0]);
                         Reg0 = (ushort)(Reg0 + 1);
@@ -1417,7 +1425,7 @@ namespace GARVOVAN
 
                 ReValue = ReValueTemp;
 
-                return true;
+                return readOk;
             }
             catch (Exception ex)
             {
@@ -1452,14 +1460,15 @@ namespace GARVOVAN
                     return false;
                 }
 
+                bool readOk = true;
                 byte value = 0;
                 for (int i = 0; i <= ReAddress.Count - 1; i++)
                 {
-                    FT232_ReadSingleByte(_Ri2C, ReAddress[i], ref value);
+                    readOk &= FT232_ReadSingleByte(_Ri2C, ReAddress[i], ref value);
                     ReValue.Add(value);
                 }
 
-                return true;
+                return readOk;
             }
             catch ( Exception ex)
             {
@@ -1705,7 +1714,8 @@ namespace GARVOVAN
 
         /// <summary>
         /// Compares the current tile against its stored values. It uses the same level and RW bit 0
-        /// filter as FT232_ReadSingleHasExp, so i walks the read values in step.
+        /// filter as FT232_ReadSingleHasExp, so i walks the read values in step. A failed read
+        /// counts every checked register as a mismatch.
         /// </summary>
         public string FT232_ConfirmCurrentSlow()
         {
@@ -1720,7 +1730,7 @@ namespace GARVOVAN
 
                 int i = -1;
 
-                    FT232_ReadSingleHasExp(TileInstance.ByteAddress, TileInstance.ByteLevel, TileInstance._RWType, ref ReadBack, Globals.ProductLevel,
+                bool readOk = FT232_ReadSingleHasExp(TileInstance.ByteAddress, TileInstance.ByteLevel, TileInstance._RWType, ref ReadBack, Globals.ProductLevel,
                     TileInstance.expansion, TileInstance.ByteDeviceGroup[0].GroupID);
                 Usbs.Pb1.Maximum = TileInstance.ByteAddress.Count;
 
@@ -1728,7 +1738,7 @@ namespace GARVOVAN
                 {
                     Usbs.Pb1.Value = j + 1;
 
-                    if ((TileInstance.ByteLevel[j] <= Globals.ProductLevel) & ((TileInstance[j] & 0x01) == 0))
+                    if ((((TileInstance.ByteLevel[j] <= Globals.ProductLevel) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & ((TileInstance[j] & 0x01) == 0)))
                     {
                         ByteChk = ByteChk + 1;
                         i = i + 1;
@@ -1736,7 +1746,7 @@ namespace GARVOVAN
                         // Bits set in the mark or volatile mask are forced to 1 on both sides, so
                         // only the other bits are compared. Example: mark 0x0F, read 0x12, stored
                         // 0x1A gives 0x1F vs 0x1F, a match.
-                        if ((ReadBack[i] | TileInstance.ByteMark[j] | TileInstance.ByteVolatile[j]) != (TileInstance.ByteValue[j] | TileInstance.ByteMark[j] | TileInstance.ByteVolatile[j]))
+                        if (!readOk || (ReadBack[i] | TileInstance.ByteMark[j] | TileInstance.ByteVolatile[j]) != (TileInstance.ByteValue[j] | TileInstance.ByteMark[j] | TileInstance.ByteVolatile[j]))
                         {
                             ByteErr = ByteErr + 1;
                         }
@@ -2088,18 +2098,19 @@ namespace GARVOVAN
                     Usbs.Pb1.Value = ii + 1;
 
                     int ByteExp = 0;
+                    bool readOk;
 
 
                     TileInstanceBLO TileInst = Globals.Die.instances[ii];
 
                     if (Globals.Die.ByteBandAdd == 0xFF)
                     {
-                        FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                             TileInst.ByteDeviceGroup[0].GroupID);
                     }
                     else
                     {
-                        FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion, TileInst.ByteDeviceGroup[0].GroupID);
                     }
 
@@ -2116,8 +2127,9 @@ namespace GARVOVAN
                             ChkReadBkLocal = ChkReadBkLocal + 1;
 
                             // Trim, mark and volatile bits are masked out of the comparison by
-                            // forcing them to 1 on both sides.
-                            if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
+                            // forcing them to 1 on both sides. A tile that could not be read lists
+                            // every checked register.
+                            if (!readOk || (TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
                                 (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
@@ -2300,14 +2312,15 @@ namespace GARVOVAN
                     else
                     {
 
+                    bool readOk;
                     if (Globals.Die.ByteBandAdd == 0xFF)
                     {
-                        FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                             TileInst.ByteDeviceGroup[0].GroupID);
                     }
                     else
                     {
-                        FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion, TileInst.ByteDeviceGroup[0].GroupID);
                     }
 
@@ -2323,7 +2336,7 @@ namespace GARVOVAN
                             ByteChk = ByteChk + 1;
                             ChkReadBkLocal = ChkReadBkLocal + 1;
 
-                                if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
+                                if (!readOk || (TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
                                 (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
@@ -2367,14 +2380,15 @@ namespace GARVOVAN
 
                     TileInstanceBLO TileInst = Globals.Die.instances[ii];
 
+                    bool readOk;
                     if (Globals.Die.ByteBandAdd == 0xFF)
                     {
-                        FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleNotExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                             TileInst.ByteDeviceGroup[0].GroupID);
                     }
                     else
                     {
-                        FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion, TileInst.ByteDeviceGroup[0].GroupID);
                     }
 
@@ -2394,7 +2408,7 @@ namespace GARVOVAN
                             // passes.
                             if (TileInst.ByteAddress[i] == 0x16 || TileInst.ByteAddress[i] == 0x12) { continue; }
 
-                            if ((TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
+                            if (!readOk || (TileInst.ByteValue[i] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i])
                                 !=
                                 (ReadBack[ChkReadBkLocal] | TileInst.ByteTrim[i] | TileInst.ByteMark[i] | TileInst.ByteVolatile[i]))
                             {
@@ -2532,7 +2546,8 @@ namespace GARVOVAN
 
         /// <summary>
         /// Per-register version. The comparison is done by CodingMatrixConfirmIACT, which also
-        /// updates the row.
+        /// updates the row. A tile whose read fails marks its checked rows FAILURE- and counts
+        /// them as mismatches.
         /// </summary>
         public string FT232_ConfirmAllSlow(bool isFlash = false)
         {
@@ -2568,7 +2583,7 @@ namespace GARVOVAN
 
                     TileInstanceBLO TileInst = Globals.Die.instances[ii];
 
-                    FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                    bool readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion,TileInst.ByteDeviceGroup[0].GroupID);
 
 
@@ -2581,12 +2596,17 @@ namespace GARVOVAN
                     {
                         ChkReadBk = ChkReadBk + 1;
 
-                        if ((((TileInst.ByteLevel[i] <= CheckERROR3) & ((TileInst[i] & 0x01) == 0))))
+                        if ((((TileInst.ByteLevel[i] <= CheckERROR3) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & ((TileInst[i] & 0x01) == 0)))
                         {
                             ByteChk = ByteChk + 1;
                             ChkReadBkLocal = ChkReadBkLocal + 1;
 
-                            if (Globals.CodingMatrixConfirmIACT(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i], TileInst.ByteMark[i], TileInst.ByteVolatile[i]) == false)
+                            if (!readOk)
+                            {
+                                Globals.SetCodingRowString(ChkReadBk, "FAILURE-");
+                                ByteErr = ByteErr + 1;
+                            }
+                            else if (Globals.CodingMatrixConfirmIACT(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i], TileInst.ByteMark[i], TileInst.ByteVolatile[i]) == false)
                             {
                                 ByteErr = ByteErr + 1;
                             }
@@ -2657,7 +2677,7 @@ namespace GARVOVAN
                     // their place in the table.
                     if (Globals.Die.instances[ii].tileDeviceGroup.I2CAddresses.Contains(I2c_Addr)) 
                     {
-                        FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        bool readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion, TileInst.ByteDeviceGroup[0].GroupID);
 
                         int ChkReadBkLocal = -1;
@@ -2666,13 +2686,20 @@ namespace GARVOVAN
                         {
                             ChkReadBk = ChkReadBk + 1;
 
-                            if ((((TileInst.ByteLevel[i] <= CheckERROR3) & ((TileInst[i] & 0x01) == 0))))
+                            if ((((TileInst.ByteLevel[i] <= CheckERROR3) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & ((TileInst[i] & 0x01) == 0)))
                             {
                                 ByteChk = ByteChk + 1;
                                 ChkReadBkLocal = ChkReadBkLocal + 1;
 
+                                // A register that could not be read is listed as an I2C error.
+                                if (!readOk)
+                                {
+                                    Errormessage = Errormessage + Environment.NewLine + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "     " + Mfunction.Hexval(TileInst.ByteDeviceGroup[i].GroupID) + "     " + Mfunction.Hexval(TileInst.expansion[i])
+                                        + "     " + Mfunction.Hexval(TileInst.ByteAddress[i]) + "I2C error";
+                                    ByteErr = ByteErr + 1;
+                                }
                                 // A trim mask of 0 means every bit is compared.
-                                if (Globals.ConfirmAllBitsInByte(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i],0) == false)
+                                else if (Globals.ConfirmAllBitsInByte(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i],0) == false)
                                 {
                                     Errormessage = Errormessage + Environment.NewLine + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "     " + Mfunction.Hexval(TileInst.ByteDeviceGroup[i].GroupID) + "     " + Mfunction.Hexval(TileInst.expansion[i])
                                         + "     " + Mfunction.Hexval(TileInst.ByteAddress[i]) + "     " + Mfunction.Hexval(ReadBack[ChkReadBkLocal]) + "     " + Mfunction.Hexval(TileInst.ByteValue[i]);
@@ -2746,7 +2773,7 @@ namespace GARVOVAN
 
                     if (Globals.Die.instances[ii].tileDeviceGroup.I2CAddresses.Contains(I2c_Addr))
                     {
-                        FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
+                        bool readOk = FT232_ReadSingleHasExp(TileInst.ByteAddress, TileInst.ByteLevel, TileInst._RWType, ref ReadBack, CheckERROR3,
                         TileInst.expansion, TileInst.ByteDeviceGroup[0].GroupID);
 
                         int ChkReadBkLocal = -1;
@@ -2755,12 +2782,19 @@ namespace GARVOVAN
                         {
                             ChkReadBk = ChkReadBk + 1;
 
-                            if ((((TileInst.ByteLevel[i] <= CheckERROR3) & ((TileInst[i] & 0x01) == 0))))
+                            if ((((TileInst.ByteLevel[i] <= CheckERROR3) | (Globals.Die.ReadFactory != 0) | (Globals.Instrument == 1)) & ((TileInst[i] & 0x01) == 0)))
                             {
                                 ByteChk = ByteChk + 1;
                                 ChkReadBkLocal = ChkReadBkLocal + 1;
 
-                                if (Globals.ConfirmAllBitsInByte(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i], TileInst.ByteTrim[i]) == false)
+                                // A register that could not be read is listed as an I2C error.
+                                if (!readOk)
+                                {
+                                    Errormessage = Errormessage + Environment.NewLine + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "     " + Mfunction.Hexval(TileInst.ByteDeviceGroup[i].GroupID) + "     " + Mfunction.Hexval(TileInst.expansion[i])
+                                        + "     " + Mfunction.Hexval(TileInst.ByteAddress[i]) + "I2C error";
+                                    ByteErr = ByteErr + 1;
+                                }
+                                else if (Globals.ConfirmAllBitsInByte(ChkReadBk, ReadBack[ChkReadBkLocal], TileInst.ByteValue[i], TileInst.ByteTrim[i]) == false)
                                 {
                                     Errormessage = Errormessage + Environment.NewLine + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "     " + Mfunction.Hexval(TileInst.ByteDeviceGroup[i].GroupID) + "     " + Mfunction.Hexval(TileInst.expansion[i])
                                         + "     " + Mfunction.Hexval(TileInst.ByteAddress[i]) + "     " + Mfunction.Hexval(ReadBack[ChkReadBkLocal]) + "     " + Mfunction.Hexval(TileInst.ByteValue[i]);
@@ -3960,17 +3994,18 @@ namespace GARVOVAN
                         return false;
                     }
 
-                    ReadTimeoutCount += 1;
-                    if (ReadTimeoutCount == MaxReadTimeout)
-                    {
-                        Tout = true;
-                    } //readtimeout greater than max read timeout
-                    else
-                    {
-                        Thread.Sleep(0);
-                    }
-
                 } //bytesavailable > 0 and function success = ok
+
+                // Every pass counts, so a device that never answers ends the wait.
+                ReadTimeoutCount += 1;
+                if (ReadTimeoutCount == MaxReadTimeout)
+                {
+                    Tout = true;
+                } //readtimeout greater than max read timeout
+                else
+                {
+                    Thread.Sleep(0);
+                }
 
             } //while Readdelbytes < bytestoread and not tout
 

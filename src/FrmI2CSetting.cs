@@ -27,11 +27,12 @@ namespace GARVOVAN
 				Mfunction.FT232DEVICE.SetI2CFreq(freq);
 			}
 
-			// Every rate above 100 Khz is stored as _400Khz; the exact rate reaches the adapter
+			// A rate above 100 Khz is stored by its place in the list, so the form shows it again;
+			// the FX2 dongle runs every such rate at 400 Khz. The exact rate reaches the adapter
 			// only through SetI2CFreq when unlocked.
 			if (cbxI2CClockMode.SelectedIndex > 0)
 			{
-				Mfunction.I2CFrequency = Mfunction.I2CClock._400Khz;
+				Mfunction.I2CFrequency = (Mfunction.I2CClock)cbxI2CClockMode.SelectedIndex;
 			}
 			else
 			{
@@ -113,8 +114,9 @@ namespace GARVOVAN
 			{
 				cbxI2CClockMode.Items.AddRange(new object[] { "100 Khz", "400 Khz" });
 			}
-			// Assumes each I2CClock value equals its position in this list.
-			cbxI2CClockMode.SelectedIndex = (int)Mfunction.I2CFrequency;
+			// Each I2CClock value is its position in this list; without the FT232 a faster rate
+			// shows as 400 Khz.
+			cbxI2CClockMode.SelectedIndex = Math.Min((int)Mfunction.I2CFrequency, cbxI2CClockMode.Items.Count - 1);
 			if (Globals.glb_stt_unlock)
 			{
 				cbxUSBSpeedMode.Enabled = true;

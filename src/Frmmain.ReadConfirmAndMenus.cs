@@ -821,6 +821,11 @@ namespace GARVOVAN
 			}
 			if (Usbs.Usb.OpenDeviceUSB())
 			{
+				// Selects the die's chip, as the FT232 path does, before writing.
+				if (!Usbs.Usb.DetectI2C())
+				{
+					return false;
+				}
 				int num2 = register.Count - 1;
 				for (int j = 0; j <= num2; j++)
 				{

@@ -364,14 +364,14 @@ namespace GARVOVAN
             string argument = Microsoft.VisualBasic.Interaction.Command();
             try
             {
+                // Quotes are removed before the check so a quoted path (one with spaces) is
+                // checked and reaches DropFileACT as a plain path.
+                argument = argument.Replace("\"", "");
                 // The command-line argument is opened as an IACT file only if it names an existing
                 // file with that extension. Any error while checking is ignored so startup goes
                 // on.
                 if (Microsoft.VisualBasic.FileSystem.Dir(argument, Microsoft.VisualBasic.FileAttribute.Normal) != "" & argument != "" & Path.GetExtension(argument).ToLower() == ".iact")
                 {
-                    // Quotes are removed after the check so a quoted path still reaches
-                    // DropFileACT as a plain path.
-                    argument = argument.Replace("\"", "");
                     DropFileACT(argument);
                 }
             }

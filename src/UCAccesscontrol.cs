@@ -1165,7 +1165,9 @@ namespace GARVOVAN
 					this.ToFlashEnable();
 					break;
 				case 2:
-					this.ToFactory();
+					if (!this.ToFactory()) {
+						return;
+					}
 					// From Flash Enable the next step is Factory, after which >> has no further
 					// level.
 					this.BtnNextLevel.Enabled = false;
@@ -1197,15 +1199,19 @@ namespace GARVOVAN
 			}
 		}
 
-		public void ToFactory()
+		public bool ToFactory()
 		{
 			try {
-				// Set even when no script runs; any exception from the script is ignored.
+				// Set even when no script runs; an exception from the script is shown and the
+				// level stays where it is.
 				Usbs.Usb.SW_ExternalI2C = true;
 				if (this.chkUseScript.Checked) {
 					this.FactoryScript.FactoryExec();
 				}
+				return true;
 			} catch (Exception ex) {
+				MessageBox.Show(ex.ToString());
+				return false;
 			}
 		}
 
@@ -1242,7 +1248,9 @@ namespace GARVOVAN
 					break;
 			}
 
-			this.ToFactory();
+			if (!this.ToFactory()) {
+				return;
+			}
 			this.BtnNextLevel.Enabled = false;
 			Globals.ProductLevel = 3;
 			this.DislayLevel();
@@ -1252,7 +1260,9 @@ namespace GARVOVAN
 		public void EnterPassToFactory()
 		{
 			this.GetScript();
-			this.ToFactory();
+			if (!this.ToFactory()) {
+				return;
+			}
 			this.BtnNextLevel.Enabled = false;
 			Globals.ProductLevel = 3;
 			this.DislayLevel();

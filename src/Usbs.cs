@@ -1241,7 +1241,8 @@ namespace GARVOVAN
                         else
                         {
                             // A tile that does not ack leaves its grid rows untouched and makes
-                            // the return value false.
+                            // the return value false; num still steps over its rows.
+                            num += tileInstanceBLO.ByteAddress.Count;
                             flag10 = false;
                         }
                         tileInstanceBLO = null;
@@ -1332,6 +1333,8 @@ namespace GARVOVAN
                     }
                     else
                     {
+                        // The bar still steps over the rows of a tile that does not ack.
+                        Usbs.Pb1.Value += tileInstanceBLO.ByteAddress.Count;
                         flag10 = false;
                     }
                     tileInstanceBLO = null;

@@ -507,24 +507,26 @@ namespace GARVOVAN
 			{
 				while (signalInputName.Count > inputIndex)
 				{
-					inputIndex++;
-					// Always passes entry 0. The counter caps the passes at the list size, so the
-					// loop ends whether or not each move shrinks the list.
-					if (!FreedupInputSignal_Single(ref tilesBuff, busesglobal, freebusName, 0))
+					// A move takes the entry off this bus's list (and the tiles' refresh rebuilds
+					// the list), so the pass starts again; an entry that stays is stepped over.
+					int count = signalInputName.Count;
+					if (!FreedupInputSignal_Single(ref tilesBuff, busesglobal, freebusName, inputIndex))
 					{
 						return false;
 					}
+					inputIndex = signalInputName.Count == count ? inputIndex + 1 : 0;
 				}
 			}
 			else
 			{
 				while (signalOutputName.Count > outputIndex)
 				{
-					outputIndex++;
-					if (!FreedupOutputSignal_Single(ref tilesBuff, busesglobal, freebusName, 0))
+					int count = signalOutputName.Count;
+					if (!FreedupOutputSignal_Single(ref tilesBuff, busesglobal, freebusName, outputIndex))
 					{
 						return false;
 					}
+					outputIndex = signalOutputName.Count == count ? outputIndex + 1 : 0;
 				}
 			}
 
@@ -532,8 +534,9 @@ namespace GARVOVAN
 		}
 
 		/// <summary>
-		/// Names are "tile.signal" or "tile.subtile.signal". A name without a dot fails. A two-part
-		/// name whose signal is not in the tile returns true with nothing changed.
+		/// Names are "tile.signal" or "tile.subtile.signal". A name without a dot fails. A name whose
+		/// tile is not in the buffer, or a two-part name whose signal is not in the tile, returns
+		/// true with nothing changed.
 		/// </summary>
 		private bool FreedupInputSignal_Single(ref TilesBLO tilesBuff, stdGlobalBuses busesglobal, string freebusName, int signalIdx)
 		{
@@ -547,7 +550,7 @@ namespace GARVOVAN
 				string text = Strings.Mid(signalInputName[signalIdx], num + 1);
 				int tileIndex = tilesBuff.exits(tileBriefName);
 
-				if (num < 0)
+				if (tileIndex < 0)
 				{
 					return true;
 				}
@@ -631,7 +634,7 @@ namespace GARVOVAN
 				string text = Strings.Mid(signalOutputName[signalIdx], num + 1);
 				int tileIndex = tilesBuff.exits(tileBriefName);
 
-				if (num < 0)
+				if (tileIndex < 0)
 				{
 					return true;
 				}

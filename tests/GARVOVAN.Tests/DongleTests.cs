@@ -42,16 +42,17 @@ namespace GARVOVAN.Tests
         }
 
         /// <summary>
-        /// Runs body on a copy of DEMO1 under another name (die file and tile folder), picked in
-        /// the product list; the copy is removed afterwards.
+        /// Runs body on a copy of DEMO1 under another name (die file, changed by edit, and tile
+        /// folder), picked in the product list; the copy is removed afterwards.
         /// </summary>
-        static void WithDie(string name, Action<Frmmain> body)
+        static void WithDie(string name, Action<Frmmain> body, Func<string, string> edit = null)
         {
             Ui.Run(() =>
             {
                 Frmmain main = Demo();
                 string lib = Application.StartupPath, die = Path.Combine(lib, "DieLib", name + "_v1.xml"), tiles = Path.Combine(lib, "TileLib", name);
-                File.WriteAllText(die, File.ReadAllText(Path.Combine(lib, "DieLib", "DEMO1_v1.xml")).Replace("DEMO1", name));
+                string xml = File.ReadAllText(Path.Combine(lib, "DieLib", "DEMO1_v1.xml")).Replace("DEMO1", name);
+                File.WriteAllText(die, edit == null ? xml : edit(xml));
                 Directory.CreateDirectory(tiles);
                 foreach (string f in Directory.GetFiles(Path.Combine(lib, "TileLib", "DEMO1"))) File.Copy(f, Path.Combine(tiles, Path.GetFileName(f)));
                 try
@@ -159,6 +160,21 @@ namespace GARVOVAN.Tests
                 main.Tswrite.PerformClick();
                 main.ToolStripBtConfirm.PerformClick();
                 Assert.EndsWith("Pass(Confirm 100%)", Ui.Dialogs.Last());
+                // Factory read takes a byte above the level into both the read and the compare.
+                Globals.Die.ReadFactory = 1;
+                Globals.Die.instances[0].ByteLevel[0] = 1;
+                try
+                {
+                    main.Right_Click(0, 0, 0);
+                    Assert.True(main.MnuConfirmCodingMatrix.Available);
+                    main.MnuConfirmCodingMatrix.PerformClick();
+                    Assert.Equal("Confirm 2/2 Bytes(100%)", main.Tsstatus.Text);
+                }
+                finally
+                {
+                    Globals.Die.ReadFactory = 0;
+                    Globals.Die.instances[0].ByteLevel[0] = 0;
+                }
                 main.MnuConfirmAll.PerformClick();
                 Assert.Equal("Confirm 4/4 Bytes(100%)", main.Tsstatus.Text);
                 main.Right_Click(0, 0, 0);
@@ -252,6 +268,18 @@ namespace GARVOVAN.Tests
                 Assert.Contains("<I2CQuickMode>False</I2CQuickMode>", kept);
                 Mfunction.I2CQuickMode = true;
                 Mfunction.I2C_Addresses_Sel_Setting = "AutoScan";
+
+                // Unlocked, a clock above 400 Khz is shown again when the dialog reopens.
+                string clock = null;
+                Ui.Unlocked(main, () =>
+                {
+                    Assert.True(main.tsbtnI2CConfig.Available);
+                    Ui.Actions.Enqueue(f => { ((FrmI2CSetting)f).cbxI2CClockMode.SelectedIndex = 2; f.Close(); });
+                    main.tsbtnI2CConfig.PerformClick();
+                    Ui.Actions.Enqueue(f => { clock = ((FrmI2CSetting)f).cbxI2CClockMode.Text; ((FrmI2CSetting)f).cbxI2CClockMode.SelectedIndex = 1; f.Close(); });
+                    main.tsbtnI2CConfig.PerformClick();
+                });
+                Assert.Equal("1000 Khz", clock);
             });
         }
 
@@ -375,6 +403,10 @@ namespace GARVOVAN.Tests
                 main.ToolStripBtConfirm.PerformClick();
                 Assert.EndsWith("False", Ui.Dialogs.Last());
                 main.Right_Click(0, 0, 0);
+                Assert.True(main.MnuConfirmCodingMatrix.Available);
+                main.MnuConfirmCodingMatrix.PerformClick();
+                Assert.Equal("Confirm 0/2 Bytes(0%)", main.Tsstatus.Text);
+                main.Right_Click(0, 0, 0);
                 main.MnuWriteItem.PerformClick();
                 Assert.Equal("Write Failure", main.Tsstatus.Text);
 
@@ -482,9 +514,20 @@ namespace GARVOVAN.Tests
                     main.Tsreadback.PerformClick();
                     Assert.Equal(0x66, Globals.TileCurrent.Summary.CtrBytes[1].value);
                     Assert.Equal(0, Chip()[0x2C]);
+
+                    // A byte masked for reading is skipped; the page-one byte after it still gets its own value.
+                    main.Right_Click(0, 0, 0);
+                    main.TsMaskRead.PerformClick();
+                    Chip(1)[0x11] = 0x77;
+                    Assert.True(main.Tsreadback.Available);
+                    main.Tsreadback.PerformClick();
+                    Assert.Equal("Readback Success", main.Tsstatus.Text);
+                    Assert.Equal(0x77, Globals.TileCurrent.Summary.CtrBytes[1].value);
                 }
                 finally
                 {
+                    main.Right_Click(0, 0, 0);
+                    main.TsNoMask.PerformClick();
                     Globals.Die.ByteBandAdd = 0xFF;
                     FTDI.BandRegister = 0xFF;
                     buck.expansion[1] = 0;
@@ -536,6 +579,70 @@ namespace GARVOVAN.Tests
                     Mfunction.FT232DEVICE.Connected = Mfunction.FT232DEVICE.FT232H_Init("400 Khz");
                 }
             });
+        }
+
+        /// <summary>
+        /// Right-clicks the coding matrix, as a user opens its menu.
+        /// </summary>
+        static void MatrixMenu()
+        {
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Globals.CodingMatrix, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+        }
+
+        [Fact]
+        public void AChipThatDoesNotAnswerFailsOnlyTheRowsOfItsTile()
+        {
+            // LDO1 sits on a second chip at 0x94 (7-bit 0x4A); a write of ACT43850 ends with a
+            // masked write of register 3 to the die's first chip.
+            WithDie("ACT43850", main => Ui.Unlocked(main, () =>
+            {
+                main.Tswrite.PerformClick();
+                Assert.Equal("Write Success", main.Tsstatus.Text);
+                FTDI.Addresses = new List<int> { 0x48 };
+                MatrixMenu();
+                Assert.True(main.MnuConfirmAll.Available);
+                main.MnuConfirmAll.PerformClick();
+                Assert.Equal("Confirm 2/4 Bytes(50%)", main.Tsstatus.Text);
+                Assert.Equal(new[] { "FAILURE-", "FAILURE-" }, new[] { Bits(2), Bits(3) });
+                main.ToolStripBtConfirm.PerformClick();
+                Assert.EndsWith("Fail(Confirm 50%). List of error registers:\nLDO1:\n      0x20      0x21", Ui.Dialogs.Last().Replace("\r", ""));
+                MatrixMenu();
+                main.MnuConfirmIACT.PerformClick();
+                Assert.Equal("Confirm(0%)", Mfunction.Confirm_Status);
+
+                CyUSB.USBDeviceList usb = Mfunction.USBDEVICE.usbDevices;
+                FTDI.Present = false;
+                Mfunction.FT232DEVICE.Connected = false;
+                try
+                {
+                    usb.Plug(3);
+                    var fx2 = (CyUSB.CyFX2Device)usb[0x04B4, 0x6473];
+                    fx2.Chip(0x48)[3] = fx2.Chip(0x4A)[3] = 0xF0;
+                    main.Tswrite.PerformClick();
+                    Assert.Equal(new byte[] { 0, 0xF0 }, new[] { fx2.Chip(0x48)[3], fx2.Chip(0x4A)[3] });
+
+                    // The first tile's chip does not answer: the second tile's values still land on its own rows.
+                    CyUSB.CyFX2Device.Addresses = new List<int> { 0x4A };
+                    fx2.Chip(0x4A)[0x20] = 0x33;
+                    main.Tsreadback.PerformClick();
+                    Assert.Equal("Readback Failure", main.Tsstatus.Text);
+                    Assert.Equal(new[] { "--------", "00110011" }, new[] { Bits(0), Bits(2) });
+                    Mfunction.I2CQuickMode = false;
+                    fx2.Chip(0x4A)[0x20] = 0x44;
+                    main.Tsreadback.PerformClick();
+                    Assert.Equal("01000100", Bits(2));
+                }
+                finally
+                {
+                    Mfunction.I2CQuickMode = true;
+                    CyUSB.CyFX2Device.Addresses = null;
+                    usb.Plug(0);
+                    FTDI.Present = true;
+                    Mfunction.FT232DEVICE.Connected = Mfunction.FT232DEVICE.FT232H_Init("400 Khz");
+                }
+            }), die => die.Replace("</devicegroup>", "</devicegroup><devicegroup><I2CAddresses><Item>0x94</Item></I2CAddresses></devicegroup>")
+                .Replace("LDO1</tile_name><TileDisplayLevel>0</TileDisplayLevel><groupID>1", "LDO1</tile_name><TileDisplayLevel>0</TileDisplayLevel><groupID>2"));
         }
     }
 }

@@ -164,6 +164,21 @@ namespace GARVOVAN.Tests
                 Assert.False(a.modules.Item[0].options.items[0].values.items[0].makeConnectionInBusRange(ref tiles, ref die.stdBuses));
                 GlobalBus.OpenGlobalBus();
                 Assert.Equal(new[] { "BUS1", "BUS2" }, Mfunction.STDBUS);
+
+                // Freeing a bus moves each of its signals; a name whose tile is not loaded stays.
+                a = Globals.TileBuf[0];
+                a.signals.items[0].toBusname = a.subTiles[0].signals.items[0].toBusname = "BUS1";
+                Globals.TileBuf.UpdateSignalsBus(ref die.stdBuses);
+                bus1.signalInputName.Insert(0, "Z.S");
+                Assert.True(bus1.FreedupInTiles(ref tiles, ref die.stdBuses, "BUS2"));
+                Assert.Empty(bus1.signalInputName);
+                Assert.Equal(new[] { "A.S_OUT", "A.SUB.S2" }, bus2.signalInputName);
+                a.signals.items[1].fromBusname = "BUS1";
+                Globals.TileBuf.UpdateSignalsBus(ref die.stdBuses);
+                bus1.signalOutputName.Insert(0, "Z.S");
+                Assert.True(bus1.FreedupInTiles(ref tiles, ref die.stdBuses, "BUS2"));
+                Assert.Empty(bus1.signalOutputName);
+                Assert.Equal(new[] { "A.S_IN" }, bus2.signalOutputName);
             });
         }
 

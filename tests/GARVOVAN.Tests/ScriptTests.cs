@@ -62,6 +62,15 @@ namespace GARVOVAN.Tests
         }
 
         [Fact]
+        public void LoadingAScriptAgainStartsEveryBlockEmpty()
+        {
+            string path = Path.GetTempFileName();
+            var p = Load(path, "<ScriptToFactory><ResetFactory>" + Item("variable", "r=1") + "</ResetFactory></ScriptToFactory>");
+            Assert.True(p.LoadFile(path));
+            Assert.Single(p.ResetFactory.items);
+        }
+
+        [Fact]
         public void ExecitemRunsABlockOfAnotherScriptAndAMissingBlockStopsWithItsItem()
         {
             Frmmain main = Ui.Program();
@@ -110,6 +119,9 @@ namespace GARVOVAN.Tests
         [Fact]
         public void J15_LevelsStepWithTheirScriptsAndOpenTheRegisterBoxes()
         {
+            // A Factory block whose item lacks its delay throws.
+            string bad = FEGlobal.ScriptPath() + "/Bad.xml";
+            File.WriteAllText(bad, Blocks(Item("writedelay", "10,20")));
             Frmmain main = Ui.Program();
             Ui.Run(() =>
             {
@@ -139,10 +151,24 @@ namespace GARVOVAN.Tests
                         Assert.Equal("Basic", ac.txtlevel.Text);
                         Assert.Equal(0, FTDI.Chip(0x48)[0x0A]);
                         Assert.False(box.Gregister.Enabled);
+
+                        // A Factory script that fails is shown and leaves the level where it was.
+                        ac.cbxScript.SelectedItem = "Bad";
+                        ac.BtnNextLevel.PerformClick();
+                        ac.BtnNextLevel.PerformClick();
+                        ac.BtnNextLevel.PerformClick();
+                        Assert.Contains("IndexOutOfRange", Ui.Dialogs.Last());
+                        Assert.Equal("Flash Enable", ac.txtlevel.Text);
+                        Assert.True(ac.BtnNextLevel.Enabled);
+                        Assert.True(ac.BtnToFactory.Visible);
+                        ac.BtnToFactory.PerformClick();
+                        Assert.Equal("Flash Enable", ac.txtlevel.Text);
                     });
                 }
                 finally
                 {
+                    File.Delete(bad);
+                    Globals.ProductLevel = 0;
                     ac.chkUseScript.Checked = false;
                     box.Level = 0;
                     box.SetLevel(0);
