@@ -1865,7 +1865,11 @@ namespace GARVOVAN
             }
         }
 
-        public void ReadN1(System.Collections.Generic.List<byte> address, System.Collections.Generic.List<byte> level, System.Collections.Generic.List<byte> rwType, ref System.Collections.Generic.List<byte> ReValue, int currentLevel, System.Collections.Generic.List<byte> expansion, byte GroupID)
+        /// <summary>
+        /// False when the group does not answer or the read throws; the caller's list then holds no
+        /// read of these registers.
+        /// </summary>
+        public bool ReadN1(System.Collections.Generic.List<byte> address, System.Collections.Generic.List<byte> level, System.Collections.Generic.List<byte> rwType, ref System.Collections.Generic.List<byte> ReValue, int currentLevel, System.Collections.Generic.List<byte> expansion, byte GroupID)
         {
             byte addResult1 = default;
             try
@@ -1909,11 +1913,11 @@ namespace GARVOVAN
                     else
                     {
                         // If the group is not found, one 0 per main-bank address is appended and
-                        // the method returns, so the expansion reads are skipped.
+                        // the method returns false, so the expansion reads are skipped.
                         int loopTo1 = raddress0.Count - 1;
                         for (int j = 0; j <= loopTo1; j++)
                             ReValue.Add(0); // fail try to find address
-                        return;
+                        return false;
                     }
                 }
 
@@ -1968,9 +1972,11 @@ namespace GARVOVAN
 
                     ReValue = retval;
                 }
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 

@@ -1122,7 +1122,10 @@ namespace GARVOVAN
                     // ReadN1 returns only the bytes that pass its level/type filter. The list is
                     // walked with its own counter num, not with i, so the same predicate must
                     // select the same bytes.
-                    Usbs.Usb.ReadN1(tileInstanceCurrent.ByteAddress, tileInstanceCurrent.ByteLevel, tileInstanceCurrent._RWType, ref list, Globals.ProductLevel, tileInstanceCurrent.expansion, tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
+                    if (!Usbs.Usb.ReadN1(tileInstanceCurrent.ByteAddress, tileInstanceCurrent.ByteLevel, tileInstanceCurrent._RWType, ref list, Globals.ProductLevel, tileInstanceCurrent.expansion, tileInstanceCurrent.ByteDeviceGroup[0].GroupID))
+                    {
+                        return false;
+                    }
 
                     int num2 = tileInstanceCurrent.ByteAddress.Count - 1;
                     for (int i = 0; i <= num2; i++)
@@ -1214,9 +1217,8 @@ namespace GARVOVAN
                     {
                         TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[i];
                         value = Usbs.Usb.DetectI2C(tileInstanceBLO.tileDeviceGroup.ScanAddress, tileInstanceBLO.tileDeviceGroup.I2CAddresses.ToArray());
-                        if (value)
+                        if (value && Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, Globals.ProductLevel, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID))
                         {
-                            Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, Globals.ProductLevel, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                             int num2 = -1;
                             int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                             for (int j = 0; j <= num22; j++)
@@ -1240,8 +1242,9 @@ namespace GARVOVAN
                         }
                         else
                         {
-                            // A tile that does not ack leaves its grid rows untouched and makes
-                            // the return value false; num still steps over its rows.
+                            // A tile that does not ack, or whose read fails, leaves its grid rows
+                            // untouched and makes the return value false; num still steps over
+                            // its rows.
                             num += tileInstanceBLO.ByteAddress.Count;
                             flag10 = false;
                         }
@@ -1479,20 +1482,21 @@ namespace GARVOVAN
                 TileInstanceBLO tileInstanceCurrent = Globals.TileInstanceCurrent;
                 List<byte> list = new List<byte>();
                 int num3 = -1;
-                Usbs.Usb.ReadN1(tileInstanceCurrent.ByteAddress, tileInstanceCurrent.ByteLevel, tileInstanceCurrent._RWType, ref list, Globals.ProductLevel, tileInstanceCurrent.expansion, tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
+                bool readOk = Usbs.Usb.ReadN1(tileInstanceCurrent.ByteAddress, tileInstanceCurrent.ByteLevel, tileInstanceCurrent._RWType, ref list, Globals.ProductLevel, tileInstanceCurrent.expansion, tileInstanceCurrent.ByteDeviceGroup[0].GroupID);
                 Usbs.Pb1.Maximum = tileInstanceCurrent.ByteAddress.Count;
                 int num4 = tileInstanceCurrent.ByteAddress.Count - 1;
                 for (int i = 0; i <= num4; i++)
                 {
                     Usbs.Pb1.Value = i + 1;
-                    if (tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel & (tileInstanceCurrent[i] & 1) == 0)
+                    // The same filter as ReadN1's, so num3 walks the read values in step.
+                    if ((tileInstanceCurrent.ByteLevel[i] <= Globals.ProductLevel | Globals.Die.ReadFactory != 0 | Globals.Instrument == 1) & (tileInstanceCurrent[i] & 1) == 0)
                     {
                         num++;
                         num3++;
                         // Mark and volatile bits are forced to 1 on both sides, so they never
                         // count as a mismatch. Example: read 0x35, stored 0x31, mark 0x04 gives
-                        // 0x35 on both sides, a match.
-                        if (!((list[num3] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == (tileInstanceCurrent.ByteValue[i] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i])))
+                        // 0x35 on both sides, a match. A failed read counts as a mismatch.
+                        if (!readOk || !((list[num3] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i]) == (tileInstanceCurrent.ByteValue[i] | tileInstanceCurrent.ByteMark[i] | tileInstanceCurrent.ByteVolatile[i])))
                         {
                             num2++;
                         }
@@ -1994,7 +1998,7 @@ namespace GARVOVAN
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
          
                     int num20 = 0;
-                    Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
+                    bool readOk = Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                     int num21 = -1;
                     int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int i = 0; i <= num22; i++)
@@ -2004,11 +2008,10 @@ namespace GARVOVAN
                             num++;
                             num21++;
 
-                            // list[i - num19] assumes ReadN1 dropped exactly the bit-0 bytes
-                            // counted so far, so the position of each kept byte is shifted back by
-                            // that count. A byte skipped only for its level is not subtracted, so
-                            // a mix of both skip kinds would misalign the list.
-                            if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
+                            // num21 counts the bytes kept so far, as ReadN1 keeps them: bit-0 bytes
+                            // and bytes above the level are both left out. A tile whose read
+                            // failed lists every checked byte.
+                            if (!readOk || !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[num21] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                             {
                                 if (num20 == 0)
                                 {
@@ -2194,7 +2197,7 @@ namespace GARVOVAN
                     {
 
 
-                        Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
+                        bool readOk = Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                         int num21 = -1;
                         int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                         for (int i = 0; i <= num22; i++)
@@ -2207,7 +2210,7 @@ namespace GARVOVAN
                                 num++;
                                 num21++;
 
-                                if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
+                                if (!readOk || !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[num21] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                                 {
                              
                                     if (num2 % 5 == 0)
@@ -2262,7 +2265,7 @@ namespace GARVOVAN
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
 
                 
-                    Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
+                    bool readOk = Usbs.Usb.ReadN1(tileInstanceBLO.ByteAddress, tileInstanceBLO.ByteLevel, tileInstanceBLO._RWType, ref list, num17, tileInstanceBLO.expansion, tileInstanceBLO.ByteDeviceGroup[0].GroupID);
                     int num21 = -1;
                     int num22 = tileInstanceBLO.ByteAddress.Count - 1;
                     for (int i = 0; i <= num22; i++)
@@ -2280,7 +2283,7 @@ namespace GARVOVAN
 
                             }
 
-                            if (!((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[i - num19] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
+                            if (!readOk || !((tileInstanceBLO.ByteValue[i] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i]) == (list[num21] | tileInstanceBLO.ByteTrim[i] | tileInstanceBLO.ByteMark[i] | tileInstanceBLO.ByteVolatile[i])))
                             {
              
 

@@ -560,6 +560,12 @@ namespace GARVOVAN.Tests
                     Assert.Equal(0x05, Globals.Die.instances[1].ByteValue[0]);
                     main.MnuConfirmAll.PerformClick();
                     Assert.Equal("Confirm 4/4 Bytes(100%)", main.Tsstatus.Text);
+                    // A byte above the level is left out of the read and of the compare.
+                    Globals.Die.instances[0].ByteLevel[0] = 1;
+                    Assert.True(main.ToolStripBtConfirm.Available);
+                    main.ToolStripBtConfirm.PerformClick();
+                    Assert.EndsWith("Pass(Confirm 100%)", Ui.Dialogs.Last());
+                    Globals.Die.instances[0].ByteLevel[0] = 0;
 
                     // A byte masked for reading is skipped; the page-one byte after it still gets its own value.
                     Globals.Die.instances[0].expansion[1] = 1;
@@ -619,8 +625,14 @@ namespace GARVOVAN.Tests
                     usb.Plug(3);
                     var fx2 = (CyUSB.CyFX2Device)usb[0x04B4, 0x6473];
                     fx2.Chip(0x48)[3] = fx2.Chip(0x4A)[3] = 0xF0;
+                    // BUCK1 takes LDO1's values, so a confirm that compared them again would pass.
+                    Globals.TileCurrent.Summary[0] = Globals.Die.instances[1].ByteValue[0];
+                    Globals.TileCurrent.Summary[1] = Globals.Die.instances[1].ByteValue[1];
                     main.Tswrite.PerformClick();
                     Assert.Equal(new byte[] { 0, 0xF0 }, new[] { fx2.Chip(0x48)[3], fx2.Chip(0x4A)[3] });
+                    CyUSB.CyFX2Device.Addresses = new List<int> { 0x48 };
+                    main.ToolStripBtConfirm.PerformClick();
+                    Assert.EndsWith("Fail(Confirm 50%). List of error registers:\nLDO1:\n      0x20      0x21", Ui.Dialogs.Last().Replace("\r", ""));
 
                     // The first tile's chip does not answer: the second tile's values still land on its own rows.
                     CyUSB.CyFX2Device.Addresses = new List<int> { 0x4A };
