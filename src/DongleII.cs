@@ -1912,12 +1912,9 @@ namespace GARVOVAN
                     }
                     else
                     {
-                        // If the group is not found, one 0 per main-bank address is appended and
-                        // the method returns false, so the expansion reads are skipped.
-                        int loopTo1 = raddress0.Count - 1;
-                        for (int j = 0; j <= loopTo1; j++)
-                            ReValue.Add(0); // fail try to find address
-                        return false;
+                        // If the group is not found, the method returns false, so the expansion
+                        // reads are skipped.
+                        return false; // fail try to find address
                     }
                 }
 

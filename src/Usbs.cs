@@ -1994,7 +1994,6 @@ namespace GARVOVAN
                 {
                     Usbs.Pb1.Value = j + 1;
 
-                    int num19 = 0;
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
          
                     int num20 = 0;
@@ -2039,10 +2038,6 @@ namespace GARVOVAN
 
                             }
 
-                        }
-                        else if ((tileInstanceBLO[i] & 1) == 1)
-                        {
-                            num19++;
                         }
                     }
                     tileInstanceBLO = null;
@@ -2128,7 +2123,6 @@ namespace GARVOVAN
                 for (int j = 0; j <= num18; j++)
                 {
 
-                    int num19 = 0;
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
 
                     // Tiles on 0xE0 are checked only on registers 22 and 18 in this pass. The
@@ -2230,10 +2224,6 @@ namespace GARVOVAN
                                 }
 
                             }
-                            else if ((tileInstanceBLO[i] & 1) == 1)
-                            {
-                                num19++;
-                            }
                         }
                         tileInstanceBLO = null;
                     }
@@ -2261,7 +2251,6 @@ namespace GARVOVAN
                 for (int j = 0; j <= num27; j++)
                 {
 
-                    int num19 = 0;
                     TileInstanceBLO tileInstanceBLO = Globals.Die.instances.Item[j];
 
                 
@@ -2304,10 +2293,6 @@ namespace GARVOVAN
 
                             }
 
-                        }
-                        else if ((tileInstanceBLO[i] & 1) == 1)
-                        {
-                            num19++;
                         }
                     }
                     tileInstanceBLO = null;
